@@ -1,0 +1,4 @@
+namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsRecentFileList
+{
+    public delegate void TLoadFileEventHandler(object AISender, TLoadFileEventArgs AIEventArgs);
+}

@@ -1,0 +1,7 @@
+namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
+{
+    public interface IOFEXMLView
+    {
+        void Refresh();
+    }
+}

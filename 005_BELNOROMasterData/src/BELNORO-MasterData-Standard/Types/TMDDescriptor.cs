@@ -1,0 +1,63 @@
+using System;
+
+namespace BELNORO.MasterData.Types 
+{
+[System.Serializable]
+public class TMDDescriptor : System.IComparable, IEquatable<TMDDescriptor>
+	{
+	private TMDGroupInfo[]	_GroupInfoList	;
+	private bool			_ShowInCategory	;
+	private string			_Caption		;
+	public TMDGroupInfo[] GroupInfoList
+		{
+		get {return _GroupInfoList	;}
+		set {_GroupInfoList = value	;}
+		}	
+	public bool ShowInCategory
+		{
+		get {return _ShowInCategory	;}
+		}
+	public string Caption
+		{
+		get {return _Caption	;}
+		}
+	//Konstruktoren
+	public TMDDescriptor() 
+		{}
+	public TMDDescriptor(string aCaption) 
+		{
+		_Caption = aCaption;
+		}
+	public TMDDescriptor(string aCaption, bool aShowInCategory) 
+		{
+		_Caption = aCaption;
+		_ShowInCategory = aShowInCategory;
+		}
+
+	//Methoden
+	public int CompareTo(object obj)
+		{
+		if (obj.GetType() != GetType())
+			{
+			throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
+			}
+		TMDDescriptor BELNOROMasterDataDescriptor = (obj as TMDDescriptor);
+		return string.CompareOrdinal(_Caption, BELNOROMasterDataDescriptor._Caption);
+		}
+	#region IEquatable<BELNOROMasterDataDescriptor> Members
+
+    public bool Equals(TMDDescriptor mdDescriptor)
+        {
+		if (this._Caption != null)
+			this._Caption.Trim();
+		if (mdDescriptor.Caption != null)
+			mdDescriptor.Caption.Trim();
+		
+		if(this.CompareTo(mdDescriptor) ==0)
+			return true;
+		else
+	        return false;
+        }
+	#endregion
+	}
+}
