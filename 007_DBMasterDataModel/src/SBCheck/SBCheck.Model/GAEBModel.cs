@@ -240,7 +240,7 @@ namespace SBCheck.Model
                     doc.Root.Add(x);
                     if (x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").FirstOrDefault() != null)
                     {
-                        x.Descendants(_GAEBNS_FROM_BELNORO + "SumDescr").FirstOrDefault().Value = "No";
+                        x.SetElementValue(_GAEBNS_FROM_BELNORO + "SumDescr", "No");
                         foreach (XElement sd in x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").Reverse())
                         {
                             sd.Remove();    // remove all GAEB SubDescr
