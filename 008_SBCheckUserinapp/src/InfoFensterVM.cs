@@ -2,6 +2,7 @@ namespace SBCheck.Userinterface
 {
     using System;
     using System.Configuration;
+    using BELNORO.MasterData.Logic;
     using SBCheck.Model;
     using SBCheck.Userinterface.Base.CommandHandling;
     using SBCheck.Userinterface.Base.ViewModelHandling;

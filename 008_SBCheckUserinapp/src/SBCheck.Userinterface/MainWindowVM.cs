@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Diagnostics;
+using BELNORO.MasterData.Logic;
 using SBCheck.Model;
 using SBCheck.Userinterface.Base.CommandHandling;
 using System.Xml.Linq;
