@@ -21,8 +21,10 @@ namespace DevExpress.Xpf.Grid
 
     public class GridControl : DataControlBase
     {
+        private DataGrid _Grid;
+
         public static readonly DependencyProperty ItemsSourceProperty =
-            DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(GridControl));
+            DependencyProperty.Register(nameof(ItemsSource), typeof(IEnumerable), typeof(GridControl), new PropertyMetadata(null, (d, e) => ((GridControl)d).ApplySortInfo()));
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register(nameof(SelectedItem), typeof(object), typeof(GridControl), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
         public static readonly DependencyProperty SelectedItemsProperty =
@@ -64,14 +66,25 @@ namespace DevExpress.Xpf.Grid
             lGrid.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(nameof(ItemsSource)) { Source = this });
             lGrid.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedItemProperty, new Binding(nameof(SelectedItem)) { Source = this, Mode = BindingMode.TwoWay });
             lGrid.SelectionChanged += (s, a) => SelectedItems = new ArrayList(lGrid.SelectedItems);
-            lGrid.Loaded += (s, a) =>
+            Content = _Grid = lGrid;
+            ApplySortInfo();
+        }
+
+        /// <summary>DataGrid drops its sorting when the rows change, so SortInfo is applied again afterwards.</summary>
+        private void ApplySortInfo()
+        {
+            Dispatcher.BeginInvoke(new Action(() =>
             {
+                if (_Grid == null)
+                {
+                    return;
+                }
+                _Grid.Items.SortDescriptions.Clear();
                 foreach (ColumnSortInfo lSort in SortInfo)
                 {
-                    lGrid.Items.SortDescriptions.Add(new SortDescription(lSort.FieldName, lSort.SortOrder));
+                    _Grid.Items.SortDescriptions.Add(new SortDescription(lSort.FieldName, lSort.SortOrder));
                 }
-            };
-            Content = lGrid;
+            }));
         }
     }
 
