@@ -8,26 +8,25 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
 	// ------------------------------------------------------------------------------------
 	public class TLicenseContainerConnection
 	{
-		private TLicenseContainerStore fLicenseStore;
+		private ILicenseContainerStore fLicenseStore;
 		
 		public TLicenseContainerConnection(TLicenseContainerStoreType AIStoreType, string AILicenseConnection)
 		{
-			switch (AIStoreType)
-			{
-					case TLicenseContainerStoreType.cmStoreXMLFile :
-						fLicenseStore = null;
-						break;
-					case TLicenseContainerStoreType.cmStoreSQLServer :
-						fLicenseStore = new TLicenseContainerStoreSQLServer(AILicenseConnection);
-						break;
-			}
+			fLicenseStore = TLicenseContainerStoreFactory.Create(AIStoreType);
+			fLicenseStore.Init(AILicenseConnection);
 		}
         
 
 		#region Data Access
-		protected TLicenseContainerStore LicenseStore
+		internal ILicenseContainerStore LicenseStore
 		{
             get { return fLicenseStore; }
+		}
+
+		protected void AssertNotDestroyed()
+		{
+			if (LicenseStore.GetLicenseContainer().IsDestroyed)
+				throw new TLicenseException(15u, 29u, 1u);
 		}
 		#endregion
 	}

@@ -767,5 +767,36 @@ public static class TXmlHelper
             throw new TXmlException(TXmlHelperRES.Exception_FromByteArray, lEx, lEx.ToString());
         }
     }
+
+    // Forms without type argument (as TActivationResponse calls them): the queried nodes are elements.
+    public static string SelectAsString(XmlNode AINode, string AIXPath, XmlNamespaceManager AINameSpaceManager)
+    {
+        return SelectAsString<XmlElement>(AINode, AIXPath, AINameSpaceManager);
+    }
+
+    public static string SelectAsString(XmlNode AINode, string AIXPath, XmlNamespaceManager AINameSpaceManager, string AIDefault)
+    {
+        return SelectAsString<XmlElement>(AINode, AIXPath, AINameSpaceManager, AIDefault);
+    }
+
+    public static Int32 SelectAsInt32(XmlNode AINode, string AXPath, XmlNamespaceManager AINameSpaceManager)
+    {
+        return SelectAsInt32<XmlElement>(AINode, AXPath, AINameSpaceManager);
+    }
+
+    public static Guid SelectAsGuid(XmlNode AINode, string AIXPath, XmlNamespaceManager AINamespaceManager)
+    {
+        return SelectAsGuid<XmlElement>(AINode, AIXPath, AINamespaceManager);
+    }
+
+    public static TimeSpan SelectAsTimeSpan(XmlNode AINode, string AIXPath, XmlNamespaceManager AINamespaceManager, TimeSpan AIDefault)
+    {
+        return SelectAsTimeSpan<XmlElement>(AINode, AIXPath, AINamespaceManager, AIDefault);
+    }
+
+    public static DateTime SelectAsDateTime(XmlNode AINode, string AIXPath, XmlNamespaceManager AINamespaceManager, string AIDateTimeFormat)
+    {
+        return SelectAsDateTime<XmlElement>(AINode, AIXPath, AINamespaceManager, AIDateTimeFormat);
+    }
 }
 }

@@ -318,7 +318,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
         string sReasonForDestroy = string.Empty;
         foreach (TLicense liLicense in liLicenses)
         {
-          if (!liLicense.Validate(pProduct, out sReasonForDestroy))
+          if (!liLicense.Validate(pProduct, ref sReasonForDestroy))
           {
             bDestroyed = true;
 

@@ -72,9 +72,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
             }
         }
 
-        private Object RefreshLicenseLeases()
+        private Object RefreshLicenseLeases(CancellationToken AIToken)
         {
-            while (true)
+            while (!AIToken.IsCancellationRequested)
             {
                 try
                 {
@@ -133,6 +133,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
                     _logger.Write(Exception, System.Diagnostics.TraceEventType.Error);
                 }
             }
+            return null;
         }
 
         /// <summary>
@@ -171,7 +172,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
 
                 _ctsHeartBeatTask = new CancellationTokenSource();
                 var ct = _ctsHeartBeatTask.Token;
-                Task.Factory.StartNew(() => RefreshLicenseLeases(), ct);
+                Task.Factory.StartNew(() => RefreshLicenseLeases(ct), ct);
             }
         }
 

@@ -36,10 +36,10 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
                         break;
                     }
                 }
-                if (found) { return false; }
+                if (!found) { return true; }
             }
 
-            return this._licenses.Except(AIOtherState._licenses).Count() > 0 ? true : false;
+            return false;
         }
     }
 }

@@ -1,0 +1,6 @@
+namespace nsvalviZo.nsFramework.nsCore.nsLicensing
+{
+    public class TOnLostLeaseEventArgs : System.EventArgs
+    {
+    }
+}
