@@ -329,7 +329,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		/// <remarks></remarks>
 		public M3Vector ContributionPart(CostPartType pCostPartType)
 		{
-			return M3Vector.Round((_CostPartsSum.Select(x => x.DeltaC_R)).Sum(), 2);
+			return M3Vector.Round((_CostPartsSum.Where(x => x.CostPartType == pCostPartType).Select(x => x.DeltaC_R)).Sum(), 2);
 		}
 
 		/// <summary>
@@ -773,7 +773,7 @@ namespace Weltetro.Localisation.PriceCalculation
 			_Calculations.SetCostParts(_CostParts);
 			M3Vector _minUP = M3Vector.MaxValue(6);
 			foreach (String _regionId in pRegionIds) {
-				_Calculations.Calculate(pCountryId, null, _regionId, _CraftId, pDate, string.Empty, pWithSiteEquipment);
+				_Calculations.Calculate(pCountryId, null, _regionId, pCraftId, pDate, string.Empty, pWithSiteEquipment);
 				_minUP = M3Vector.Minimum(_minUP, _Calculations.TotalUnitPrice());
 			}
 			return _minUP;
@@ -798,7 +798,7 @@ namespace Weltetro.Localisation.PriceCalculation
 			_Calculations.SetCostParts(_CostParts);
 			M3Vector _maxUP = M3Vector.MinValue(6);
 			foreach (String _regionId in pRegionIds) {
-				_Calculations.Calculate(pCountryId, pStateId, _regionId, _CraftId, pDate, string.Empty, pWithSiteEquipment);
+				_Calculations.Calculate(pCountryId, pStateId, _regionId, pCraftId, pDate, string.Empty, pWithSiteEquipment);
 				_maxUP = M3Vector.Maximum(_maxUP, _Calculations.TotalUnitPrice());
 			}
 			return _maxUP;

@@ -1,4 +1,4 @@
-namespace Weltetro.Localisation.Client.LocalisationService {
+namespace Weltetro.Localisation.PriceCalculation {
     using System;
     
     
@@ -130,16 +130,16 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         "ects")]
     public class FDWage {
         
-        private Weltetro.Localisation.Client.LocalisationService.FDCraft FDCraftField;
+        private Weltetro.Localisation.PriceCalculation.FDCraft FDCraftField;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDState FDStateField;
+        private Weltetro.Localisation.PriceCalculation.FDState FDStateField;
         
         private decimal WageField;
         
         private bool WageFieldSpecified;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=0)]
-        public Weltetro.Localisation.Client.LocalisationService.FDCraft FDCraft {
+        public Weltetro.Localisation.PriceCalculation.FDCraft FDCraft {
             get {
                 return this.FDCraftField;
             }
@@ -149,7 +149,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=1)]
-        public Weltetro.Localisation.Client.LocalisationService.FDState FDState {
+        public Weltetro.Localisation.PriceCalculation.FDState FDState {
             get {
                 return this.FDStateField;
             }
@@ -192,7 +192,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         private string CaptionField;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDCountry CountryField;
+        private Weltetro.Localisation.PriceCalculation.FDCountry CountryField;
         
         private decimal FactorAdditionalField;
         
@@ -215,7 +215,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=1)]
-        public Weltetro.Localisation.Client.LocalisationService.FDCountry Country {
+        public Weltetro.Localisation.PriceCalculation.FDCountry Country {
             get {
                 return this.CountryField;
             }
@@ -538,9 +538,9 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         "on.BusinessObjects")]
     public class FDRegionalFactorSet {
         
-        private Weltetro.Localisation.Client.LocalisationService.FDCraft FDCraftField;
+        private Weltetro.Localisation.PriceCalculation.FDCraft FDCraftField;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDRegion FDRegionField;
+        private Weltetro.Localisation.PriceCalculation.FDRegion FDRegionField;
         
         private decimal FactorAdditionalField;
         
@@ -571,7 +571,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         private bool WageFieldSpecified;
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=0)]
-        public Weltetro.Localisation.Client.LocalisationService.FDCraft FDCraft {
+        public Weltetro.Localisation.PriceCalculation.FDCraft FDCraft {
             get {
                 return this.FDCraftField;
             }
@@ -581,7 +581,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=1)]
-        public Weltetro.Localisation.Client.LocalisationService.FDRegion FDRegion {
+        public Weltetro.Localisation.PriceCalculation.FDRegion FDRegion {
             get {
                 return this.FDRegionField;
             }
@@ -744,7 +744,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         private string CaptionField;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDCountry CountryField;
+        private Weltetro.Localisation.PriceCalculation.FDCountry CountryField;
         
         private decimal HomeRentField;
         
@@ -756,13 +756,13 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         private bool PurchasingPowerIndexFieldSpecified;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDRegionKind RegionKindField;
+        private Weltetro.Localisation.PriceCalculation.FDRegionKind RegionKindField;
 
         private decimal RegionalContributionMarginField;
         
         private bool RegionalContributionMarginFieldSpecified;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDState StateField;
+        private Weltetro.Localisation.PriceCalculation.FDState StateField;
         
         private string TypeField;
         
@@ -777,7 +777,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=1)]
-        public Weltetro.Localisation.Client.LocalisationService.FDCountry Country {
+        public Weltetro.Localisation.PriceCalculation.FDCountry Country {
             get {
                 return this.CountryField;
             }
@@ -837,7 +837,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=5)]
-        public Weltetro.Localisation.Client.LocalisationService.FDRegionKind RegionKind {
+        public Weltetro.Localisation.PriceCalculation.FDRegionKind RegionKind {
             get {
                 return this.RegionKindField;
             }
@@ -867,7 +867,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(IsNullable=true, Order=7)]
-        public Weltetro.Localisation.Client.LocalisationService.FDState State {
+        public Weltetro.Localisation.PriceCalculation.FDState State {
             get {
                 return this.StateField;
             }
@@ -950,7 +950,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
     }
 }
-namespace Weltetro.Localisation.Client.LocalisationService {
+namespace Weltetro.Localisation.PriceCalculation {
     using System;
     
     [System.SerializableAttribute()]
@@ -1037,7 +1037,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         private string FileNameField;
         
-        private Weltetro.Localisation.Client.LocalisationService.FDImageType FileTypeField;
+        private Weltetro.Localisation.BusinessObjects.FDImageType FileTypeField;
 
         private bool FileTypeFieldSpecified;
 
@@ -1068,7 +1068,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         }
         
         [System.Xml.Serialization.XmlElementAttribute(Order=2)]
-        public Weltetro.Localisation.Client.LocalisationService.FDImageType FileType {
+        public Weltetro.Localisation.BusinessObjects.FDImageType FileType {
             get {
                 return this.FileTypeField;
             }
@@ -1137,12 +1137,12 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         [global::System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public Weltetro.Localisation.Client.LocalisationService.FDCraft CreateFDCraftResult;
+        public Weltetro.Localisation.PriceCalculation.FDCraft CreateFDCraftResult;
         
         public CreateFDCraftResponse() {
         }
         
-        public CreateFDCraftResponse(Weltetro.Localisation.Client.LocalisationService.FDCraft CreateFDCraftResult) {
+        public CreateFDCraftResponse(Weltetro.Localisation.PriceCalculation.FDCraft CreateFDCraftResult) {
             this.CreateFDCraftResult = CreateFDCraftResult;
         }
     }
@@ -1158,7 +1158,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         public DeleteFDCraftRequest() {
         }
         
-        public DeleteFDCraftRequest(Weltetro.Localisation.Client.LocalisationService.FDCraft pFDCraft) {
+        public DeleteFDCraftRequest(Weltetro.Localisation.PriceCalculation.FDCraft pFDCraft) {
             this.pFDCraft = pFDCraft;
         }
     }
@@ -1197,12 +1197,12 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         [global::System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage GetFDLocalisationImageResult;
+        public Weltetro.Localisation.PriceCalculation.FDLocalisationImage GetFDLocalisationImageResult;
         
         public GetFDLocalisationImageResponse() {
         }
         
-        public GetFDLocalisationImageResponse(Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage GetFDLocalisationImageResult) {
+        public GetFDLocalisationImageResponse(Weltetro.Localisation.PriceCalculation.FDLocalisationImage GetFDLocalisationImageResult) {
             this.GetFDLocalisationImageResult = GetFDLocalisationImageResult;
         }
     }
@@ -1214,12 +1214,12 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         [global::System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage pFDLocalisationImage;
+        public Weltetro.Localisation.PriceCalculation.FDLocalisationImage pFDLocalisationImage;
         
         public SetFDLocalisationImageRequest() {
         }
         
-        public SetFDLocalisationImageRequest(Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage pFDLocalisationImage) {
+        public SetFDLocalisationImageRequest(Weltetro.Localisation.PriceCalculation.FDLocalisationImage pFDLocalisationImage) {
             this.pFDLocalisationImage = pFDLocalisationImage;
         }
     }
@@ -1249,12 +1249,12 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         
         [global::System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
         [global::System.Xml.Serialization.XmlElementAttribute(IsNullable=true)]
-        public Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage CreateFDLocalisationImageResult;
+        public Weltetro.Localisation.PriceCalculation.FDLocalisationImage CreateFDLocalisationImageResult;
         
         public CreateFDLocalisationImageResponse() {
         }
         
-        public CreateFDLocalisationImageResponse(Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage CreateFDLocalisationImageResult) {
+        public CreateFDLocalisationImageResponse(Weltetro.Localisation.PriceCalculation.FDLocalisationImage CreateFDLocalisationImageResult) {
             this.CreateFDLocalisationImageResult = CreateFDLocalisationImageResult;
         }
     }
@@ -1270,7 +1270,7 @@ namespace Weltetro.Localisation.Client.LocalisationService {
         public DeleteFDLocalisationImageRequest() {
         }
         
-    public DeleteFDLocalisationImageRequest(Weltetro.Localisation.Client.LocalisationService.FDLocalisationImage pFDLocalisationImage) {
+    public DeleteFDLocalisationImageRequest(Weltetro.Localisation.PriceCalculation.FDLocalisationImage pFDLocalisationImage) {
             this.pFDLocalisationImage = pFDLocalisationImage;
         }
     }

@@ -127,7 +127,7 @@ namespace Weltetro.Localisation.PriceCalculation
             String vFileDirectory = Path.GetDirectoryName(pFileName);
             String vFileNameWithoutExtesion = Path.GetFileNameWithoutExtension(pFileName);
             String vFileExtension = Path.GetExtension(pFileName);
-            using (Stream vZipFile = File.Open(vFileDirectory + @"\" + vFileNameWithoutExtesion + ".zip", System.IO.FileMode.Create))
+            using (Stream vZipFile = File.Open(Path.Combine(vFileDirectory, vFileNameWithoutExtesion + ".zip"), System.IO.FileMode.Create))
             {
                 using (ZipStorer vZipper = ZipStorer.Create(vZipFile, "Kommentar"))
                 {
@@ -142,7 +142,7 @@ namespace Weltetro.Localisation.PriceCalculation
           String vFileDirectory = Path.GetDirectoryName(pFileName);
           String vFileNameWithoutExtesion = Path.GetFileNameWithoutExtension(pFileName);
           String vFileExtension = Path.GetExtension(pFileName);
-          using (Stream vZipFile = File.Open(vFileDirectory + @"\" + vFileNameWithoutExtesion + ".zip", System.IO.FileMode.Create))
+          using (Stream vZipFile = File.Open(Path.Combine(vFileDirectory, vFileNameWithoutExtesion + ".zip"), System.IO.FileMode.Create))
           {
             using (ZipStorer vZipper = ZipStorer.Create(vZipFile, "Kommentar"))
             {
@@ -163,7 +163,7 @@ namespace Weltetro.Localisation.PriceCalculation
                 List<ZipStorer.ZipFileEntry> vContents = vUnZipper.ReadCentralDir();
                 foreach (ZipStorer.ZipFileEntry vItem in vContents)
                 {
-                    vUnZipper.ExtractFile(vItem, vFileDirectory + @"\" + vItem.FilenameInZip);
+                    vUnZipper.ExtractFile(vItem, Path.Combine(vFileDirectory, vItem.FilenameInZip));
                 }
                 vUnZipper.Close();
             }

@@ -327,7 +327,7 @@ namespace Weltetro.Localisation.PriceCalculation
 
         public Dictionary<String, decimal> RegionalRCMs()
         {
-            String[] _RegionIds = this.GetValues<String>("", "Id");
+            String[] _RegionIds = this.GetValues<String>("", _Id);
             Dictionary<String, decimal> _RCMs = new Dictionary<String,decimal>();
             for (int i = 0; i < _RegionIds.Length; i++)
             {
@@ -338,7 +338,7 @@ namespace Weltetro.Localisation.PriceCalculation
 
         public Dictionary<String, decimal> RegionalHomeRents()
         {
-            String[] _RegionIds = this.GetValues<String>("", "Id");
+            String[] _RegionIds = this.GetValues<String>("", _Id);
             Dictionary<String, decimal> _Rents = new Dictionary<String,decimal>();
             for (int i = 0; i < _RegionIds.Length; i++)
             {

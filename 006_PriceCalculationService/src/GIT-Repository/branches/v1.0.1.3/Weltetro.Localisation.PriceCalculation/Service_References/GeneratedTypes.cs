@@ -1,3 +1,4 @@
+namespace Weltetro.Localisation.PriceCalculation {
 [System.Serializable]
 [System.CodeDom.Compiler.GeneratedCode("svcutil", "3.0.4506.2152")]
 [System.Xml.Serialization.XmlType(Namespace = "http://schemas.datacontract.org/2004/07/Weltetro.Localisation.BusinessObjects")]
@@ -6,6 +7,7 @@ public enum PriceRange : int
     MIN = 0,
     MID = 1,
     MAX = 2,
+}
 }
 
 namespace Weltetro.Common.Faults

@@ -1,6 +1,7 @@
 using System.ServiceModel;
 using System.Xml.Serialization;
 
+namespace Weltetro.Localisation.PriceCalculation {
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "3.0.0.0")]
 [System.ServiceModel.ServiceContractAttribute(ConfigurationName="IFDLocalisation")]
 public interface IFDLocalisation
@@ -255,4 +256,5 @@ public interface IFDLocalisation
     [System.ServiceModel.FaultContractAttribute(typeof(Weltetro.Common.Faults.FDFaultException), Action="http://tempuri.org/IFDLocalisation/SetFDCraftFDFaultExceptionFault", Name="FDFaultException", Namespace="http://schemas.datacontract.org/2004/07/Weltetro.Common.Faults")]
     [System.ServiceModel.XmlSerializerFormatAttribute()]
     SetFDCraftResponse SetFDCraft(SetFDCraftRequest request);
+}
 }
