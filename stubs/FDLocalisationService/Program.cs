@@ -1,5 +1,6 @@
 // Stand-in for the FDLocalisation service host: self-hosts FDLocalisationService with ServiceHost on the address of its config
-// (appSettings FDLocalisationAddress, FDLocalisationData); optional arguments: [address] [data file]. Ends on Enter or end of input.
+// (appSettings FDLocalisationBaseAddress, FDLocalisationData): endpoints <base>FDLocalisation and <base>FDDiagnostic;
+// optional arguments: [base address] [data file]. Ends on Enter or end of input.
 using System;
 using System.Configuration;
 using System.IO;
@@ -10,15 +11,15 @@ public static class Program
 {
     public static int Main(string[] args)
     {
-        string address = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["FDLocalisationAddress"];
+        string baseAddress = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["FDLocalisationBaseAddress"];
         string dataFile = args.Length > 1 ? args[1] : ConfigurationManager.AppSettings["FDLocalisationData"];
         dataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, dataFile);
 
         ServiceHost host = new ServiceHost(new FDLocalisationService(dataFile));
-        host.AddServiceEndpoint(typeof(IFDLocalisation), new BasicHttpBinding(), address);
-        host.AddServiceEndpoint(typeof(IFDDiagnostic), new BasicHttpBinding(), address + "/Diagnostic");
+        host.AddServiceEndpoint(typeof(IFDLocalisation), new BasicHttpBinding(), baseAddress + "FDLocalisation");
+        host.AddServiceEndpoint(typeof(IFDDiagnostic), new BasicHttpBinding(), baseAddress + "FDDiagnostic");
         host.Open();
-        Console.WriteLine("FDLocalisation stand-in listening on " + address + " (data: " + dataFile + ")");
+        Console.WriteLine("FDLocalisation stand-in listening on " + baseAddress + " (data: " + dataFile + ")");
         Console.Out.Flush();
         Console.In.ReadLine();
         host.Close();
