@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using valviZo.Framework.Core.nsObjectFrameEngine.nsOFEAnalyzer;
+using nsvalviZo.nsFramework.nsCore.nsModelFramework.nsProperties;
 using nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine;
 using nsvalviZo.nsFramework.nsCore.nsExceptionHandling;
 using valviZo.Framework.Core.nsObjectFrameEngine;

@@ -1,6 +1,5 @@
 namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
 {
-    using nsPersistent = global::nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsPersistent;
 
     public interface IOFEXMLTypeSelector
     {

@@ -360,7 +360,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				this._gMainPanel.Children.Clear();
 				this._cContent = null;
 				this._sCurrentTypeView = AITypeView;
-				this._oCurrentObject = AIObjects;
+				this._oCurrentObject = AIObjects[0];
 
 				this._cContent = this.CreateContentInternal(AITypeView, AIObjects, AIMemberName, AIArgs);
 				if (this._cContent == null)

@@ -260,6 +260,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls {
       //disable ToggleButtons
       _bSortByGroup.Visibility   = Visibility.Collapsed;
       _bSortByProperty.Visibility= Visibility.Collapsed;
+      TryClearPropertiesList();
 
       //copy every PropertyItem to the ItemsSource 
       foreach (TCustomPropertyGroupItem cpgiCurrItem in _dPropertyGroupItems.Values) {

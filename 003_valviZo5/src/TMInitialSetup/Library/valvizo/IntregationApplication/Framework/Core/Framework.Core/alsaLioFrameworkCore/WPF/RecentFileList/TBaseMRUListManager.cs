@@ -228,7 +228,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsRecentFileList
             get { return _listLenght; }
             set
             {
-                if (_listLenght < 1)
+                if (value < 1)
                     throw new ArgumentOutOfRangeException("ListLenght");
 
                 _listLenght = value;
