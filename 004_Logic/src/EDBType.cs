@@ -7,6 +7,7 @@ namespace BELNORO.MasterData.Logic
     TE = 1,  //  Technische Ebene
     BT = 2,  //  Baustein
     KA = 3,  //  Kataloge
+    BT_DV = 4,  //  Baustein (DV)
     SB = 9,  //  Smart Building
     KE2 = 10 //  Kat Ebene 2
   }

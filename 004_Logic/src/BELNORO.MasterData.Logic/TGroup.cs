@@ -638,8 +638,8 @@ namespace BELNORO.MasterData.Logic
 			}
             if ((_IsMissing))
             {
-                _IsMissing = false;
-                _IsMissing = true;
+                IsMissing = false;
+                IsMissing = true;
             }
         }
 

@@ -858,7 +858,7 @@ namespace BELNORO.MasterData.Logic
                 List<TMDDescriptorInfo> listDescriptors = new List<TMDDescriptorInfo>(aItem.Group.GetUsedGroupDescriptors());
                 if (_OwnDescriptors != null)
                 {
-                    List<String> ownDescriptors = _OwnDescriptors[aItem.ID];
+                    List<String> ownDescriptors = _OwnDescriptors.ContainsKey(aItem.ID) ? _OwnDescriptors[aItem.ID] : null;
                     if (ownDescriptors != null)
                     {
                         foreach (string description in ownDescriptors)
@@ -971,7 +971,7 @@ namespace BELNORO.MasterData.Logic
             }
             _XmlTextWriter.WriteAttributeString("Currency", _ItemList.ProductInfo.Currency);
             _XmlTextWriter.WriteAttributeString("Level", XmlConvert.ToString(aItem.Group.Level));
-            if (aItem.Group.IsLicensedRegioPrice || _ItemList.ProductInfo.Interface == "BT" || _ItemList.ProductInfo.Interface == "KKBT")
+            if ((aItem.Group.IsLicensedRegioPrice || _ItemList.ProductInfo.Interface == "BT" || _ItemList.ProductInfo.Interface == "KKBT") && _PriceSettings != null && _PriceSettings.Basiswerte != null)
             {
                 _XmlTextWriter.WriteAttributeString("PriceRegionId", _PriceSettings.Basiswerte.GetChainedIdForCurrentRegion());
                 _XmlTextWriter.WriteAttributeString("PriceRegionCaption", _PriceSettings.Basiswerte.GetCurrentSettingBez());
@@ -1449,7 +1449,7 @@ namespace BELNORO.MasterData.Logic
             {
                 _XmlTextWriter.WriteAttributeString("MarkLbl", aLTComplexObject.PropertyInfo.ID.ToString());
             }
-            if (aLTComplexObject.Kind != TLongTextComplementKind.Normal)
+            if (aLTComplexObject.Kind != TLongTextComplexProperty.enumKind.Unknown)
             {
                 _XmlTextWriter.WriteAttributeString("Kind", aLTComplexObject.Kind.ToString());
             }

@@ -10,7 +10,7 @@ namespace BELNORO.MasterData.Logic
     public TPathEntry()
     {
     }
-    public TPathEntry(TPathEntryType aPathEntryType, object[] aValues)
+    public TPathEntry(TPathEntryType aPathEntryType, params object[] aValues)
     {
       _Type = aPathEntryType;
       _Values = aValues;

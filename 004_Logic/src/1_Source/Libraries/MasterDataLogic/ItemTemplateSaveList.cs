@@ -292,7 +292,7 @@ namespace BELNORO.MasterData.Logic
 
             textComplementCounter = textComplementCounter + 1;
             _XmlTextWriter.WriteAttributeString("MarkLbl", textComplementCounter.ToString());
-            if (aLTComplexObject.Kind != TLongTextComplexProperty.enumKind.Default)
+            if (aLTComplexObject.Kind != TLongTextComplexProperty.enumKind.Unknown)
                 _XmlTextWriter.WriteAttributeString("Kind", aLTComplexObject.Kind.ToString());
             if (aLTComplexObject.IsEmpty)
                 _XmlTextWriter.WriteAttributeString("Empty", "Yes");

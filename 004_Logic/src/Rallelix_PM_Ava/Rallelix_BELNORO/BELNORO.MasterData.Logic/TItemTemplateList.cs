@@ -174,10 +174,10 @@ namespace BELNORO.MasterData.Logic
            itTemplate.ShortTextPropertyInfos = aGroup.ShortTextPropertyInfos;
            itTemplate.LVName = aGroup.WorkCategoryLongText;
 
-           itTemplate.RallelixPath(aGroup);
+           itTemplate.SetalPath(aGroup);
 
            // DescriptorList
-           List<TMDDescriptorInfo> descriptorInfos = aGroup.GetUsedDescriptors();
+           TMDDescriptorInfo[] descriptorInfos = aGroup.GetUsedDescriptors();
            foreach (TMDDescriptorInfo tmpDescriptor in descriptorInfos)
            {
                if (!itTemplate.DescriptorList.ContainsKey(tmpDescriptor.Caption))

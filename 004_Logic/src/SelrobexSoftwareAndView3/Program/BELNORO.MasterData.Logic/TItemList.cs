@@ -115,7 +115,7 @@ namespace BELNORO.MasterData.Logic {
                         break;
                     }
                 }
-                TItem vRepItem = InsertAt(aGroup, aPath, null, vIndex);
+                TItem vRepItem = InsertAt(aGroup, aPath, aItemID, vIndex);
                 vRepItem.ReferenceItem = aRefItem;
                 vRepItem.ItemType = TItemType.Repeat;
                 return vRepItem;

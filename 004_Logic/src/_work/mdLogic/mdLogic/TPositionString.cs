@@ -133,6 +133,12 @@ namespace BELNORO.MasterData.Logic
 
                 if (this._PropertyMask[mdpropertyindex])
                 {
+                    // text complements have no encoded value (see SetPropertyValues)
+                    if (mdproperty.MDProperty.IsTextComplement)
+                    {
+                        group.SelectMDProperty(mdpropertyindex);
+                        continue;
+                    }
                     bool isNumPropertyValue = TPropertyType.IsNumeric(mdproperty.MDProperty.Type);
                     if (isNumPropertyValue)
                     {
@@ -323,7 +329,7 @@ namespace BELNORO.MasterData.Logic
 
             // NOTE bytecount MUST MATCH THE GROUP/PROPERTIES STRUCTURE 
             // CLIENT COMPATIBILITY
-            int maskBytes = ((maskLength - 1) / 8) + 1;
+            int maskBytes = maskLength == 0 ? 0 : ((maskLength - 1) / 8) + 1;
             byte[] buffer = new byte[maskBytes];
             Array.Copy(sourceStruct, structPosition, buffer, 0, maskBytes);
             structPosition += maskBytes;
