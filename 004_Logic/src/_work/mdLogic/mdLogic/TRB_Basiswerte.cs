@@ -199,17 +199,17 @@ namespace BELNORO.MasterData.Logic
 
         public double GetCalculatetGeraetePrice(List<TMDPriceinfoCostPart> costParts, string workCategoryShortText, int? calculationYear, int? calculationMonth, TRB_BasiswerteType priceTypeVonMittelBis)
         {
-            return GetCalculatetPrice(CostPartType.Fremdgeraet, costParts, workCategoryShortText, calculationYear, calculationMonth, priceTypeVonMittelBis);
+            return GetCalculatetPrice(CostPartType.Equipment, costParts, workCategoryShortText, calculationYear, calculationMonth, priceTypeVonMittelBis);
         }
 
         public double GetCalculatetLohnPrice(List<TMDPriceinfoCostPart> costParts, string workCategoryShortText, int? calculationYear, int? calculationMonth, TRB_BasiswerteType priceTypeVonMittelBis)
         {
-            return GetCalculatetPrice(CostPartType.Eigenleistung, costParts, workCategoryShortText, calculationYear, calculationMonth, priceTypeVonMittelBis);
+            return GetCalculatetPrice(CostPartType.Wage, costParts, workCategoryShortText, calculationYear, calculationMonth, priceTypeVonMittelBis);
         }
 
         public double GetCalculatetSonstigePrice(List<TMDPriceinfoCostPart> costParts, string workCategoryShortText, int? calculationYear, int? calculationMonth, TRB_BasiswerteType priceTypeVonMittelBis)
         {
-            return GetCalculatetPrice(CostPartType.Stoff, costParts, workCategoryShortText, calculationYear, calculationMonth, priceTypeVonMittelBis);
+            return GetCalculatetPrice(CostPartType.Other, costParts, workCategoryShortText, calculationYear, calculationMonth, priceTypeVonMittelBis);
         }
 
         private double GetCalculatetPrice(CostPartType costPartType, List<TMDPriceinfoCostPart> costParts, string workCategoryShortText, int? calculationYear, int? calculationMonth, TRB_BasiswerteType priceTypeVonMittelBis)
