@@ -1,3 +1,4 @@
+using STLBBauLogic = BELNORO.MasterData.Logic.STLBBauLogic;
 namespace SBCheck.Userinterface
 {
     using System;

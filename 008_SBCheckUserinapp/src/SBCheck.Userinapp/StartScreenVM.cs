@@ -1,3 +1,4 @@
+using STLBBauLogic = BELNORO.MasterData.Logic.STLBBauLogic;
 using System;
 using SBCheck.Userinterface.Base.CommandHandling;
 using SBCheck.Userinterface.Base.ViewModelHandling;

@@ -1,3 +1,4 @@
+using STLBBauLogic = BELNORO.MasterData.Logic.STLBBauLogic;
 using System;
 using System.Linq;
 using System.Diagnostics;
