@@ -21,18 +21,19 @@ namespace SBCheck.Model.Tests
             var e = lModel.GAEBElemente.ToDictionary(x => x.PositionID);
             Assert.Equal(new[] { "R1", "I1", "I2", "I3", "I4", "I5", "I6", "I7", "I9", "idFromSubDNo1FromItemI9" }, lModel.GAEBElemente.Select(x => x.PositionID));
             Assert.True(e["R1"].IstFreierHinweis);
-            Assert.Equal("01.0010", e["I1"].OZ);
-            Assert.Equal("Boden lösen", e["I1"].Kurztext);
-            Assert.Equal("UB 1", e["idFromSubDNo1FromItemI9"].OZ);
+            Assert.True(e["I7"].IstFreiePosition);
             Assert.True(e["I1"].IstSTLBPosition);
+            Assert.Equal("01.0010", e["I1"].OZ);
+            Assert.Equal("Ziegel 24 cm 0.24 m", e["I1"].Kurztext);
+            Assert.Equal("MauerwerkausZiegelnWanddicke24cmm.", e["I1"].Langtext);
+            Assert.Equal("UB 1", e["idFromSubDNo1FromItemI9"].OZ);
             Assert.Equal(new[] { "I2" }, Flagged(lModel, x => x.IstKurztextAenderung));
             Assert.Equal(new[] { "I3" }, Flagged(lModel, x => x.IstLangtextAenderung));
+            Assert.Equal(new[] { "I3" }, Flagged(lModel, x => x.IstTextComplementUnComplete));
             Assert.Equal(new[] { "I4" }, Flagged(lModel, x => x.IstUnvollstaendig));
             Assert.Equal(new[] { "I5" }, Flagged(lModel, x => x.IstSTLBNumericUnComplete));
             Assert.Equal(new[] { "I6" }, Flagged(lModel, x => x.IstNichtAktuell));
             Assert.Equal(new[] { "I7" }, Flagged(lModel, x => x.HatTextergaenzungen));
-            Assert.Empty(Flagged(lModel, x => x.IstTextComplementUnComplete));
-            Assert.True(e["I7"].IstFreiePosition);
 
             var lBad = Assert.Single(lModel.NotImportedGAEBElements);
             Assert.Equal("I8", lBad.PositionID);

@@ -240,7 +240,8 @@ namespace SBCheck.Model
                     doc.Root.Add(x);
                     if (x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").FirstOrDefault() != null)
                     {
-                        x.SetElementValue(_GAEBNS_FROM_BELNORO + "SumDescr", "No");
+                        XElement lSumDescr = x.Descendants(_GAEBNS_FROM_BELNORO + "SumDescr").FirstOrDefault();
+                        if (lSumDescr != null) lSumDescr.Value = "No";
                         foreach (XElement sd in x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").Reverse())
                         {
                             sd.Remove();    // remove all GAEB SubDescr
