@@ -65,7 +65,7 @@ namespace DevExpress.Xpf.Grid
             }
             lGrid.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(nameof(ItemsSource)) { Source = this });
             lGrid.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedItemProperty, new Binding(nameof(SelectedItem)) { Source = this, Mode = BindingMode.TwoWay });
-            lGrid.SelectionChanged += (s, a) => SelectedItems = new ArrayList(lGrid.SelectedItems);
+            lGrid.SelectionChanged += (s, a) => SetCurrentValue(SelectedItemsProperty, new ArrayList(lGrid.SelectedItems));
             Content = _Grid = lGrid;
             ApplySortInfo();
         }
