@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml;
+using System.Xml.Linq;
+using Weltetro.Localisation.PriceCalculation;
 using BELNORO.MasterData.Logic;
 using BELNORO.MasterData.Types;
 using nsExpressionEvaluator;
@@ -262,6 +264,33 @@ namespace BELNORO.MasterData.Logic.Tests
       Assert.Equal(0.24, loaded.VariableList[1].Value);
       Assert.Equal(3002, loaded.PropertyList[3].SelectedMDPropertyValue.ID);
       Assert.Equal(position, loaded.GetPositionString());
+    }
+  
+    [Fact]
+    public void RegionalPrices_ComeFromThePriceCalculationWithTheMatchingCostPart()
+    {
+      XDocument basiswerte = XDocument.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PriceCalculationData.xml"));
+      TBaupreiseinstellungen settings = new TBaupreiseinstellungen(basiswerte, 2026, 6);
+      Assert.True(settings.UseRegionaleBaupreise);
+      Assert.Equal("DE", settings.Basiswerte.Deutschland.ID);
+      settings.Basiswerte.RegionID = "R3";
+      Assert.Equal("BY-R3", settings.Basiswerte.GetChainedIdForCurrentRegion());
+      Assert.StartsWith("Nürnberger Land", settings.Basiswerte.GetCurrentSettingBez());
+
+      List<TMDPriceinfoCostPart> parts = new List<TMDPriceinfoCostPart> { new TMDPriceinfoCostPart("Mauern", 1.5m, "h", 10m) };
+      Func<CostPartType, double> expected = type =>
+      {
+        PriceCalculations calculation = new PriceCalculations();
+        calculation.Initialise(basiswerte);
+        calculation.AddCostPart(type, null, "Mauern", 1.5m, 10m, "h");
+        calculation.Calculate("DE", null, "R3", "MAU", new DateTime(2026, 6, 1), "", true);
+        return Convert.ToDouble(calculation.PricePart(type).Mid);
+      };
+      Assert.Equal(expected(CostPartType.Wage), settings.GetCalculatedLohnPrice(parts, "MAU", TRB_BasiswerteType.mittel));
+      Assert.Equal(expected(CostPartType.Material), settings.GetCalculatedMaterialPrice(parts, "MAU", TRB_BasiswerteType.mittel));
+      Assert.Equal(expected(CostPartType.Equipment), settings.GetCalculatedGeraetePrice(parts, "MAU", TRB_BasiswerteType.mittel));
+      Assert.Equal(expected(CostPartType.Other), settings.GetCalculatedSonstigePrice(parts, "MAU", TRB_BasiswerteType.mittel));
+      Assert.True(settings.GetKalkulationslohn("MAU", TRB_BasiswerteType.von) > 0);
     }
   }
 }
