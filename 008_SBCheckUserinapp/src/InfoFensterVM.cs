@@ -3,7 +3,6 @@ namespace SBCheck.Userinterface
 {
     using System;
     using System.Configuration;
-    using BELNORO.MasterData.Logic;
     using SBCheck.Model;
     using SBCheck.Userinterface.Base.CommandHandling;
     using SBCheck.Userinterface.Base.ViewModelHandling;

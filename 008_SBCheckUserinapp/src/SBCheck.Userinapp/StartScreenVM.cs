@@ -2,7 +2,6 @@ using STLBBauLogic = BELNORO.MasterData.Logic.STLBBauLogic;
 using System;
 using SBCheck.Userinterface.Base.CommandHandling;
 using SBCheck.Userinterface.Base.ViewModelHandling;
-using BELNORO.MasterData.Logic;
 using SBCheck.Model;
 using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 using SBCheck.Userinterface.Base;

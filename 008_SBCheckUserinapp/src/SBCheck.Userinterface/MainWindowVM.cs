@@ -2,7 +2,6 @@ using STLBBauLogic = BELNORO.MasterData.Logic.STLBBauLogic;
 using System;
 using System.Linq;
 using System.Diagnostics;
-using BELNORO.MasterData.Logic;
 using SBCheck.Model;
 using SBCheck.Userinterface.Base.CommandHandling;
 using System.Xml.Linq;
