@@ -23,8 +23,8 @@ namespace SBCheck.Userinterface.Reporting
         lSTLBLangtext.Text = lElement.STLBLangtext;
         lTextergaenzungen.Text = string.Join("\n", (lElement.TextComplementStrings ?? Enumerable.Empty<Position_TextComplementStrings>())
           .Where(t => !t.IsAllIdentic)
-          .Select(t => $"{t.ArtChrIdent} {t.MarkLblString}: GAEB {t.GAEBKindString} {t.GAEBComplCaptionString} {t.GAEBComplTailString}"
-                       + $" / STLB-Bau {t.STLBKindString} {t.STLBComplCaptionString} {t.STLBComplTailString}"));
+          .Select(t => $"TE {t.MarkLblString} ({t.ArtChrIdent}): GAEB \"{t.GAEBKindString} {t.GAEBComplCaptionString} {t.GAEBComplTailString}\""
+                       + $" - STLB-Bau \"{t.STLBKindString} {t.STLBComplCaptionString} {t.STLBComplTailString}\""));
       };
     }
 
