@@ -1,5 +1,6 @@
 namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
     using System;
+    using System.Configuration;
     using System.Diagnostics;
     using Microsoft.Practices.EnterpriseLibrary.ExceptionHandling;
 
@@ -14,12 +15,12 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
                 return ExceptionPolicy.HandleException(AIExceptionToHandle, AIPolicyName);
             }
             //Wenn die Policy nicht gefunden wird, versuche mit der DefaultPolicy zu Loggen
-            catch (Exception) {
+            catch (ConfigurationErrorsException) {
                 try {
                     return ExceptionPolicy.HandleException(AIExceptionToHandle, cDEFAULT_POLICYNAME);
                 }
                 //Wenn die Default-Policy nicht gefunden wird, logge die Exception per Trace
-                catch (Exception) {
+                catch (ConfigurationErrorsException) {
                     LogException(AIExceptionToHandle);
                 }
             }
