@@ -76,7 +76,7 @@ namespace nsvalviZo.nsErrorReporting.nsClient {
 
                     string LStringBuffer = string.Format (
                         "ReportAttachmentFile={0}&Filestream={1}",
-                        AIUploadFileName, Convert.ToBase64String (LBuffer, 0, LCount));
+                        WebUtility.UrlEncode (AIUploadFileName), WebUtility.UrlEncode (Convert.ToBase64String (LBuffer, 0, LCount)));
 
                     LWebClientInstance.UploadString (
                         LUploadUrl, @"POST", LStringBuffer);
@@ -142,13 +142,14 @@ namespace nsvalviZo.nsErrorReporting.nsClient {
                 LIsManualStart = true;
 
             try {
+                if (!LIsManualStart)
+                    CreateErrorReportDefinition(AIArguments);
                 string LDumpFile = CreateDump();
                 if (LIsManualStart) {
                     Console.WriteLine (string.Format (
                         TProgramRES.UI_ErrorReportDefinitionFilePath, LDumpFile));
                     ProgramExit();
                 } else {
-                    _definition = LoadDefinitionFile(AIArguments[0]);
                     new TProgram().ReportError(LDumpFile);
                 }
             } catch (Exception ex) {
