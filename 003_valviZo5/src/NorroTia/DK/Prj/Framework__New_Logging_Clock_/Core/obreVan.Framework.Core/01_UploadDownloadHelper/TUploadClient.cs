@@ -100,11 +100,12 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsClient
                 lRequestStream.Flush();
             }
 
-            HttpWebResponse lResponse = (HttpWebResponse)lRequest.GetResponse();
-
+            using (HttpWebResponse lResponse = (HttpWebResponse)lRequest.GetResponse())
+            {
             if (lResponse.StatusCode != HttpStatusCode.OK)
             {
                 throw new ApplicationException(String.Format(TUploadClientRES.Exception_InvalidResponse, lResponse.StatusCode));
+            }
             }
 
 
