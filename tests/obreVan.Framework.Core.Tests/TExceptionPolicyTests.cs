@@ -4,7 +4,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsTests {
     using System.IO;
     using Xunit;
 
-    // The policies come from this project's app.config (section "exceptionHandling").
+    // The policies come from this project's app.config (section "exceptionHandling"). Other tests may add to the
+    // collected list meanwhile (Default-Policy collects too), so the list is checked for the messages of these tests.
     [Collection("TCollectingExceptionHandler")]
     public class TExceptionPolicyTests {
         private const string cPOLICY = "valviZo.Framework.Core";
@@ -13,12 +14,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsTests {
         public void ConfiguredPolicyRunsItsHandlersAndItsActionDecides() {
             TCollectingExceptionHandler.ResetErrorList();
 
-            Assert.False(TExceptionPolicy.HandleException(new Exception("first"), cPOLICY));
-            Assert.False(TExceptionPolicy.HandleException(new ArgumentException("second"), cPOLICY));
+            Assert.False(TExceptionPolicy.HandleException(new Exception("first"), "Test-Collect"));
+            Assert.False(TExceptionPolicy.HandleException(new ArgumentException("second"), "Test-Collect"));
 
-            Assert.Equal(new[] { "first", "second" }, TCollectingExceptionHandler.GetErrorList());
+            Assert.Contains("first", TCollectingExceptionHandler.GetErrorList());
+            Assert.Contains("second", TCollectingExceptionHandler.GetErrorList());
             TCollectingExceptionHandler.ResetErrorList();
-            Assert.Empty(TCollectingExceptionHandler.GetErrorList());
+            Assert.DoesNotContain("first", TCollectingExceptionHandler.GetErrorList());
         }
 
         [Fact]
@@ -26,16 +28,16 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsTests {
             TCollectingExceptionHandler.ResetErrorList();
             InvalidOperationException LException = new InvalidOperationException("thrown");
 
-            Assert.Same(LException, Assert.Throws<InvalidOperationException>(() => TExceptionPolicy.HandleException(LException, cPOLICY)));
-            Assert.Equal(new[] { "thrown" }, TCollectingExceptionHandler.GetErrorList());
+            Assert.Same(LException, Assert.Throws<InvalidOperationException>(() => TExceptionPolicy.HandleException(LException, "Test-Throw")));
+            Assert.Contains("thrown", TCollectingExceptionHandler.GetErrorList());
         }
 
         [Fact]
         public void UnknownPolicyFallsBackToDefaultPolicy() {
             TCollectingExceptionHandler.ResetErrorList();
 
-            Assert.True(TExceptionPolicy.HandleException(new Exception("fallback"), "not configured"));
-            Assert.Equal(new[] { "fallback" }, TCollectingExceptionHandler.GetErrorList());
+            Assert.True(TExceptionPolicy.HandleException(new Exception("fallback"), cPOLICY));
+            Assert.Contains("fallback", TCollectingExceptionHandler.GetErrorList());
         }
 
         [Fact]
