@@ -1,5 +1,5 @@
 // Stand-in for the issue tracker's error-reporting service (IErrorReportingService over WCF plus its attachment upload URL).
-// Usage: mono ErrorReportingService.exe [port (8731)] [folder (./reports)]
+// Usage: mono ErrorReportingService.exe [port (8741)] [folder (./reports)]
 //   WCF (basicHttpBinding): http://127.0.0.1:<port>/ErrorReportingService
 //   upload (form posts ReportAttachmentFile=<name>&Filestream=<base64 chunk>): http://127.0.0.1:<port>/Upload/
 // Each report is written to <folder>/<attachment>.report.txt, the uploaded chunks are appended to <folder>/<attachment>.
@@ -66,7 +66,7 @@ namespace ErrorReportingService {
         }
 
         public static void Main(string[] args) {
-            var port = args.Length > 0 ? int.Parse(args[0]) : 8731;
+            var port = args.Length > 0 ? int.Parse(args[0]) : 8741;
             var folder = Path.GetFullPath(args.Length > 1 ? args[1] : "reports");
             Directory.CreateDirectory(folder);
             var service = new ErrorReportingService(folder);

@@ -29,7 +29,7 @@ namespace nsvalviZo.nsErrorReporting.nsClient.nsTests {
         private static AppDomain CreateClientDomain(int AIPort, string AIFolder) {
             string LConfig = Path.Combine(AIFolder, "client.config");
             File.WriteAllText(LConfig, File.ReadAllText(Path.Combine(cBASE_DIRECTORY, "obreVan.ErrorReporting.Client.exe.config"))
-                .Replace("127.0.0.1:8731", "127.0.0.1:" + AIPort));
+                .Replace("127.0.0.1:8741", "127.0.0.1:" + AIPort));
             return AppDomain.CreateDomain("client", null, new AppDomainSetup { ApplicationBase = cBASE_DIRECTORY, ConfigurationFile = LConfig });
         }
 
