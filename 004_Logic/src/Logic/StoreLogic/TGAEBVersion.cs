@@ -54,10 +54,5 @@ namespace BELNORO.MasterData.Logic
         {
             return _Version.GetHashCode();
         }
-
-        public override string ToString()
-        {
-            return _Version.ToString();
-        }
     }
 }
