@@ -79,7 +79,8 @@ namespace BELNORO.MasterData.Logic
         throw new InvalidOperationException("Es wurden keine GAEB-Daten eingelesen (GAEBIn).");
       TGAEBExport export = new TGAEBExport(itemList, new TBaupreiseinstellungen(null), aGAEBVersion, aIsTemplateList, null);
       StringWriter writer = new StringWriter();
-      if (!export.Export(new XmlTextWriter(writer), MasterData.Path, null))
+      // Medienpfad: die Links werden als <Pfad>application_pdf/<Datei> angehängt
+      if (!export.Export(new XmlTextWriter(writer), MasterData.Path + "/", null))
         throw new InvalidOperationException(itemList.ErrorMessage);
       return XDocument.Parse(writer.ToString());
     }
