@@ -68,17 +68,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsPDFPageExtraction
 
         public void LoadFromFile(string AIFileName)
         {
-            if (string.IsNullOrEmpty(AIFileName))
-                throw new ArgumentNullException("AIFileName");
-
             LoadFromFileInternal(_instanceID, AIFileName);
         }
 
         public void RenderPageToFile(int AIDPI, int AIPageNumber, int AIOptions, string AIFileName)
         {
-            if (string.IsNullOrEmpty(AIFileName))
-                throw new ArgumentNullException("AIFileName");
-
             RenderPageToFileInternal(_instanceID, AIDPI, AIPageNumber, AIOptions, AIFileName);
         }
 
