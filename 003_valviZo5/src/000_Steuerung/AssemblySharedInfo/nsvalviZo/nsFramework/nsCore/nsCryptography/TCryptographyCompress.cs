@@ -11,11 +11,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsCryptography
 
         internal static MemoryStream CompressData(Stream AIData)
         {
-            if (AIData == null)
-            {
-                throw new ArgumentNullException("AIData");
-            }
-
             var lResult = new MemoryStream();
             using (var lZip = new GZipStream(lResult, CompressionMode.Compress, true))
             {
@@ -29,11 +24,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsCryptography
         /// <exception cref="System.IO.InvalidDataException">AIData is no (intact) compressed data.</exception>
         internal static byte[] DecompressData(byte[] AIData)
         {
-            if (AIData == null)
-            {
-                throw new ArgumentNullException("AIData");
-            }
-
             using (var lZip = new GZipStream(new MemoryStream(AIData), CompressionMode.Decompress))
             using (var lResult = new MemoryStream())
             {

@@ -17,9 +17,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
         #region constructor/destructor
         internal TLeasePool(TLeasePoolCollection AICollection, String AIClientKey, TimeSpan AILeaseExpiration)
         {
-            if (AICollection == null) { throw new ArgumentNullException("AICollection"); }
-            if (String.IsNullOrEmpty(AIClientKey)) { throw new ArgumentNullException("AIClientKey"); }
-
             _collection = AICollection;
             _clientKey = AIClientKey;
             _leaseExpiration = AILeaseExpiration;

@@ -7,19 +7,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing
     /// </summary>
     public class TLicenseLease
     {
-        #region constructor
-        public TLicenseLease(TLicense AILicense, TimeSpan AIExpiration)
-        {
-            if (AILicense == null) { throw new ArgumentNullException("AILicense"); }
-
-            _gID = Guid.NewGuid();
-            _dtAcquired = DateTime.Now;
-            _tsExpiration = AIExpiration;
-            _lLicense = AILicense;
-        }
-        #endregion
-
-
         #region properties
         public Guid ID
         {

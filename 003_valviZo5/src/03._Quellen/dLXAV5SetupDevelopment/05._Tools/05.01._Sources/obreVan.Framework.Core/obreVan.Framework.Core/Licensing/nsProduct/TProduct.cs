@@ -9,8 +9,6 @@ namespace nsvalviZo.nsFramework.nsCore
         #region constructors
         public TProduct(String AIID, String AIVersion)
         {
-            if (AIID == null) { throw new ArgumentNullException("AIID"); }
-            if (AIVersion == null) { throw new ArgumentNullException("AIVersion"); }
             _sID = AIID;
             _sVersion = AIVersion;
         }
