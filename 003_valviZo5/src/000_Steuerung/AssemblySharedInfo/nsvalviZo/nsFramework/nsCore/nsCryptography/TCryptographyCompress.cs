@@ -4,7 +4,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsCryptography
     using System.IO;
     using System.IO.Compression;
 
-    /// <summary>GZip compression; the GZip checksum makes a changed byte fail on decompression.</summary>
+    /// <summary>GZip compression; only the GZip checksum checks the data on decompression.</summary>
     internal static class TCryptographyCompress
     {
         #region Public methods
