@@ -22,7 +22,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing.nsTests
             var lResponse = new TActivationResponse("obreVan", cNamespace, Path.GetTempPath(), "obreVanTest");
             using (var lStream = new MemoryStream(Encoding.UTF8.GetBytes(lText)))
             {
-                Assert.Throws<TLicenseException>(() => lResponse.ProcessResponse(lStream));
+                var lRefusal = Assert.Throws<TLicenseException>(() => lResponse.ProcessResponse(lStream));
+                Assert.IsType<FormatException>(lRefusal.InnerException);
+                Assert.Contains("TKeyWrapper.ExtractKey", lRefusal.InnerException.StackTrace);
             }
         }
     }

@@ -64,5 +64,19 @@ namespace nsvalviZo.nsFramework.nsCore.nsLicensing.nsTests
             Assert.False(string.IsNullOrEmpty(lContainer.ReasonForDestroy));
             Assert.Throws<TLicenseException>(() => lManager.RestoreBackup(_sBackup));
         }
+
+        [Fact]
+        public void LicenseOfAnotherMachine_ContainerIsDestroyedWithHardwareChanged()
+        {
+            var lManager = new TLicenseManager(TLicenseContainerStoreType.FileIO, _sConnection);
+            lManager.Reset("PID", "1.0");
+            var lRequest = new TRequestSettings(Guid.NewGuid(), DateTime.Now, _sConnection, "PID", "1.0", "App", "1", "ns", new string('0', 64));
+            var lResponse = new TResponseSettings(1, "Normal", string.Empty, "NORMAL", string.Empty, string.Empty, string.Empty, TimeSpan.MaxValue);
+            lManager.LicenseStore.AddLicense(new TLicenseNormal(new TActivationSettings(lRequest, lResponse), "obreVan"));
+
+            var lContainer = new TLicenseInfo(TLicenseContainerStoreType.FileIO, _sConnection).GetLicenseContainer();
+            Assert.True(lContainer.IsDestroyed);
+            Assert.Equal(TLicenseRES.UI_Failure_HardwareChanged, lContainer.ReasonForDestroy);
+        }
     }
 }
