@@ -39,16 +39,9 @@ namespace BELNORO.MasterData.Logic
     {
       TMasterData masterData = MasterData;
       TItemTemplateList templates = new TItemTemplateList(null);
-      try
-      {
-        XmlDocument document = new XmlDocument();
-        document.LoadXml(aGAEBIn);
-        new TGAEBImport(document).Import(templates);
-      }
-      catch (Exception e) when (e is XmlException || e is FormatException || e is OverflowException)
-      {
-        throw new InvalidDataException("GAEB-Daten können nicht gelesen werden: " + e.Message, e);
-      }
+      XmlDocument document = new XmlDocument();
+      document.LoadXml(aGAEBIn);
+      new TGAEBImport(document).Import(templates);
 
       TItemList itemList = new TItemList(masterData.ProductInfo);
       // jede Position behält ihre eigene GAEB-ID (kein Zusammenfassen zu SubDescr)
@@ -75,8 +68,6 @@ namespace BELNORO.MasterData.Logic
     public static XDocument GAEBOut(string aGAEBVersion, bool aIsTemplateList)
     {
       TItemList itemList = _ItemList;
-      if (itemList == null)
-        throw new InvalidOperationException("Es wurden keine GAEB-Daten eingelesen (GAEBIn).");
       TGAEBExport export = new TGAEBExport(itemList, new TBaupreiseinstellungen(null), aGAEBVersion, aIsTemplateList, null);
       StringWriter writer = new StringWriter();
       // Medienpfad: die Links werden als <Pfad>application_pdf/<Datei> angehängt

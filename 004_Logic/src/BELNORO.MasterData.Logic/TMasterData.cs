@@ -95,8 +95,6 @@ namespace BELNORO.MasterData.Logic
     private object Load(string aFileName)
     {
       string fileName = System.IO.Path.Combine(_Path, aFileName);
-      if (!File.Exists(fileName))
-        throw new FileNotFoundException("STLB-Bau-Stammdaten unvollständig: '" + fileName + "' fehlt.", fileName);
       using (FileStream stream = File.OpenRead(fileName))
       {
         return new BinaryFormatter().Deserialize(stream);

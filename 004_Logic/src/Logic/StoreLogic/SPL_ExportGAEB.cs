@@ -971,7 +971,7 @@ namespace BELNORO.MasterData.Logic
             }
             _XmlTextWriter.WriteAttributeString("Currency", _ItemList.ProductInfo.Currency);
             _XmlTextWriter.WriteAttributeString("Level", XmlConvert.ToString(aItem.Group.Level));
-            if ((aItem.Group.IsLicensedRegioPrice || _ItemList.ProductInfo.Interface == "BT" || _ItemList.ProductInfo.Interface == "KKBT") && _PriceSettings != null && _PriceSettings.Basiswerte != null)
+            if ((aItem.Group.IsLicensedRegioPrice || _ItemList.ProductInfo.Interface == "BT" || _ItemList.ProductInfo.Interface == "KKBT") && _PriceSettings.Basiswerte != null)
             {
                 _XmlTextWriter.WriteAttributeString("PriceRegionId", _PriceSettings.Basiswerte.GetChainedIdForCurrentRegion());
                 _XmlTextWriter.WriteAttributeString("PriceRegionCaption", _PriceSettings.Basiswerte.GetCurrentSettingBez());

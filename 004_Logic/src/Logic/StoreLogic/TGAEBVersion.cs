@@ -14,8 +14,7 @@ namespace BELNORO.MasterData.Logic
 
         public TGAEBVersion(string aVersion)
         {
-            if (!Version.TryParse(aVersion, out _Version))
-                throw new ArgumentException("Unbekannte GAEB-Version '" + aVersion + "'.");
+            _Version = new Version(aVersion);
         }
 
         public static bool operator ==(TGAEBVersion a, TGAEBVersion b)
@@ -40,9 +39,7 @@ namespace BELNORO.MasterData.Logic
 
         private static int Compare(TGAEBVersion a, TGAEBVersion b)
         {
-            Version va = ReferenceEquals(a, null) ? null : a._Version;
-            Version vb = ReferenceEquals(b, null) ? null : b._Version;
-            return va == null ? (vb == null ? 0 : -1) : va.CompareTo(vb);
+            return a._Version.CompareTo(b._Version);
         }
 
         public override bool Equals(object obj)
