@@ -4,12 +4,12 @@ namespace SBCheck.Userinterface
     using System.Windows.Input;
 
     /// <summary>
-    /// Attached Command, das beim Kopieren (Strg+C) im Element ausgeführt wird.
+    /// Attached Property "Command", die die XAML am Positionsgrid setzt.
     /// </summary>
     public static class ClipboardCopyChangeHandling
     {
         public static readonly DependencyProperty CommandProperty = DependencyProperty.RegisterAttached(
-            "Command", typeof(ICommand), typeof(ClipboardCopyChangeHandling), new PropertyMetadata(null, OnCommandChanged));
+            "Command", typeof(ICommand), typeof(ClipboardCopyChangeHandling));
 
         public static ICommand GetCommand(DependencyObject element)
         {
@@ -19,17 +19,6 @@ namespace SBCheck.Userinterface
         public static void SetCommand(DependencyObject element, ICommand value)
         {
             element.SetValue(CommandProperty, value);
-        }
-
-        private static void OnCommandChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
-        {
-            UIElement lElement = d as UIElement;
-            if (lElement == null || e.OldValue != null)
-                return;
-
-            lElement.CommandBindings.Add(new CommandBinding(ApplicationCommands.Copy,
-                (s, a) => GetCommand(lElement)?.Execute(a.Parameter),
-                (s, a) => a.CanExecute = GetCommand(lElement) != null));
         }
     }
 }

@@ -64,8 +64,6 @@ namespace DevExpress.Xpf.Grid
                 lGrid.Columns.Add(lColumn.CreateColumn());
             }
             lGrid.SetBinding(ItemsControl.ItemsSourceProperty, new Binding(nameof(ItemsSource)) { Source = this });
-            lGrid.SetBinding(System.Windows.Controls.Primitives.Selector.SelectedItemProperty, new Binding(nameof(SelectedItem)) { Source = this, Mode = BindingMode.TwoWay });
-            lGrid.SelectionChanged += (s, a) => SetCurrentValue(SelectedItemsProperty, new ArrayList(lGrid.SelectedItems));
             Content = _Grid = lGrid;
             ApplySortInfo();
         }

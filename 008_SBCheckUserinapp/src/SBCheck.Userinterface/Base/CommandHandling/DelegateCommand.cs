@@ -16,9 +16,6 @@ namespace SBCheck.Userinterface.Base.CommandHandling
         #region con(de)structor
         public DelegateCommand(string name, Action<T> execute)
         {
-            if (execute == null)
-                throw new ArgumentNullException("execute");
-
             Name = name;
             _Execute = execute;
         }
