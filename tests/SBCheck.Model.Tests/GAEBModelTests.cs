@@ -58,7 +58,7 @@ namespace SBCheck.Model.Tests
         {
             var lHeader = new HeaderInfo();
             XDocument lDoc = XDocument.Load(Sample);
-            Assert.True(lHeader.ReadFromGAEBFile(lDoc, lDoc.Root.GetDefaultNamespace()));
+            lHeader.ReadFromGAEBFile(lDoc, lDoc.Root.GetDefaultNamespace());
             Assert.Equal(new[] { "3.1", "2024-05-02", "83", "Musterprojekt", "Neubau Musterhaus", "LV01", "Rohbau", "Vorbemerkung" },
                 new[] { lHeader.GAEBVersion, lHeader.Datum, lHeader.Austauschphase, lHeader.Projektname, lHeader.Projektbezeichnung, lHeader.LVName, lHeader.LVBezeichnung, lHeader.Bemerkungen });
         }

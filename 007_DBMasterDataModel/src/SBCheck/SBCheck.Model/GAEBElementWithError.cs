@@ -1,7 +1,7 @@
 namespace SBCheck.Model
 {
     /// <summary>
-    /// Ein GAEB Element, das nicht geprüft werden konnte, mit der Fehlermeldung aus STLB-Bau
+    /// A GAEB element which could not be checked, with the error message from STLB-Bau
     /// </summary>
     public class GAEBElementWithError : GAEBElement
     {
@@ -16,7 +16,7 @@ namespace SBCheck.Model
         public string ErrorMessage { get; set; }
 
         /// <summary>
-        /// Die Ordnungszahl für die Anzeige (NotImportedElementsV)
+        /// The ordinal number for the display (NotImportedElementsV)
         /// </summary>
         public string OrdnungsZahl
         {
@@ -27,7 +27,7 @@ namespace SBCheck.Model
         }
 
         /// <summary>
-        /// Der Kurztext für die Anzeige (NotImportedElementsV)
+        /// The short text for the display (NotImportedElementsV)
         /// </summary>
         public string Short_Text
         {

@@ -5,7 +5,7 @@ using System.Xml.Linq;
 namespace SBCheck.Model
 {
     /// <summary>
-    /// Die Kopfdaten der GAEB Datei (für den Bericht)
+    /// The header data of the GAEB file (for the report)
     /// </summary>
     public class HeaderInfo
     {
@@ -22,37 +22,31 @@ namespace SBCheck.Model
 
         #region public methods
         /// <summary>
-        /// Liest die Kopfdaten aus dem GAEB Dokument
+        /// Reads the header data from the GAEB document
         /// </summary>
-        /// <param name="gaebDoc">das GAEB Dokument</param>
-        /// <param name="ns">der Namespace der GAEB Datei</param>
-        /// <returns>false, wenn das Dokument kein GAEB Dokument ist</returns>
-        public bool ReadFromGAEBFile(XDocument gaebDoc, XNamespace ns)
+        /// <param name="gaebDoc">the GAEB document</param>
+        /// <param name="ns">the namespace of the GAEB file</param>
+        public void ReadFromGAEBFile(XDocument gaebDoc, XNamespace ns)
         {
-            if (gaebDoc == null || gaebDoc.Root == null || gaebDoc.Root.Name != ns + "GAEB")
-            {
-                return false;
-            }
             XElement gaebInfo = gaebDoc.Root.Element(ns + "GAEBInfo");
             XElement prjInfo = gaebDoc.Root.Element(ns + "PrjInfo");
             XElement award = gaebDoc.Root.Element(ns + "Award");
             XElement boqInfo = award?.Element(ns + "BoQ")?.Element(ns + "BoQInfo");
 
-            GAEBVersion = Wert(gaebInfo, ns + "Version");
-            Datum = Wert(gaebInfo, ns + "Date");
-            Projektname = Wert(prjInfo, ns + "NamePrj");
-            Projektbezeichnung = Wert(prjInfo, ns + "LblPrj");
-            Austauschphase = Wert(award, ns + "DP");
-            LVName = Wert(boqInfo, ns + "Name");
-            LVBezeichnung = Wert(boqInfo, ns + "LblBoQ");
+            GAEBVersion = GetValue(gaebInfo, ns + "Version");
+            Datum = GetValue(gaebInfo, ns + "Date");
+            Projektname = GetValue(prjInfo, ns + "NamePrj");
+            Projektbezeichnung = GetValue(prjInfo, ns + "LblPrj");
+            Austauschphase = GetValue(award, ns + "DP");
+            LVName = GetValue(boqInfo, ns + "Name");
+            LVBezeichnung = GetValue(boqInfo, ns + "LblBoQ");
             Bemerkungen = award == null ? string.Empty : string.Join(Environment.NewLine,
                 award.Elements(ns + "AddText").Elements().Select(e => e.Value.Trim()).Where(s => s.Length > 0));
-            return true;
         }
         #endregion
 
         #region private methods
-        private static string Wert(XElement parent, XName name)
+        private static string GetValue(XElement parent, XName name)
         {
             XElement element = parent?.Element(name);
             return element == null ? string.Empty : element.Value.Trim();
