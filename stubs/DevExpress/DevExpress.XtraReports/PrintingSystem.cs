@@ -38,7 +38,7 @@ namespace DevExpress.XtraPrinting
     /// <summary>true: pages numbered through all pages; false: each report's pages on their own.</summary>
     public bool ContinuousPageNumbering { get; set; }
 
-    public void ExportToPdf(string APath)
+    public void ExportToPdf(string AIPath)
     {
       var lEncoding = Encoding.GetEncoding(1252);
       var lOut = new MemoryStream();
@@ -92,7 +92,7 @@ namespace DevExpress.XtraPrinting
       Write($"xref\n0 {lNext}\n0000000000 65535 f \n");
       foreach (var lOffset in lOffsets.Values) Write($"{lOffset:D10} 00000 n \n");
       Write($"trailer\n<< /Size {lNext} /Root 1 0 R >>\nstartxref\n{lXref}\n%%EOF\n");
-      File.WriteAllBytes(APath, lOut.ToArray());
+      File.WriteAllBytes(AIPath, lOut.ToArray());
     }
 
     /// <summary>The image's pixels as RGB bytes, transparency on white.</summary>

@@ -106,10 +106,10 @@ namespace DevExpress.XtraReports.UI
 
   public class XRBindingCollection : List<XRBinding>
   {
-    /// <summary>ADataSource null: the current row of the band's report; ADataMember "Parameters.Name": a report parameter.</summary>
-    public XRBinding Add(string APropertyName, object ADataSource, string ADataMember, string AFormatString)
+    /// <summary>AIDataSource null: the current row of the band's report; AIDataMember "Parameters.Name": a report parameter.</summary>
+    public XRBinding Add(string AIPropertyName, object AIDataSource, string AIDataMember, string AIFormatString)
     {
-      var lBinding = new XRBinding { PropertyName = APropertyName, DataSource = ADataSource, DataMember = ADataMember, FormatString = AFormatString };
+      var lBinding = new XRBinding { PropertyName = AIPropertyName, DataSource = AIDataSource, DataMember = AIDataMember, FormatString = AIFormatString };
       Add(lBinding);
       return lBinding;
     }
@@ -188,7 +188,7 @@ namespace DevExpress.XtraReports.UI
       lBuilder.Reserve(0f);
     }
 
-    public void ExportToPdf(string APath) => PrintingSystem.ExportToPdf(APath);
+    public void ExportToPdf(string AIPath) => PrintingSystem.ExportToPdf(AIPath);
   }
 
   /// <summary>Places the bands on A4 pages (points, top left origin).</summary>
