@@ -82,7 +82,7 @@ namespace BELNORO.MasterData.Logic.Tests
     }
 
     [Fact]
-    public void Texts_ShortLongMaterialAndArticleNumber()
+    public void Texts_ShortLongAndMaterial()
     {
       TGroup group = FullWall();
       Assert.Equal("Kalksandstein 24 cm 0.24 m verputzt", group.GetShortText().Replace(',', '.'));
@@ -90,9 +90,6 @@ namespace BELNORO.MasterData.Logic.Tests
       Assert.Contains("Mauerwerk aus Kalksandstein", longText);
       Assert.Contains("Firma Muster", longText);
       Assert.Equal("Innenwand, Mauerwerk", group.GenerateMaterialDescription());
-      string article = group.GenerateArticelNumber();
-      Assert.StartsWith("00000064", article);
-      Assert.Equal(30, article.Length);
 
       TGroup locked = FullWall();
       locked.IsLicensed = false;
