@@ -46,10 +46,10 @@ namespace nsvalviZo.nsFramework.nsCore.nsDiagnostics.nsDumpSystemInfo {
 
         private static string GetDrives() {
             StringBuilder LResult = new StringBuilder();
-            foreach (DriveInfo IDrive in DriveInfo.GetDrives()) {
-                LResult.Append(IDrive.Name + "\t" + IDrive.DriveType);
-                if (IDrive.IsReady) {
-                    LResult.Append("\t" + IDrive.DriveFormat + "\t" + IDrive.TotalSize + "\t" + IDrive.AvailableFreeSpace);
+            foreach (DriveInfo LDrive in DriveInfo.GetDrives()) {
+                LResult.Append(LDrive.Name + "\t" + LDrive.DriveType);
+                if (LDrive.IsReady) {
+                    LResult.Append("\t" + LDrive.DriveFormat + "\t" + LDrive.TotalSize + "\t" + LDrive.AvailableFreeSpace);
                 }
                 LResult.AppendLine();
             }
@@ -58,16 +58,21 @@ namespace nsvalviZo.nsFramework.nsCore.nsDiagnostics.nsDumpSystemInfo {
 
         private static string GetProcesses() {
             StringBuilder LResult = new StringBuilder();
-            foreach (Process IProcess in Process.GetProcesses()) {
-                LResult.AppendLine(IProcess.Id + "\t" + IProcess.ProcessName);
+            foreach (Process LProcess in Process.GetProcesses()) {
+                try {
+                    LResult.AppendLine(LProcess.Id + "\t" + LProcess.ProcessName);
+                }
+                catch (InvalidOperationException) {
+                    // inzwischen beendet
+                }
             }
             return LResult.ToString();
         }
 
         private static string GetAssemblies() {
             StringBuilder LResult = new StringBuilder();
-            foreach (Assembly IAssembly in AppDomain.CurrentDomain.GetAssemblies()) {
-                LResult.AppendLine(IAssembly.FullName + "\t" + (IAssembly.IsDynamic ? string.Empty : IAssembly.Location));
+            foreach (Assembly LAssembly in AppDomain.CurrentDomain.GetAssemblies()) {
+                LResult.AppendLine(LAssembly.FullName + "\t" + (LAssembly.IsDynamic ? string.Empty : LAssembly.Location));
             }
             return LResult.ToString();
         }
@@ -79,15 +84,15 @@ namespace nsvalviZo.nsFramework.nsCore.nsDiagnostics.nsDumpSystemInfo {
                 { "Processes.txt", GetProcesses },
                 { "Assemblies.txt", GetAssemblies }
             };
-            foreach (KeyValuePair<string, Func<string>> ICommand in LCommands) {
+            foreach (KeyValuePair<string, Func<string>> LCommand in LCommands) {
                 string LOutput;
                 try {
-                    LOutput = ICommand.Value();
+                    LOutput = LCommand.Value();
                 }
-                catch (Exception ILException) {
-                    LOutput = ILException.ToString();
+                catch (Exception ex) {
+                    LOutput = ex.ToString();
                 }
-                File.WriteAllText(Path.Combine(AIDumpFileBaseDirectory, ICommand.Key), LOutput);
+                File.WriteAllText(Path.Combine(AIDumpFileBaseDirectory, LCommand.Key), LOutput);
             }
         }
         #endregion
