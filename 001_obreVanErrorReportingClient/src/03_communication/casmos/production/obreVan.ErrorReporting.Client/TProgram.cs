@@ -76,7 +76,8 @@ namespace nsvalviZo.nsErrorReporting.nsClient {
 
                     string LStringBuffer = string.Format (
                         "ReportAttachmentFile={0}&Filestream={1}",
-                        WebUtility.UrlEncode (AIUploadFileName), WebUtility.UrlEncode (Convert.ToBase64String (LBuffer, 0, LCount)));
+                        WebUtility.UrlEncode (AIUploadFileName),
+                        WebUtility.UrlEncode (Convert.ToBase64String (LBuffer, 0, LCount)));
 
                     LWebClientInstance.UploadString (
                         LUploadUrl, @"POST", LStringBuffer);
