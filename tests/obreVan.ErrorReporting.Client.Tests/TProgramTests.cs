@@ -53,7 +53,9 @@ namespace nsvalviZo.nsErrorReporting.nsClient.nsTests {
                         using (StreamReader LReader = new StreamReader(LZip.GetEntry("System.txt").Open())) {
                             Assert.Contains("MachineName: " + Environment.MachineName, LReader.ReadToEnd());
                         }
-                        Assert.NotNull(LZip.GetEntry("Processes.txt"));
+                        using (StreamReader LReader = new StreamReader(LZip.GetEntry("Processes.txt").Open())) {
+                            Assert.Contains(LReader.ReadToEnd().Split('\n'), AILine => AILine.StartsWith(Process.GetCurrentProcess().Id + "\t"));
+                        }
                     }
                 }
                 finally {
@@ -63,7 +65,7 @@ namespace nsvalviZo.nsErrorReporting.nsClient.nsTests {
         }
 
         [Fact]
-        public void ReportErrorSendsTheReportAndUploadsTheDumpToTheService() {
+        public void ReportErrorSendsTheReportAndUploadsTheDumpWithTheOptionalFileToTheService() {
             string LFolder = CreateTempFolder();
             TcpListener LFree = new TcpListener(IPAddress.Loopback, 0);
             LFree.Start();
@@ -74,20 +76,25 @@ namespace nsvalviZo.nsErrorReporting.nsClient.nsTests {
             AppDomain LDomain = null;
             try {
                 Assert.Equal("ready", LService.StandardOutput.ReadLine());
-                // several chunks of 250000 bytes; random bytes give '+' in base64
-                byte[] LDump = new byte[600001];
-                new Random(13).NextBytes(LDump);
-                string LDumpFile = Path.Combine(LFolder, "dump.zip");
-                File.WriteAllBytes(LDumpFile, LDump);
+                // random bytes do not compress: a dump of several chunks of 250000 bytes, with '+' in base64
+                byte[] LOptional = new byte[600001];
+                new Random(13).NextBytes(LOptional);
+                string LOptionalFile = Path.Combine(LFolder, "optional.bin");
+                File.WriteAllBytes(LOptionalFile, LOptional);
 
                 LDomain = CreateClientDomain(LPort, LFolder);
                 ((TClientProbe)LDomain.CreateInstanceAndUnwrap(typeof(TClientProbe).Assembly.FullName, typeof(TClientProbe).FullName))
-                    .ReportError(LDumpFile);
+                    .ReportError(LOptionalFile);
 
                 string LReport = Directory.GetFiles(Path.Combine(LFolder, "reports"), "*.report.txt").Single();
                 Assert.Contains("ProjectId: 1", File.ReadAllLines(LReport));
                 Assert.Contains("Application: TestApplication", File.ReadAllLines(LReport));
-                Assert.Equal(LDump, File.ReadAllBytes(LReport.Substring(0, LReport.Length - ".report.txt".Length)));
+                using (ZipArchive LZip = ZipFile.OpenRead(LReport.Substring(0, LReport.Length - ".report.txt".Length))) {
+                    using (MemoryStream LEntry = new MemoryStream()) {
+                        LZip.GetEntry("optional.bin").Open().CopyTo(LEntry);
+                        Assert.Equal(LOptional, LEntry.ToArray());
+                    }
+                }
             }
             finally {
                 if (LDomain != null) {
@@ -126,8 +133,8 @@ namespace nsvalviZo.nsErrorReporting.nsClient.nsTests {
         }
 
         public class TClientProbe : MarshalByRefObject {
-            public void ReportError(string AIDumpFile) {
-                // the definition as Main loads it from the file that TErrorReportingClient writes
+            public void ReportError(string AIOptionalFile) {
+                // the definition as Main loads it (XamlReader, WPF: not under Mono) from TErrorReportingClient's file; then Main's dump
                 typeof(TProgram).GetField("_definition", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new TErrorReportDefinition {
                     ApplicationName = "TestApplication",
                     CompanyName = "TestCompany",
@@ -136,9 +143,16 @@ namespace nsvalviZo.nsErrorReporting.nsClient.nsTests {
                     SenderMail = "tester@example.org",
                     SenderMessage = "message",
                     ErrorMessage = "error",
-                    FullErrorDescription = new string('x', 20000)
+                    FullErrorDescription = new string('x', 20000),
+                    OptionalFiles = { AIOptionalFile }
                 });
-                new TProgram().ReportError(AIDumpFile);
+                string LDumpFile = (string)typeof(TProgram).GetMethod("CreateDump", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                try {
+                    new TProgram().ReportError(LDumpFile);
+                }
+                finally {
+                    File.Delete(LDumpFile);
+                }
             }
 
             public string CallUnconfigured() {
