@@ -7,7 +7,7 @@ using System.ServiceModel;
 using Weltetro.Common.Faults;
 using Weltetro.Localisation.PriceCalculation;
 
-[ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, IncludeExceptionDetailInFaults = true)]
+[ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, IncludeExceptionDetailInFaults = true)]
 public class FDLocalisationService : IFDLocalisation, IFDDiagnostic
 {
     private readonly string _dataFile;
@@ -24,8 +24,7 @@ public class FDLocalisationService : IFDLocalisation, IFDDiagnostic
         DataTable table = request.pTableName == null ? null : _data.Tables[request.pTableName];
         if (table == null)
             throw Fault(FDFaultCode.DB_SELECT_EMPTY, "Table '" + request.pTableName + "' not found.");
-        lock (_data)
-            return new GetTableResponse(table.Copy());
+        return new GetTableResponse(table.Copy());
     }
 
     public bool IsAlive() { return true; }

@@ -7,13 +7,11 @@ using System.Linq;
 
 public class ZipStorer : IDisposable
 {
-    public enum Compression : ushort { Store = 0, Deflate = 8 }
+    public enum Compression : ushort { Deflate = 8 }
 
     public class ZipFileEntry
     {
         public string FilenameInZip;
-        public string Comment;
-        public DateTime ModifyTime;
     }
 
     private ZipArchive _archive;
@@ -27,8 +25,7 @@ public class ZipStorer : IDisposable
 
     public static ZipStorer Open(string pFileName, FileAccess pAccess)
     {
-        Stream stream = new FileStream(pFileName, FileMode.Open, pAccess);
-        return new ZipStorer(new ZipArchive(stream, pAccess == FileAccess.Read ? ZipArchiveMode.Read : ZipArchiveMode.Update));
+        return new ZipStorer(new ZipArchive(new FileStream(pFileName, FileMode.Open, pAccess), ZipArchiveMode.Read));
     }
 
     public void AddFile(Compression pMethod, string pPathname, string pFilenameInZip, string pComment)
@@ -39,7 +36,7 @@ public class ZipStorer : IDisposable
 
     public void AddStream(Compression pMethod, string pFilenameInZip, Stream pSource, DateTime pModTime, string pComment)
     {
-        ZipArchiveEntry entry = _archive.CreateEntry(pFilenameInZip, pMethod == Compression.Store ? CompressionLevel.NoCompression : CompressionLevel.Optimal);
+        ZipArchiveEntry entry = _archive.CreateEntry(pFilenameInZip, CompressionLevel.Optimal);
         entry.LastWriteTime = pModTime;
         using (Stream target = entry.Open())
             pSource.CopyTo(target);
@@ -47,7 +44,7 @@ public class ZipStorer : IDisposable
 
     public List<ZipFileEntry> ReadCentralDir()
     {
-        return _archive.Entries.Select(e => new ZipFileEntry { FilenameInZip = e.FullName, ModifyTime = e.LastWriteTime.DateTime }).ToList();
+        return _archive.Entries.Select(e => new ZipFileEntry { FilenameInZip = e.FullName }).ToList();
     }
 
     public bool ExtractFile(ZipFileEntry pEntry, string pFilename)
