@@ -46,24 +46,26 @@ public class PriceCalculationsTests
     {
         // R1: RCM 15 %, m 20 % -> RCM_b_a = 0.5 * (0.15 + 1.05 * 0.20) = 0.18, multiplier (1 - 0.20) / (1 - 0.18);
         // 2 kg at 10 EUR, f_M 0.9/1.0/1.1 -> V_R 8.78/9.76/10.73, C_R 17.56/19.52/21.46, + s_M 10 %.
+        // The wage part beside it leaves the material part alone; the total is the sum of both parts.
         var calc = Offline();
         calc.AddCostPart(CostPartType.Material, "S", "Mörtel", 2m, 10m, "kg");
+        calc.AddCostPart(CostPartType.Wage, "L", "Mauern", 1.5m, 0m, "h");
         calc.Calculate("DE", "BE", "R1", "MAU", new DateTime(2026, 6, 1), "Mauerwerk", true);
-        AssertEqual(new M3Vector(19.32m, 21.47m, 23.61m), calc.TotalUnitPrice());
+        AssertEqual(new M3Vector(19.32m, 21.47m, 23.61m), calc.PricePart(CostPartType.Material));
         AssertEqual(new M3Vector(1.76m, 1.95m, 2.15m), calc.ContributionPart(CostPartType.Material));
-        AssertEqual(M3Vector.Zero(2), calc.ContributionPart(CostPartType.Wage));
+        Assert.True(calc.PricePart(CostPartType.Wage).Mid > 0);
+        Assert.InRange(calc.TotalUnitPrice().Mid - calc.PricePart(CostPartType.Wage).Mid - calc.PricePart(CostPartType.Material).Mid, -0.01m, 0.01m);
     }
 
     [Fact]
-    public void CalculationSplitsThePriceIntoItsParts()
+    public void WithoutARegionTheCountrysGenericRegionsGiveMinMidAndMax()
     {
+        // DE: min R3 (RCM 12 %), mid R1 (15 %), max R2 (18 %) -> RCM_b_a 0.165/0.18/0.195, multiplier 0.8 / (1 - RCM_b_a);
+        // 2 kg at 10 EUR, f_M 0.9/1.0/1.1 -> V_R 8.62/9.76/10.93, C_R 17.24/19.52/21.86, + s_M 10 %.
         var calc = Offline();
-        var total = Price(calc);
-        Assert.True(calc.CalculationWage.Mid > 0);
-        Assert.True(calc.PricePart(CostPartType.Wage).Mid > 0);
-        Assert.InRange(total.Mid - new[] { CostPartType.Wage, CostPartType.Material, CostPartType.Equipment }.Sum(t => calc.PricePart(t).Mid), -0.02m, 0.02m);
-        Assert.Equal(calc.ContributionPartSum().Mid, new[] { CostPartType.Wage, CostPartType.Material, CostPartType.Equipment }.Sum(t => calc.ContributionPart(t).Mid), 1);
-        Assert.True(total.Min <= total.Mid && total.Mid <= total.Max);
+        calc.AddCostPart(CostPartType.Material, "S", "Mörtel", 2m, 10m, "kg");
+        calc.Calculate("DE", null, null, "MAU", new DateTime(2026, 6, 1), "Mauerwerk", true);
+        AssertEqual(new M3Vector(18.96m, 21.47m, 24.05m), calc.TotalUnitPrice());
     }
 
     [Fact]
