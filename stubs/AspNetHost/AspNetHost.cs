@@ -42,33 +42,33 @@ namespace AspNetHost {
         }
 
         private static void Serve(ApplicationDomainHost host, HttpListenerContext context) {
-            using (var response = context.Response) {
-                try {
-                    var request = context.Request;
-                    var body = new MemoryStream();
-                    request.InputStream.CopyTo(body);
-                    var names = request.Headers.AllKeys;
-                    var output = host.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
-                        names, names.Select(n => request.Headers[n]).ToArray(), body.ToArray(),
-                        out var status, out var responseNames, out var responseValues);
-                    response.StatusCode = status;
-                    for (var i = 0; i < responseNames.Length; i++) {
-                        if (responseNames[i].Equals("Content-Type", StringComparison.OrdinalIgnoreCase)) {
-                            response.ContentType = responseValues[i];
-                        }
-                        else if (!new[] { "Content-Length", "Transfer-Encoding", "Connection", "Keep-Alive" }
-                            .Contains(responseNames[i], StringComparer.OrdinalIgnoreCase)) {
-                            response.AddHeader(responseNames[i], responseValues[i]);
-                        }
+            var response = context.Response;
+            try {
+                var request = context.Request;
+                var body = new MemoryStream();
+                request.InputStream.CopyTo(body);
+                var names = request.Headers.AllKeys;
+                var output = host.Process(request.HttpMethod, request.Url.AbsolutePath, request.Url.Query.TrimStart('?'),
+                    names, names.Select(n => request.Headers[n]).ToArray(), body.ToArray(),
+                    out var status, out var responseNames, out var responseValues);
+                response.StatusCode = status;
+                for (var i = 0; i < responseNames.Length; i++) {
+                    if (responseNames[i].Equals("Content-Type", StringComparison.OrdinalIgnoreCase)) {
+                        response.ContentType = responseValues[i];
                     }
-                    response.ContentLength64 = output.Length;
-                    response.OutputStream.Write(output, 0, output.Length);
+                    else if (!new[] { "Content-Length", "Transfer-Encoding", "Connection", "Keep-Alive" }
+                        .Contains(responseNames[i], StringComparer.OrdinalIgnoreCase)) {
+                        response.AddHeader(responseNames[i], responseValues[i]);
+                    }
                 }
-                catch (Exception e) {
-                    Console.Error.WriteLine(e);
-                    response.StatusCode = 500;
-                }
+                response.ContentLength64 = output.Length;
+                response.OutputStream.Write(output, 0, output.Length);
             }
+            catch (Exception e) {
+                Console.Error.WriteLine(e);
+                response.StatusCode = 500;
+            }
+            response.Close();
         }
     }
 
