@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Interop;
 using System.Windows.Threading;
 
 namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
@@ -55,6 +56,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
 
         private static Window _mainWindow = null;
 
+        private static IntPtr _mainWindowHandle = IntPtr.Zero;
+
         private static TProgressWindow _progressWindow = null;
 
         private static string _dialogMessage = null;
@@ -74,12 +77,12 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
                 lock (_lockDialog)
                 {
                     _progressWindow = new TProgressWindow();
-                    _progressWindow.Owner = _mainWindow;
+                    new WindowInteropHelper(_progressWindow).Owner = _mainWindowHandle;
                 }
                 try
                 {
                     if (_mainWindow != null)
-                        _mainWindow.IsEnabled = false;
+                        _mainWindow.Dispatcher.BeginInvoke((Action<Window>)(AIWindow => AIWindow.IsEnabled = false), _mainWindow);
                     if (_autoInc)
                         _progressWindow._pbBar.IsIndeterminate = true;
                     if (!String.IsNullOrEmpty(_dialogMessage))
@@ -104,7 +107,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
                 finally
                 {
                     if (_mainWindow != null)
-                        _mainWindow.IsEnabled = true;
+                        _mainWindow.Dispatcher.BeginInvoke((Action<Window>)(AIWindow => AIWindow.IsEnabled = true), _mainWindow);
                 }
             }
             finally
@@ -144,6 +147,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
 
                 _ctsDelayTokenSource = new CancellationTokenSource();
                 _ctDelayToken = _ctsDelayTokenSource.Token;
+                _mainWindowHandle = AIMainWindow == null ? IntPtr.Zero : new WindowInteropHelper(AIMainWindow).Handle;
 
                 _delayTask = Task.Factory.StartNew(() =>
                 {
