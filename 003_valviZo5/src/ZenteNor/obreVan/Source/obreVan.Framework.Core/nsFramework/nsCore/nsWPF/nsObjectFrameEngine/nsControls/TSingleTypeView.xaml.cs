@@ -28,6 +28,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 		private Control _cContent;
 		private Object _oCurrentObject;
 		private Object[] _aCurrentArgs;
+		private String _sCurrentMemberName;
 		private Object _owner;
 
 		#region Constructor
@@ -326,6 +327,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				this._sCurrentTypeView = AITypeView;
 				this._oCurrentObject = AIObject;
 				this._aCurrentArgs = AIArgs;
+				this._sCurrentMemberName = null;
 
 				this.SetOFEContextIternal();
 				SetEditorOwner();
@@ -360,7 +362,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				this._gMainPanel.Children.Clear();
 				this._cContent = null;
 				this._sCurrentTypeView = AITypeView;
-				this._oCurrentObject = AIObjects[0];
+				this._oCurrentObject = AIObjects;
+				this._aCurrentArgs = AIArgs;
+				this._sCurrentMemberName = AIMemberName;
 
 				this._cContent = this.CreateContentInternal(AITypeView, AIObjects, AIMemberName, AIArgs);
 				if (this._cContent == null)
@@ -441,6 +445,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 			AnimateBackground();
 
 			// Refresh
+			if (this._sCurrentMemberName != null)
+			{
+				SetOFEContextList(this._sCurrentTypeView, (Object[])this._oCurrentObject, this._sCurrentMemberName, this._aCurrentArgs);
+				return;
+			}
 			SetOFEContextIternal();
 		}
 
