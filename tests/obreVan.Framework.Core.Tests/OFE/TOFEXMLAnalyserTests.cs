@@ -49,15 +49,14 @@ namespace obreVan.Framework.Core.Tests.OFE
 
             Assert.Equal("Person", lInfo.Name);
             Assert.Equal("Kunde", lInfo.Values["Kategorie"]);
-            Assert.Equal(new[] { "Allgemein", "General" }, lInfo.Groups.Select(g => g.Name));
             // the member with the unresolvable editor is left out
             Assert.Equal(new[] { "Name", "Height" }, lInfo.Members.Select(m => m.MemberName));
 
-            TOFEXMLMemberInfo lName = lInfo.Groups[0].Members.Single();
+            TOFEXMLMemberInfo lName = lInfo.Members[0];
             Assert.Equal(typeof(TTestTextEditor), lName.Editor.EditorType);
             Assert.Equal("Allgemein", lName.Values["Gruppenname"]);
 
-            TOFEXMLMemberInfo lHeight = lInfo.Groups[1].Members.Single();
+            TOFEXMLMemberInfo lHeight = lInfo.Members[1];
             Assert.Equal(typeof(double), lHeight.MemberType);
             Assert.Same(TTestNumericEditor.NumericValueProperty, lHeight.Editor.EditorBindingProperty);
             Assert.Equal(2, lHeight.Editor.PropertySetters.Single().Value);

@@ -88,14 +88,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             }
         }
 
-        public TOFEXMLGroupInfo[] Groups
-        {
-            get
-            {
-                return _aGroups;
-            }
-        }
-
         public TOFEXMLMemberInfo[] Members
         {
             get

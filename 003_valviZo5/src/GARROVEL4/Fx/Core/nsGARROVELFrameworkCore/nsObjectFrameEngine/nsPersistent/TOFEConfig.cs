@@ -17,9 +17,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsPersistent
 
         public static TOFEConfig LoadFromFile(string AIFileName)
         {
-            if (string.IsNullOrEmpty(AIFileName))
-                throw new ArgumentNullException("AIFileName");
-
             using (FileStream lStream = File.OpenRead(AIFileName))
             {
                 return (TOFEConfig)new XmlSerializer(typeof(TOFEConfig)).Deserialize(lStream);

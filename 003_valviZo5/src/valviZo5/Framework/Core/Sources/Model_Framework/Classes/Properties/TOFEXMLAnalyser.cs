@@ -48,10 +48,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsModelFramework.nsProperties
             if (lProperty != null)
                 return lProperty.PropertyType;
 
-            FieldInfo lField = AIType.GetField(AIMemberName, BindingFlags.Public | BindingFlags.Instance);
-            if (lField != null)
-                return lField.FieldType;
-
             throw new InvalidOperationException(string.Format(TOFEXMLAnalyserRES.Exception_MemberNotFound, AIType, AIMemberName));
         }
 
