@@ -9,7 +9,7 @@ namespace obreVan.Framework.Core.Tests.OFE
         public void Reader_StopsAtLicenceCheck()
         {
             TQuickPDFException lEx = Assert.Throws<TQuickPDFException>(() => new TQuickPDFReader64());
-            Assert.Contains("UnlockLibrary", lEx.Message);
+            Assert.Contains("(QuickPDFUnlockKey)", lEx.Message);
         }
     }
 }

@@ -51,12 +51,16 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsPDFPageExtraction
         #endregion
 
         /// <summary>
-        /// throws a TQuickPDFException if the library function returns 0 (failure)
+        /// throws a TQuickPDFException if the library function returns 0 (failure);
+        /// AIFunction is a lambda around one library call (IL ends with "call token; ret"), the message names the called function
         /// </summary>
         protected void AssertNoError(Func<int> AIFunction)
         {
             if (AIFunction() == 0)
-                throw new TQuickPDFException(string.Format(TQuickPDFBaseRES.Exception_QuickPDFLib, AIFunction.Method.Name));
+            {
+                byte[] LCode = AIFunction.Method.GetMethodBody().GetILAsByteArray();
+                throw new TQuickPDFException(string.Format(TQuickPDFBaseRES.Exception_QuickPDFLib, AIFunction.Method.Module.ResolveMethod(BitConverter.ToInt32(LCode, LCode.Length - 5)).Name));
+            }
         }
 
         #region IPDFReader
