@@ -102,10 +102,10 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsClient
 
             using (HttpWebResponse lResponse = (HttpWebResponse)lRequest.GetResponse())
             {
-            if (lResponse.StatusCode != HttpStatusCode.OK)
-            {
-                throw new ApplicationException(String.Format(TUploadClientRES.Exception_InvalidResponse, lResponse.StatusCode));
-            }
+                if (lResponse.StatusCode != HttpStatusCode.OK)
+                {
+                    throw new ApplicationException(String.Format(TUploadClientRES.Exception_InvalidResponse, lResponse.StatusCode));
+                }
             }
 
 
