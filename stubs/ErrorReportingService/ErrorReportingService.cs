@@ -39,7 +39,7 @@ namespace ErrorReportingService {
         }
 
         public void Upload(HttpListenerContext context) {
-            using (context.Response) {
+            try {
                 string body;
                 using (var reader = new StreamReader(context.Request.InputStream)) {
                     body = reader.ReadToEnd();
@@ -62,6 +62,9 @@ namespace ErrorReportingService {
                 using (var file = new FileStream(Path.Combine(folder, attachment), FileMode.Append)) {
                     file.Write(chunk, 0, chunk.Length);
                 }
+            }
+            finally {
+                context.Response.Close();
             }
         }
 
