@@ -55,6 +55,7 @@ public class PriceCalculationsTests
         AssertEqual(new M3Vector(1.76m, 1.95m, 2.15m), calc.ContributionPart(CostPartType.Material));
         Assert.True(calc.PricePart(CostPartType.Wage).Mid > 0);
         Assert.InRange(calc.TotalUnitPrice().Mid - calc.PricePart(CostPartType.Wage).Mid - calc.PricePart(CostPartType.Material).Mid, -0.01m, 0.01m);
+        Assert.Equal(calc.ContributionPartSum().Mid, calc.ContributionPart(CostPartType.Wage).Mid + calc.ContributionPart(CostPartType.Material).Mid, 1);
     }
 
     [Fact]
