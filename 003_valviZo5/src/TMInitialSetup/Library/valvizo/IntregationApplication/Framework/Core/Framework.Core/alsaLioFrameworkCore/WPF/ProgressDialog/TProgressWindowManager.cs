@@ -177,7 +177,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
                         _dialogThread.Start();
                     }
 
-                }, _ctDelayToken);
+                });
 
             }
         }
