@@ -451,6 +451,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				return;
 			}
 			SetOFEContextIternal();
+			SetEditorOwner();
 		}
 
 		#endregion
