@@ -181,7 +181,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             try
             {
                 ParserContext lContext = GetXamlReaderParserContext();
-                return XamlReader.Parse(_bindingExpression, lContext) as Binding;
+                return (Binding)XamlReader.Parse(_bindingExpression, lContext);
             }
             catch (Exception lEx)
             {
