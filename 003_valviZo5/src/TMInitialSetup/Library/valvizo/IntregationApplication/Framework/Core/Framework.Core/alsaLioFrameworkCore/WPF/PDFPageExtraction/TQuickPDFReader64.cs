@@ -127,7 +127,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsPDFPageExtraction
         {
             IntPtr label = QuickPDFGetPageLabel(AIInstanceID, AIPageNumber);
             if (label == IntPtr.Zero)
-                throw new TQuickPDFException(String.Format(TQuickPDFBaseRES.Exception_QuickPDFLib, label));
+                throw new TQuickPDFException(String.Format(TQuickPDFBaseRES.Exception_QuickPDFLib, nameof(QuickPDFGetPageLabel)));
 
             int length = QuickPDFStringResultLength(AIInstanceID);
             byte[] buffer = new byte[length * 2];
