@@ -46,7 +46,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
                 LArgs.IncludingFiles);
 
             ProcessStartInfo LProcessInfo = BuildProcessStartInfo(LDefinitionFilePath);
-            Process.Start(LProcessInfo);
+            Process.Start(LProcessInfo)?.Dispose();
         }
 
         private string BuildErrorReportDefinitionFile(
@@ -120,7 +120,12 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
         #region ' SendErrorReport (Overloads) '
         public void SendErrorReport() {
             _isManuelSend = true;
-            SendErrorReport(TErrorReportingClientRES.Value_OnlyUserMessage, TErrorReportingClientRES.Value_OnlyUserMessage);
+            try {
+                SendErrorReport(TErrorReportingClientRES.Value_OnlyUserMessage, TErrorReportingClientRES.Value_OnlyUserMessage);
+            }
+            finally {
+                _isManuelSend = false;
+            }
         }
 
         public void SendErrorReport(string AIErrorMessage, string AIFullErrorDescription) {
