@@ -35,7 +35,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsExceptionDialog {
             this.Title = TExceptionDialogSettings.Default.ApplicationName;
             _exceptionCollectionMessage.Text = TExceptionDialogRES.UI_ExceptionCollectionMessage;
 
-            ProcessModule LMainModule = Process.GetCurrentProcess().MainModule;
+            Process LCurrentProcess = Process.GetCurrentProcess();
+            ProcessModule LMainModule = LCurrentProcess.MainModule;
+            LCurrentProcess.Dispose();
             if (LMainModule == null) {
                 throw new InvalidOperationException(TExceptionDialogRES.Exception_MainModuleNotExist);
             }
@@ -44,6 +46,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsExceptionDialog {
                 LAppIcon.Handle,
                 new Int32Rect(0, 0, LAppIcon.Width, LAppIcon.Height),
                 BitmapSizeOptions.FromEmptyOptions());
+            LAppIcon.Dispose();
         }
         #endregion
 

@@ -94,6 +94,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
 
             Process LCurrentProess = Process.GetCurrentProcess();
             ProcessModule LMainModule = LCurrentProess.MainModule;
+            LCurrentProess.Dispose();
             if (LMainModule == null) {
                 throw new InvalidOperationException(TWarningDialogRES.Exception_MainModuleNotExist);
             }
@@ -104,6 +105,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
                 LAppIcon.Handle,
                 new Int32Rect(0, 0, LAppIcon.Width, LAppIcon.Height),
                 BitmapSizeOptions.FromEmptyOptions());
+            LAppIcon.Dispose();
             _applicationImage.Source = LImageSource;
         }
 
