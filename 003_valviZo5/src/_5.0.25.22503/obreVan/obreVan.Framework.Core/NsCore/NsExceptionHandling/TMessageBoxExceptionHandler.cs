@@ -16,7 +16,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
 
         private Exception RemoveAllFaultExceptions(Exception AIException) {
             if (AIException.InnerException != null) {
-                return new Exception(AIException.Message, RemoveAllFaultExceptions(AIException.InnerException));
+                Exception LInner = RemoveAllFaultExceptions(AIException.InnerException);
+                return LInner == AIException.InnerException ? AIException : new Exception(AIException.Message, LInner);
             }
             Type LExceptionType = AIException.GetType();
             if (!(LExceptionType.IsGenericType && (LExceptionType.GetGenericTypeDefinition() == typeof(FaultException<>)))) {
