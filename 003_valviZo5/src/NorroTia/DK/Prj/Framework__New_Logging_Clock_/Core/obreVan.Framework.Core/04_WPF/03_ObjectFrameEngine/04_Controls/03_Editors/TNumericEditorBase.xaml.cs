@@ -276,6 +276,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
                         _ttErrorToolTip.IsOpen = true;
                     }
 
+                    _dtTimer.Stop();
                     _dtTimer.IsEnabled = true;
 
                     _isValid = false;
