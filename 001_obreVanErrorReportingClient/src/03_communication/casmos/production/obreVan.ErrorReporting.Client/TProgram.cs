@@ -52,6 +52,9 @@ namespace nsvalviZo.nsErrorReporting.nsClient {
                    }
                 );
 
+            if (AIDumpPath == null)
+                return;
+
             UploadFile (File.ReadAllBytes (AIDumpPath),
                 LUploadFileName);
         }
@@ -81,6 +84,7 @@ namespace nsvalviZo.nsErrorReporting.nsClient {
 
                     LWebClientInstance.UploadString (
                         LUploadUrl, @"POST", LStringBuffer);
+                    LWebClientInstance.Dispose ();
 
                     LCount = LMemoryStreamInstance.Read (
                         LBuffer, 0, cBUFFER_LENGHT);
