@@ -48,12 +48,13 @@ public class TMDDescriptor : System.IComparable, IEquatable<TMDDescriptor>
 
     public bool Equals(TMDDescriptor mdDescriptor)
         {
-		if (this._Caption != null)
-			this._Caption.Trim();
-		if (mdDescriptor.Caption != null)
-			mdDescriptor.Caption.Trim();
+		string caption = this._Caption, otherCaption = mdDescriptor.Caption;
+		if (caption != null)
+			caption = caption.Trim();
+		if (otherCaption != null)
+			otherCaption = otherCaption.Trim();
 		
-		if(this.CompareTo(mdDescriptor) ==0)
+		if(string.CompareOrdinal(caption, otherCaption) ==0)
 			return true;
 		else
 	        return false;
