@@ -164,11 +164,11 @@ namespace BELNORO.MasterData.Types
             }
             TMDSubGroup o = obj as TMDSubGroup;
 
-            int temp = this._CatalogName.CompareTo(o._CatalogName);
+            int temp = string.Compare(this._CatalogName, o._CatalogName);
             if (temp != 0)
                 return temp;
 
-            temp = this._GroupType.CompareTo(o._GroupType);
+            temp = string.Compare(this._GroupType, o._GroupType);
             if (temp != 0)
                 return temp;
 
