@@ -49,13 +49,13 @@ public class TMDExtraInfo : System.IComparable
 		int erg = _SortValue.CompareTo(md._SortValue);
 		if (erg != 0) {return erg;}
 
-		erg = _Type.CompareTo(md._Type);
+		erg = string.Compare(_Type, md._Type);
 		if (erg != 0) {return erg;}
 
-		erg = _Caption.CompareTo(md._Caption);
+		erg = string.Compare(_Caption, md._Caption);
 		if (erg != 0) {return erg;}
 
-		erg = _FileName.CompareTo(md._FileName);
+		erg = string.Compare(_FileName, md._FileName);
 		return erg;
 		}
 	}	
