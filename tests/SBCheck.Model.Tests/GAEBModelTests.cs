@@ -43,6 +43,30 @@ namespace SBCheck.Model.Tests
         }
 
         [Fact]
+        public void SecondFileReadByTheSameModelKeepsNoNotImportedElementOfTheFirst()
+        {
+            var lModel = new GAEBModel();
+            Assert.True(lModel.ReadFromGAEBFile(new CancellationTokenSource(), Sample));
+            Assert.True(lModel.CheckItems(lModel.GetGAEBOut()));
+            Assert.Single(lModel.NotImportedGAEBElements);
+
+            // the second file holds I8 as an ordinary item, not as a repeat item
+            string lFile = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".x83");
+            File.WriteAllText(lFile, File.ReadAllText(Sample).Replace("<RefDescr>Rep</RefDescr><RefRNo IDRef=\"I1\"/>", ""));
+            try
+            {
+                Assert.True(lModel.ReadFromGAEBFile(new CancellationTokenSource(), lFile));
+                Assert.True(lModel.CheckItems(lModel.GetGAEBOut()));
+            }
+            finally
+            {
+                File.Delete(lFile);
+            }
+            Assert.Empty(lModel.NotImportedGAEBElements);
+            Assert.Contains(lModel.GAEBElemente, x => x.PositionID == "I8");
+        }
+
+        [Fact]
         public void CancelledReadStopsBeforeThePositions()
         {
             var lModel = new GAEBModel();

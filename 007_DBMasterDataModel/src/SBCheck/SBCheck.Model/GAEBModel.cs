@@ -104,6 +104,7 @@ namespace SBCheck.Model
             }
 
             _GAEBElemente.Clear();
+            _NotImportedGAEBElemente.Clear();
             _GAEBIn = string.Empty;
             _GAEBNS_FROM_Import = gaebDoc.Root.GetDefaultNamespace();
 
