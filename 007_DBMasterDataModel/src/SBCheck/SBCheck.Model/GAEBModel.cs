@@ -224,6 +224,7 @@ namespace SBCheck.Model
                 loGaebElementWithError.ErrorMessage = xError.Attribute("Message").Value;
 
                 this._NotImportedGAEBElemente.Add(loGaebElementWithError);
+                identifiedAsRepeatItemButNotValid = true;
             }
 
             return identifiedAsRepeatItemButNotValid;
