@@ -767,7 +767,7 @@ namespace SBCheck.Model
             foreach (XElement description in posElement.Elements(_GAEBNS_FROM_Import + "Description"))
             {
                 GAEBElement gaebElement = new GAEBElement(Guid.NewGuid().ToString(),GetNewSortIndex());
-                gaebElement.Langtext = GetLangText(posElement);
+                gaebElement.Langtext = GetLangText(description);
                 gaebElement.OZ = "AB " + perfNoValue;
                 gaebElement.Kurztext = GetKurztextVonDescription(description);
                 _GAEBElemente.Add(gaebElement);
