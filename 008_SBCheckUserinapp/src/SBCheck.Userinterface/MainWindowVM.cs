@@ -309,6 +309,9 @@ namespace SBCheck.Userinterface
 
         private void CreatePDFInternal(bool isSpezial)
         {
+            if (_HeaderInfo == null)
+                return;
+
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "pdf files (*.pdf)|*.pdf";
             sfd.DefaultExt = "pdf";
