@@ -349,6 +349,7 @@ namespace SBCheck.Userinterface
                     Process lPdf = new Process();
                     lPdf.StartInfo = lPSI;
                     lPdf.Start();
+                    lPdf.Dispose();
 
                 }, (t) =>
                 {
@@ -391,6 +392,7 @@ namespace SBCheck.Userinterface
             Process lPdf = new Process();
             lPdf.StartInfo = lPSI;
             lPdf.Start();
+            lPdf.Dispose();
         }
         #endregion //private methods
     }
