@@ -309,6 +309,9 @@ namespace SBCheck.Userinterface
 
         private void CreatePDFInternal(bool isSpezial)
         {
+            if (_HeaderInfo == null)
+                return;
+
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.Filter = "pdf files (*.pdf)|*.pdf";
             sfd.DefaultExt = "pdf";
@@ -346,6 +349,7 @@ namespace SBCheck.Userinterface
                     Process lPdf = new Process();
                     lPdf.StartInfo = lPSI;
                     lPdf.Start();
+                    lPdf.Dispose();
 
                 }, (t) =>
                 {
@@ -388,6 +392,7 @@ namespace SBCheck.Userinterface
             Process lPdf = new Process();
             lPdf.StartInfo = lPSI;
             lPdf.Start();
+            lPdf.Dispose();
         }
         #endregion //private methods
     }

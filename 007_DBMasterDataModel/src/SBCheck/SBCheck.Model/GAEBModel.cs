@@ -104,6 +104,7 @@ namespace SBCheck.Model
             }
 
             _GAEBElemente.Clear();
+            _NotImportedGAEBElemente.Clear();
             _GAEBIn = string.Empty;
             _GAEBNS_FROM_Import = gaebDoc.Root.GetDefaultNamespace();
 
@@ -223,6 +224,7 @@ namespace SBCheck.Model
                 loGaebElementWithError.ErrorMessage = xError.Attribute("Message").Value;
 
                 this._NotImportedGAEBElemente.Add(loGaebElementWithError);
+                identifiedAsRepeatItemButNotValid = true;
             }
 
             return identifiedAsRepeatItemButNotValid;
@@ -765,7 +767,7 @@ namespace SBCheck.Model
             foreach (XElement description in posElement.Elements(_GAEBNS_FROM_Import + "Description"))
             {
                 GAEBElement gaebElement = new GAEBElement(Guid.NewGuid().ToString(),GetNewSortIndex());
-                gaebElement.Langtext = GetLangText(posElement);
+                gaebElement.Langtext = GetLangText(description);
                 gaebElement.OZ = "AB " + perfNoValue;
                 gaebElement.Kurztext = GetKurztextVonDescription(description);
                 _GAEBElemente.Add(gaebElement);
