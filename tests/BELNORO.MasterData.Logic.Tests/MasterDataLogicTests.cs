@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 using Weltetro.Localisation.PriceCalculation;
@@ -65,6 +66,39 @@ namespace BELNORO.MasterData.Logic.Tests
       Assert.True(brick.IsComplete);
       Assert.False(brick.SelectMDPropertyValue(30, 0, 3001));
       Assert.Contains(EStatusType.PropertyValueAlreadyExcluded, Statuses(brick.StatusList));
+      Assert.Equal(0, brick.CountNewExcludedProperties(1));   // Baustoff has no exclusions of its own
+    }
+
+    [Fact]
+    public void CompleteUnique_SelectsRequiredTextComplementAndTheOnlyValueLeft()
+    {
+      TMDGroup wall = SampleMasterData.BuildWall();
+      wall.MDPropertyList[0].IsRequired = true;
+      TGroup group = new TGroup(SampleMasterData.Catalog, wall, TInterfaceType.BauCheck);
+      group.DisablePropertyValue(3, 0);            // Oberfläche: only "verputzt" is left
+      Thread complete = new Thread(() => group.CompleteUnique(false));
+      complete.Start();
+      while (!complete.Join(100) && (group.StatusList == null || group.StatusList.Count < 1000)) { }   // a loop without end adds a status each round
+      bool ended = !complete.IsAlive;
+      if (!ended)
+        complete.Abort();
+      Assert.True(ended);
+      Assert.True(group.PropertyList[0].IsSelected);
+      Assert.Equal(3002, group.PropertyList[3].SelectedMDPropertyValue.ID);
+      Assert.Empty(Statuses(group.StatusList));
+    }
+
+    [Fact]
+    public void CalculatePrice_MachineSubGroupWithoutQuantityAddsNoParts()
+    {
+      TMDGroup wall = SampleMasterData.BuildWall();
+      wall.MDSubGroupList = new[] { new TMDSubGroup(SampleMasterData.Catalog, "L", 500, 0) };
+      TGroup group = new TGroup(SampleMasterData.Catalog, wall, TInterfaceType.BauCheck) { IsLicensedPrice = true };
+      group.SubGroupList[0].Score = 100;
+      group.SubGroupList[0].Group = new TGroup(SampleMasterData.Catalog, new TMDGroup("L", 500) { Caption = "Bagger", OperationHoursPerWorkDay = 8, WageHoursPerOperationHour = 1 }, TInterfaceType.BauCheck);
+      group.CalculatePrice(new TBaupreiseinstellungen(null));
+      Assert.Equal(0, group.EFBPrice.Time);
+      Assert.Empty(group.PriceInfo.UnitParts);
     }
 
     [Fact]

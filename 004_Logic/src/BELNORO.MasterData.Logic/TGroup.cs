@@ -861,7 +861,7 @@ namespace BELNORO.MasterData.Logic
 				int aIndexOfMDValue = -1;
 				while (this.GetUniqueValue(out aIndexOfMDProperty, out aIndexOfMDValue))
 				{
-					this.SelectMDPropertyValue(aIndexOfMDProperty, aIndexOfMDValue);
+					this.CreateSelectedProperty(aIndexOfMDProperty, aIndexOfMDValue);
 				}
 			}
 			catch (Exception aException)
@@ -1751,6 +1751,10 @@ namespace BELNORO.MasterData.Logic
 		
 		private void CalculatePriceMaschinelleLeistung(TGroup aGroup)
 		{
+			if (aGroup.Quantity == 0)
+			{
+				return;
+			}
 			double num = aGroup._MDGroup.OperationHoursPerWorkDay * aGroup._MDGroup.WageHoursPerOperationHour / aGroup.Quantity;
 			this._PriceInfo.Time += num;
 			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", 1m));
@@ -1786,7 +1790,7 @@ namespace BELNORO.MasterData.Logic
 					TMDProperty mDProperty = null;
 					for (int i = startIndex; i < this._MDGroup.MDPropertyList.Length; i++)
 					{
-						if (this._Exclusions.IsPropertyAllowed(i))
+						if (this.IsPropertySelectable(i))
 						{
 							TMDProperty mDProperty2 = this._MDGroup.MDPropertyList[i];
 							if (mDProperty2.IsRequired)
@@ -1816,7 +1820,7 @@ namespace BELNORO.MasterData.Logic
 					{
 						for (int j = 0; j < mDProperty.MDPropertyValueList.Length; j++)
 						{
-							if (this._Exclusions.IsPropertyValueAllowed(aIndexOfMDProperty, j))
+							if (this.IsPropertyValueAllowed(aIndexOfMDProperty, j))
 							{
 								aIndexOfMDValue = j;
 								return true;
@@ -2297,7 +2301,7 @@ namespace BELNORO.MasterData.Logic
 		public BitArray GetNewExcludedProperties(int aIndexOfProperty)
 		{
 			TMDProperty mDProperty = this._MDGroup.MDPropertyList[aIndexOfProperty];
-			BitArray excludedMDProperties = mDProperty.Exclusions.ExcludedMDProperties;
+			BitArray excludedMDProperties = mDProperty.Exclusions != null ? mDProperty.Exclusions.ExcludedMDProperties : new BitArray(this._MDGroup.MDPropertyList.Length);
 			BitArray bitArray = (BitArray)this.Exclusions.MDExclusions.ExcludedMDProperties.Clone();
 			BitArray bitArray2 = bitArray.Not().And(excludedMDProperties);
 			return bitArray2;
