@@ -283,6 +283,18 @@ namespace BELNORO.MasterData.Logic.Tests
     }
 
     [Fact]
+    public void BuildingNorms_TopicIdsAreUniqueOnlyWithinTheirDocument()
+    {
+      TBaunormenMasterData links = new TBaunormenMasterData(
+        "<normLinks><TLG_Document tlgId='100'><DocumentRef documentId='D1'><TopicRef topicId='T1' /></DocumentRef>" +
+        "<DocumentRef documentId='D2'><TopicRef topicId='T1' /></DocumentRef></TLG_Document><Documents>" +
+        "<Document id='D1' number='DIN 1053-1' title='Mauerwerk' issueDate='1996-11'><Topic id='T1' caption='Ausführung' /></Document>" +
+        "<Document id='D2' number='DIN 18350' title='Putz' issueDate='2019-09'><Topic id='T1' caption='Putzgrund' /></Document></Documents></normLinks>");
+      Assert.Equal(new[] { "Ausführung", "Putzgrund" }, links.GetNormenZitateForGroupID(100).Baunormen.Select(n => n.Zitate.Single().Caption));
+      Assert.Equal("Ausführung", links.GetTopicById("T1").Caption);
+    }
+
+    [Fact]
     public void PositionString_RoundTripWithTextComplement()
     {
       TGroup group = FullWall();

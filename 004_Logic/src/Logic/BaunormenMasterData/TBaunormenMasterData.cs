@@ -140,7 +140,7 @@ namespace BELNORO.MasterData.Logic
                     lDocZitat.CategorieIds = ldoc.Descendants("CategoryRef").Select((XElement cr) => cr.Attribute("categoryId").Value);
 
                     lNormZitat.AddZitat(lDocZitat);
-                    _Topics.Add(lDocZitat.Id, lDocZitat);
+                    if (!_Topics.ContainsKey(lDocZitat.Id)) _Topics.Add(lDocZitat.Id, lDocZitat);
                 }
                 _Documents.Add(lNormZitat.Id, lNormZitat);
             }
