@@ -163,6 +163,7 @@ namespace BELNORO.MasterData.Logic
 			}
 			else
 			{
+				if (SelectedMDPropertyValue == null) return null;
 				return SelectedMDPropertyValue.ShortTextScreen;
 			}
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Text.RegularExpressions;
 using System.Xml;
 using BELNORO.MasterData.Types;
 using nsExpressionEvaluator;
@@ -271,8 +272,8 @@ namespace BELNORO.MasterData.Logic
           TVariable lVariable = aGroup.VariableList[lInputVariable];
           lVariable.Solve(aExpressionEvaluator, aGroup, aIsTextForming, aResolveInputVariables);
           if (lVariable.Expression != null)
-            Expression = Expression.Replace(lVariable.MDVariable.Name,
-                                                 lVariable.Expression);
+            Expression = Regex.Replace(Expression, @"(?<![\w.])" + Regex.Escape(lVariable.MDVariable.Name) + @"(?![\w.])",
+                                                 lMatch => lVariable.Expression);
           if (! aExpressionEvaluator.SetVariable(
                   lVariable.MDVariable.Name, lVariable._Value))
           {

@@ -1071,7 +1071,7 @@ namespace BELNORO.MasterData.Logic
 			{
 				if (t.IsTextForming)
 				{
-					if (t.MDProperty.Type == "Numerisch")
+					if (TPropertyType.IsNumeric(t.MDProperty.Type))
 					{
 						int variableIndex = t.MDProperty.VariableIndex;
 						int vaule = 0;
@@ -1769,7 +1769,7 @@ namespace BELNORO.MasterData.Logic
 		private void CalculatePriceZeitwert(TGroup aGroup)
 		{
 			this._PriceInfo.Time += aGroup.Quantity;
-			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(this.Caption, Convert.ToDecimal(aGroup.Quantity), "h", 1m));
+			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(aGroup.Quantity), "h", 1m));
 		}
 		
 		private bool GetUniqueValue(out int aIndexOfMDProperty, out int aIndexOfMDValue)

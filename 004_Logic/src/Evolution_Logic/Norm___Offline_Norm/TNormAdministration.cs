@@ -28,6 +28,8 @@ namespace BELNORO.MasterData.Logic
 
     public int GetIndexOfNorm(BELNORO.MasterData.Types.TMDNorm aMDNorm)
     {
+      if (_MDNormAdministration.NormList == null)
+        return -1;
       return Array.BinarySearch(_MDNormAdministration.NormList, aMDNorm);
     }
 

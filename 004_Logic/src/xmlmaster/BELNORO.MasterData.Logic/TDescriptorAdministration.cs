@@ -42,6 +42,8 @@ namespace BELNORO.MasterData.Logic
 
 		public int GetIndexOfDescriptor(TMDDescriptor aMDDescriptor)
 		{
+			if (MDDescriptorAdministration.DescriptorList == null)
+				return -1;
 			return Array.BinarySearch<TMDDescriptor>(MDDescriptorAdministration.DescriptorList, aMDDescriptor);
 		}
 

@@ -120,6 +120,20 @@ namespace BELNORO.MasterData.Logic
                 return false;
             }
 
+            // each selected property that is no text complement needs its value
+            int valueCount = 0;
+            for (int i = 0; i < group.PropertyList.Length; i++)
+            {
+                if (this._PropertyMask[i] && !group.PropertyList[i].MDProperty.IsTextComplement)
+                {
+                    valueCount++;
+                }
+            }
+            if (valueCount > this._PropertyValues.Count)
+            {
+                return false;
+            }
+
             // reset the group to a defined state ...
             group.Reset();
 
