@@ -2,6 +2,7 @@ using BELNORO.MasterData.Logic;
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace BELNORO.MasterData.Logic
 {
@@ -121,15 +122,7 @@ namespace BELNORO.MasterData.Logic
             }
 
             // each selected property that is no text complement needs its value
-            int valueCount = 0;
-            for (int i = 0; i < group.PropertyList.Length; i++)
-            {
-                if (this._PropertyMask[i] && !group.PropertyList[i].MDProperty.IsTextComplement)
-                {
-                    valueCount++;
-                }
-            }
-            if (valueCount > this._PropertyValues.Count)
+            if (group.PropertyList.Where((p, i) => this._PropertyMask[i] && !p.MDProperty.IsTextComplement).Count() > this._PropertyValues.Count)
             {
                 return false;
             }
