@@ -86,6 +86,24 @@ namespace BELNORO.MasterData.Logic.Tests
     }
 
     [Fact]
+    public void GAEBInOut_EachCallerExportsItsOwnPositions()
+    {
+      // issue 25, find 22: a second caller's GAEBIn between this caller's GAEBIn and GAEBOut
+      STLBBauLogic.GAEBIn(ItemList(Item("IDmine", 100, Id(10, 1001))));
+      XDocument other = null;
+      System.Threading.Thread thread = new System.Threading.Thread(() =>
+      {
+        STLBBauLogic.GAEBIn(ItemList(Item("IDother", 200, Id(10, 1101))));
+        other = STLBBauLogic.GAEBOut("3.1", false);
+      });
+      thread.Start();
+      thread.Join();
+      XDocument mine = STLBBauLogic.GAEBOut("3.1", false);
+      Assert.Equal("IDmine", (string)mine.Descendants(G + "Item").Single().Attribute("ID"));
+      Assert.Equal("IDother", (string)other.Descendants(G + "Item").Single().Attribute("ID"));
+    }
+
+    [Fact]
     public void MissingMasterDataFolder_EndsInAClearError()
     {
       string folder = Path.Combine(Path.GetTempPath(), "no-master-data-" + Guid.NewGuid());

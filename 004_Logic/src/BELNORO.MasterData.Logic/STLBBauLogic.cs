@@ -14,6 +14,7 @@ namespace BELNORO.MasterData.Logic
   {
     private static readonly object _Lock = new object();
     private static TMasterData _MasterData;
+    [ThreadStatic]
     private static TItemList _ItemList;
 
     /// <summary>
@@ -63,7 +64,7 @@ namespace BELNORO.MasterData.Logic
     }
 
     /// <summary>
-    /// Gibt die zuletzt eingelesenen und geprüften Positionen als GAEB DA XML aus.
+    /// Gibt die zuletzt in diesem Thread eingelesenen und geprüften Positionen als GAEB DA XML aus.
     /// </summary>
     public static XDocument GAEBOut(string aGAEBVersion, bool aIsTemplateList)
     {
