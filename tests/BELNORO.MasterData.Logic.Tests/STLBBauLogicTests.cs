@@ -104,6 +104,17 @@ namespace BELNORO.MasterData.Logic.Tests
     }
 
     [Fact]
+    public void GAEBVersion_ComparesWithNull()
+    {
+      // issue 25, find 23
+      TGAEBVersion none = null;
+      Assert.True(none == null);
+      Assert.False(none == TGAEBVersion.v_3_0);
+      Assert.True(TGAEBVersion.v_3_1 != null);
+      Assert.False(TGAEBVersion.v_3_1.Equals(none));
+    }
+
+    [Fact]
     public void MissingMasterDataFolder_EndsInAClearError()
     {
       string folder = Path.Combine(Path.GetTempPath(), "no-master-data-" + Guid.NewGuid());

@@ -39,7 +39,9 @@ namespace BELNORO.MasterData.Logic
 
         private static int Compare(TGAEBVersion a, TGAEBVersion b)
         {
-            return a._Version.CompareTo(b._Version);
+            if (ReferenceEquals(a, null))
+                return ReferenceEquals(b, null) ? 0 : -1;
+            return a._Version.CompareTo(ReferenceEquals(b, null) ? null : b._Version);
         }
 
         public override bool Equals(object obj)
