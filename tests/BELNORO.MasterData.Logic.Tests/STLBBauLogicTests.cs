@@ -115,6 +115,20 @@ namespace BELNORO.MasterData.Logic.Tests
     }
 
     [Fact]
+    public void GAEBImport_EqualAlternativesWithADescriptorAreRemoved()
+    {
+      // issue 25 (find 5): the second, equal alternative stays in the import order only; removing it threw KeyNotFoundException
+      string sub = "<SubDescr><Description><STLBBau><STLBBauCtlg><CtlgName>STLB-Bau</CtlgName><Group>100</Group></STLBBauCtlg>" + Id(10, 1002) +
+        "<STLBBauExtension xmlns=\"http://www.belnoro.de/STLB-Bau\"><Descriptor Caption=\"Wand\" /></STLBBauExtension></STLBBau></Description></SubDescr>";
+      System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+      document.LoadXml(ItemList(Item("IDa", 100, Id(10, 1001)).Replace("</Item>", sub + "</Item>"), Item("IDb", 100, Id(30, 3001)).Replace("</Item>", sub + "</Item>")));
+      TItemTemplateList templates = new TItemTemplateList(null);
+      new TGAEBImport(document).Import(templates);
+      templates.RemoveAllSumSubTemplates();
+      Assert.Equal(new[] { "IDa", "IDb" }, templates.ItemTemplatesInImportOrder.Select(t => t.GAEBID).ToArray());
+    }
+
+    [Fact]
     public void MissingMasterDataFolder_EndsInAClearError()
     {
       string folder = Path.Combine(Path.GetTempPath(), "no-master-data-" + Guid.NewGuid());

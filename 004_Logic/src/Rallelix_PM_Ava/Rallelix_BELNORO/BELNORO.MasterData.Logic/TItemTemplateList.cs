@@ -93,8 +93,8 @@ namespace BELNORO.MasterData.Logic
        }
        public bool RemoveDescriptor(string aDescriptor)
        {
-           List<TItemTemplate> tmpTemplateList = this._DescriptorList[aDescriptor];
-           if (tmpTemplateList != null)
+           List<TItemTemplate> tmpTemplateList;
+           if (this._DescriptorList.TryGetValue(aDescriptor, out tmpTemplateList))
            {
                foreach (TItemTemplate itTemplate in tmpTemplateList)
                {
@@ -596,7 +596,9 @@ namespace BELNORO.MasterData.Logic
 
            foreach (string tmp in aItemTemplate.DescriptorList.Keys)
            {
-               List<TItemTemplate> tmpList = this._DescriptorList[tmp];
+               List<TItemTemplate> tmpList;
+               if (!this._DescriptorList.TryGetValue(tmp, out tmpList))
+                   continue;
                tmpList.Remove(aItemTemplate);
 
                if (tmpList.Count < 1)
@@ -650,7 +652,7 @@ namespace BELNORO.MasterData.Logic
                     else
                         longText = tmpItemTemplate.ImportetdLongText;
 
-                    this._ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Leitbeschreibung", tmpItemTemplate.ShortText, longText, null));
+                    this._ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Leitbeschreibung", tmpItemTemplate.ShortText, longText, itemOZ));
                     this.RemoveItemTemplate(tmpItemTemplate);
                 }
                 else
@@ -691,7 +693,7 @@ namespace BELNORO.MasterData.Logic
                     else
                         longText = tmpItemTemplate.ImportetdLongText;
 
-                    this._ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Ergaenzende Position", tmpItemTemplate.ShortText, longText, null));
+                    this._ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Ergaenzende Position", tmpItemTemplate.ShortText, longText, taskOZ));
                     this.RemoveItemTemplate(tmpItemTemplate);
                 }
                 else
