@@ -182,7 +182,7 @@ namespace BELNORO.MasterData.Logic {
             XmlNode xnDetailText = xnSTLBBau.SelectSingleNode("../GAEB:CompleteText/GAEB:DetailTxt", _NSManager);
             if (xnDetailText != null) {
                 ImportTextComplementBody(xnDetailText, aItemTemplate);
-                aItemTemplate.ImportetdLongText = ReadLongTextAsString(xnItemOrRemark);
+                aItemTemplate.ImportetdLongText = ReadLongTextAsString(xnSTLBBau.ParentNode);
             }
 
             // Get Link-Name
@@ -203,7 +203,7 @@ namespace BELNORO.MasterData.Logic {
 
             // Write the data
             if (!_ItemTemplateList.AddTemplateItem(aMDGroupInfo, aItemTemplate, iOffer, iYear)) {
-                _ItemTemplateList.ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Favorit doppelt vorhanden", aItemTemplate.ShortText, ReadLongTextAsString(xnItemOrRemark), null));
+                _ItemTemplateList.ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Favorit doppelt vorhanden", aItemTemplate.ShortText, ReadLongTextAsString(xnSTLBBau.ParentNode), null));
             }
 
             // Differentiation
