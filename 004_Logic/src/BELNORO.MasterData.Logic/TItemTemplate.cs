@@ -513,7 +513,7 @@ namespace BELNORO.MasterData.Logic
             return false;
           }
         }
-        if (!Double.IsNaN(aItemTemplate.PropertyValueList.Keys[i].NumericValue))
+        if (!Double.IsNaN(aItemTemplate.PropertyValueList.Keys[i].NumericValue) || !Double.IsNaN(_PropertyValueList.Keys[i].NumericValue))
         {
           if (aItemTemplate.PropertyValueList.Keys[i].NumericValue != _PropertyValueList.Keys[i].NumericValue)
           {
@@ -526,15 +526,17 @@ namespace BELNORO.MasterData.Logic
 
     public int CompareTo(TItemTemplate aItemTemplate)
     {
-      if (this._ShortText != null)
+      string shortText = this._ShortText;
+      string otherShortText = aItemTemplate.ShortText;
+      if (shortText != null)
       {
-        this._ShortText.Trim();
+        shortText = shortText.Trim();
       }
-      if (aItemTemplate.ShortText != null)
+      if (otherShortText != null)
       {
-        aItemTemplate.ShortText.Trim();
+        otherShortText = otherShortText.Trim();
       }
-      int val = string.Compare(this.ShortText, aItemTemplate.ShortText);
+      int val = string.Compare(shortText, otherShortText);
       return val;
     }
   }
