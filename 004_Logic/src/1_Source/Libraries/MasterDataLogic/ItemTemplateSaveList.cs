@@ -15,6 +15,7 @@ namespace BELNORO.MasterData.Logic
         private TBaupreiseinstellungen _PriceSettings;
 
         private int _GAEBIDCounter = 1;
+        private int _ItemCounter = 0;
 
         /// <summary>
         /// Die Liste der exportierenden Positionen wird im Konstruktor der Klasse gesetzt.
@@ -69,8 +70,9 @@ namespace BELNORO.MasterData.Logic
             this._XmlTextWriter.WriteElementString("Version", "http://www.gaeb.de/GAEB_DA_XML/200407", "3.1");
             this._XmlTextWriter.WriteElementString("VersDate", "http://www.gaeb.de/GAEB_DA_XML/200407", "2004-07");
             this._XmlTextWriter.WriteElementString("Date", "http://www.gaeb.de/GAEB_DA_XML/200407", DateTime.Now.ToString("yyyy-MM-dd"));
-            this._XmlTextWriter.WriteElementString("ProgSystem", "http://www.gaeb.de/GAEB_DA_XML/200407", "Produkt " + this._TemplateList[0].VersionMonth + " " + this._TemplateList[0].VersionYear);
-            this._XmlTextWriter.WriteElementString("ProgName", "http://www.gaeb.de/GAEB_DA_XML/200407", "Produkt " + this._TemplateList[0].VersionMonth + " " + this._TemplateList[0].VersionYear);
+            string lProduct = this._TemplateList.Count == 0 ? "Produkt" : "Produkt " + this._TemplateList[0].VersionMonth + " " + this._TemplateList[0].VersionYear;
+            this._XmlTextWriter.WriteElementString("ProgSystem", "http://www.gaeb.de/GAEB_DA_XML/200407", lProduct);
+            this._XmlTextWriter.WriteElementString("ProgName", "http://www.gaeb.de/GAEB_DA_XML/200407", lProduct);
 
             this._XmlTextWriter.WriteEndElement();
         }
@@ -138,7 +140,7 @@ namespace BELNORO.MasterData.Logic
         private void ExportItem(TItemTemplate aItemTemplate) {
             this._XmlTextWriter.WriteStartElement("Item", "http://www.gaeb.de/GAEB_DA_XML/200407");
             this._XmlTextWriter.WriteAttributeString("ID", this.GetNewGAEBID());
-            this._XmlTextWriter.WriteAttributeString("RNoPart", this._GAEBIDCounter.ToString());
+            this._XmlTextWriter.WriteAttributeString("RNoPart", (++this._ItemCounter).ToString());
 
             this.ExportDescription(aItemTemplate);
 
