@@ -63,7 +63,8 @@ namespace BELNORO.MasterData.Logic
     /// </summary>
     public void SetDefaultPriceSettings()
     {
-      _Basiswerte.CountryID = _Basiswerte.Deutschland.ID;
+      if (_Basiswerte != null)
+        _Basiswerte.CountryID = _Basiswerte.Deutschland.ID;
     }
 
     /// <summary>

@@ -109,6 +109,7 @@ namespace BELNORO.MasterData.Logic
             }
             catch (Exception exc)
             {
+                _ItemList.RemoveEmptySumDescrs();
                 _ItemList.ErrorMessage = exc.ToString();
                 return false;
             }
