@@ -86,6 +86,49 @@ namespace BELNORO.MasterData.Logic.Tests
     }
 
     [Fact]
+    public void GAEBInOut_EachCallerExportsItsOwnPositions()
+    {
+      // issue 25, find 22: a second caller's GAEBIn between this caller's GAEBIn and GAEBOut
+      STLBBauLogic.GAEBIn(ItemList(Item("IDmine", 100, Id(10, 1001))));
+      XDocument other = null;
+      System.Threading.Thread thread = new System.Threading.Thread(() =>
+      {
+        STLBBauLogic.GAEBIn(ItemList(Item("IDother", 200, Id(10, 1101))));
+        other = STLBBauLogic.GAEBOut("3.1", false);
+      });
+      thread.Start();
+      thread.Join();
+      XDocument mine = STLBBauLogic.GAEBOut("3.1", false);
+      Assert.Equal("IDmine", (string)mine.Descendants(G + "Item").Single().Attribute("ID"));
+      Assert.Equal("IDother", (string)other.Descendants(G + "Item").Single().Attribute("ID"));
+    }
+
+    [Fact]
+    public void GAEBVersion_ComparesWithNull()
+    {
+      // issue 25, find 23
+      TGAEBVersion none = null;
+      Assert.True(none == null);
+      Assert.False(none == TGAEBVersion.v_3_0);
+      Assert.True(TGAEBVersion.v_3_1 != null);
+      Assert.False(TGAEBVersion.v_3_1.Equals(none));
+    }
+
+    [Fact]
+    public void GAEBImport_EqualAlternativesWithADescriptorAreRemoved()
+    {
+      // issue 25 (find 5): the second, equal alternative stays in the import order only; removing it threw KeyNotFoundException
+      string sub = "<SubDescr><Description><STLBBau><STLBBauCtlg><CtlgName>STLB-Bau</CtlgName><Group>100</Group></STLBBauCtlg>" + Id(10, 1002) +
+        "<STLBBauExtension xmlns=\"http://www.belnoro.de/STLB-Bau\"><Descriptor Caption=\"Wand\" /></STLBBauExtension></STLBBau></Description></SubDescr>";
+      System.Xml.XmlDocument document = new System.Xml.XmlDocument();
+      document.LoadXml(ItemList(Item("IDa", 100, Id(10, 1001)).Replace("</Item>", sub + "</Item>"), Item("IDb", 100, Id(30, 3001)).Replace("</Item>", sub + "</Item>")));
+      TItemTemplateList templates = new TItemTemplateList(null);
+      new TGAEBImport(document).Import(templates);
+      templates.RemoveAllSumSubTemplates();
+      Assert.Equal(new[] { "IDa", "IDb" }, templates.ItemTemplatesInImportOrder.Select(t => t.GAEBID).ToArray());
+    }
+
+    [Fact]
     public void MissingMasterDataFolder_EndsInAClearError()
     {
       string folder = Path.Combine(Path.GetTempPath(), "no-master-data-" + Guid.NewGuid());
