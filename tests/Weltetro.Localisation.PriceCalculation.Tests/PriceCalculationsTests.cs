@@ -70,16 +70,18 @@ public class PriceCalculationsTests
     }
 
     [Fact]
-    public void MinAndMaxOverRegionsUseTheGivenCraft()
+    public void MinAndMaxOverRegionsUseTheGivenCraftAndLeaveTheCalculationAlone()
     {
         var calc = Offline();
-        Price(calc, "R1", "ZIM");
+        var own = Price(calc, "R1", "ZIM");
         var regions = new[] { "R1", "R2", "R3" };
         var mau = regions.Select(r => Price(Offline(), r, "MAU")).ToList();
         var min = calc.CalculateMinUnitPrice("DE", regions, "MAU", new DateTime(2026, 6, 1), "Mauerwerk", true);
         var max = calc.CalculateMaxUnitPrice("DE", null, regions, "MAU", new DateTime(2026, 6, 1), "Mauerwerk", true);
         Assert.Equal(mau.Min(v => v.Mid), min.Mid);
         Assert.Equal(mau.Max(v => v.Mid), max.Mid);
+        // the cost parts of the calculation still hold its own results (R1, ZIM)
+        AssertEqual(own, M3Vector.Round(calc.CostParts.Select(p => p.UP_R).Sum(), 2));
     }
 
     [Fact]

@@ -770,7 +770,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		{
 			PriceCalculations _Calculations = new PriceCalculations();
 			_Calculations.Initialise(_CalculationParameters);
-			_Calculations.SetCostParts(_CostParts);
+			_Calculations.SetCostParts(_CostParts.Select(x => (CostPart)x.Clone()).ToList());
 			M3Vector _minUP = M3Vector.MaxValue(6);
 			foreach (String _regionId in pRegionIds) {
 				_Calculations.Calculate(pCountryId, null, _regionId, pCraftId, pDate, string.Empty, pWithSiteEquipment);
@@ -795,7 +795,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		{
 			PriceCalculations _Calculations = new PriceCalculations();
 			_Calculations.Initialise(_CalculationParameters);
-			_Calculations.SetCostParts(_CostParts);
+			_Calculations.SetCostParts(_CostParts.Select(x => (CostPart)x.Clone()).ToList());
 			M3Vector _maxUP = M3Vector.MinValue(6);
 			foreach (String _regionId in pRegionIds) {
 				_Calculations.Calculate(pCountryId, pStateId, _regionId, pCraftId, pDate, string.Empty, pWithSiteEquipment);
