@@ -85,6 +85,16 @@ public class PriceCalculationsTests
     }
 
     [Fact]
+    public void MidRegionIsTheRegionNearestTheMeanRCM()
+    {
+        // with R4 (BY, 14 %) the mean RCM is 14.75 % in DE and 14.67 % in BY, which no region has
+        var region = Offline().CalculationParameters.TRegion;
+        region.DataTable.Rows.Add("R4", "BY", "DE", 14m, 8m, "Fürth", "Landkreis", "Land");
+        Assert.Equal("R1", region.RCM_mid_RegionByCountry("DE"));
+        Assert.Equal("R4", region.RCM_mid_RegionByState("BY"));
+    }
+
+    [Fact]
     public void MissingRegionOrCraftEndsInAnError()
     {
         Assert.Throws<IndexOutOfRangeException>(() => Price(Offline(), "R9", "MAU"));

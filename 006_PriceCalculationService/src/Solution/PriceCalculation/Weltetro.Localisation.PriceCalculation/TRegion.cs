@@ -176,7 +176,8 @@ namespace Weltetro.Localisation.PriceCalculation
 
         public String RCM_mid_RegionByState(string pStateId)
         {
-            String _RCM_mid = (100 * RCM_mid_ByState(pStateId)).ToString(CultureInfo.InvariantCulture.NumberFormat);
+            decimal _RCM_avg = 100 * RCM_mid_ByState(pStateId);
+            String _RCM_mid = this.GetValues<decimal>(_StateId + "='" + EscapeLiteral(pStateId) + "'", _RCM).OrderBy(x => Math.Abs(x - _RCM_avg)).First().ToString(CultureInfo.InvariantCulture.NumberFormat);
             return this.GetValue<String>(_StateId + "='" + EscapeLiteral(pStateId) + "' AND " + _RCM + "=" + _RCM_mid, _Id);
         }
         public decimal RCM_mid_ByCountry(string pCountryId)
@@ -185,7 +186,8 @@ namespace Weltetro.Localisation.PriceCalculation
         }
         public String RCM_mid_RegionByCountry(string pCountryId)
         {
-            String _RCM_min = (RCM_mid_ByCountry(pCountryId) * 100).ToString(CultureInfo.InvariantCulture.NumberFormat);
+            decimal _RCM_avg = RCM_mid_ByCountry(pCountryId) * 100;
+            String _RCM_min = this.GetValues<decimal>(_CountryId + "='" + EscapeLiteral(pCountryId) + "'", _RCM).OrderBy(x => Math.Abs(x - _RCM_avg)).First().ToString(CultureInfo.InvariantCulture.NumberFormat);
             return this.GetValue<String>(_CountryId + "='" + EscapeLiteral(pCountryId) + "' AND " + _RCM + "=" + _RCM_min, _Id).Trim();
         }
         /// <summary>
