@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
@@ -126,6 +128,19 @@ public class PriceCalculationsTests
                 Assert.Equal(9, zip.Entries.Count(e => e.Name.EndsWith(".xml")));
         }
         finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
+    public void MinimizedStringKeepsTextWithDotsAndCommasAndEmptyCells()
+    {
+        var calc = Offline();
+        var region = calc.CalculationParameters.TRegion.DataTable;
+        region.Rows[2]["Caption"] = "Lauf a.d. Pegnitz, Stadt";
+        region.Rows[2]["HomeRent"] = DBNull.Value;
+        var back = new PriceCalculations();
+        back.InitialiseFromMinimizedString(calc.CalculationParameters.SerializeToMinimizedString());
+        Func<DataTable, IEnumerable<string>> rows = t => t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray));
+        Assert.Equal(rows(region), rows(back.CalculationParameters.TRegion.DataTable));
     }
 
     [Fact]

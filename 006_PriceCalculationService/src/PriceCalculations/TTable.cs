@@ -73,11 +73,11 @@ namespace Weltetro.Localisation.PriceCalculation
             {
                 DataRow data = this._dataTable.NewRow();
                 int dataItemNumber = 0;
-                foreach (string item in row.Split(new string[] { COLUMN_SEPARATOR }, StringSplitOptions.RemoveEmptyEntries))
+                foreach (string item in row.Split(new string[] { COLUMN_SEPARATOR }, StringSplitOptions.None).Take(types.Count))
                 {
                     if (_IsNumericType(types[dataItemNumber]))
                     {
-                        data[dataItemNumber++] = ToDecimal(item);
+                        data[dataItemNumber++] = item.Length == 0 ? (object)DBNull.Value : ToDecimal(item);
                     }
                     else
                     {
@@ -216,7 +216,7 @@ namespace Weltetro.Localisation.PriceCalculation
             {
                 foreach (DataColumn c in this._dataTable.Columns)
                 {
-                    string item = FormatNumber(r[c].ToString());
+                    string item = _IsNumericType(c.DataType) ? FormatNumber(r[c].ToString()) : r[c].ToString();
                     sb.Append(item + COLUMN_SEPARATOR);
                 }
                 sb.Append(ROW_SEPARATOR);
