@@ -124,8 +124,12 @@ public class PriceCalculationsTests
         try
         {
             parameters.SerializeToZippedXML(Path.Combine(dir, "parameters.xml"));
+            parameters.SerializeToZippedXML(Path.Combine(dir, "parameters.xml"));
             using (var zip = ZipFile.OpenRead(Path.Combine(dir, "parameters.zip")))
+            {
                 Assert.Equal(9, zip.Entries.Count(e => e.Name.EndsWith(".xml")));
+                Assert.Equal("Nürnberger Land (Landkreis)", new TRegion(zip.GetEntry("TRegion.xml").Open()).RegionName("R3"));
+            }
         }
         finally { Directory.Delete(dir, true); }
     }

@@ -166,7 +166,7 @@ namespace Weltetro.Localisation.PriceCalculation
         public Stream Serialize()
         {
             DataSet set = new DataSet(this._dataTable.TableName);
-            set.Tables.Add(this._dataTable);
+            set.Tables.Add(this._dataTable.Copy());
 
             MemoryStream ms = new MemoryStream();
             set.WriteXml(ms);
