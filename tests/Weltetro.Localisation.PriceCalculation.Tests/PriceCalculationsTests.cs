@@ -9,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Xml.Linq;
+using System.Xml.Serialization;
 using Weltetro.Common.Faults;
 using Weltetro.Localisation.PriceCalculation;
 using Xunit;
@@ -211,7 +212,7 @@ public class PriceCalculationsTests
 
                 var calls = (ServiceCalls)domain.CreateInstanceAndUnwrap(typeof(ServiceCalls).Assembly.FullName, typeof(ServiceCalls).FullName);
                 string expected = Price(Offline()).ToString();
-                Assert.Equal(new[] { expected, expected, "True True", "ERROR" }, calls.Run());
+                Assert.Equal(new[] { expected, expected, "True True", "ERROR", expected }, calls.Run());
             }
             finally
             {
@@ -236,7 +237,14 @@ public class PriceCalculationsTests
             try { new FDLocalisationClient().GetFDCraft("MAU"); }
             catch (FaultException<FDFaultException> e) { fault = e.Detail.ErrorCode.ToString(); }
             var diagnostic = new FDDiagnosticClient();
-            return new[] { Price(calc).ToString(), Price(regional).ToString(), diagnostic.IsAlive() + " " + diagnostic.CheckResources(), fault };
+            // the parameters inside an XML message built as an XDocument (the serializer's default constructor reads the service)
+            var message = new XDocument();
+            var serializer = new XmlSerializer(typeof(CalculationParameters));
+            using (var writer = message.CreateWriter())
+                serializer.Serialize(writer, calc.CalculationParameters);
+            var fromMessage = new PriceCalculations();
+            fromMessage.Initialise((CalculationParameters)serializer.Deserialize(message.CreateReader()));
+            return new[] { Price(calc).ToString(), Price(regional).ToString(), diagnostic.IsAlive() + " " + diagnostic.CheckResources(), fault, Price(fromMessage).ToString() };
         }
     }
 }

@@ -273,7 +273,7 @@ namespace Weltetro.Localisation.PriceCalculation
         public void WriteXml(Xml.XmlWriter writer)
         {
             string pXML = this.SerializeToXML();
-            writer.WriteRaw(pXML);
+            Xml.Linq.XElement.Parse(pXML).WriteTo(writer);
         } 
         #endregion
 	}
