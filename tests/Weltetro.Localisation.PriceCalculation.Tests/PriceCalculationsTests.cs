@@ -161,6 +161,9 @@ public class PriceCalculationsTests
         var fills = svg.Descendants().Where(x => x.Name.LocalName == "a").ToDictionary(x => (string)x.Attribute("id"), x => (string)x.Attribute("fill"));
         Assert.Equal("rgb(0,255,0)", fills["R3"]);
         Assert.Equal("rgb(255,0,0)", fills["R2"]);
+        // equal values (here a single region) take the middle colour
+        svg = XDocument.Parse(calc.GenerateSVGMap(new Dictionary<string, decimal> { { "R1", 0.15m } }));
+        Assert.Equal("rgb(127,127,0)", (string)svg.Descendants().Single(x => (string)x.Attribute("id") == "R1").Attribute("fill"));
 
         var land = calc.SerializeRegionsToXML().Descendants("LAND").Single();
         Assert.Equal("DE", (string)land.Attribute("ID"));

@@ -1137,7 +1137,7 @@ namespace Weltetro.Localisation.PriceCalculation
 						XElement _svgRegion = _svgRegions.Where(x => x.Attribute("id").Value == regionId).FirstOrDefault();
 						if (_svgRegion != null) {
 							decimal _value = pDataDict[regionId];
-							double intensity = (double)((_value - minValue) / (maxValue - minValue));
+							double intensity = maxValue == minValue ? 0.5 : (double)((_value - minValue) / (maxValue - minValue));
 							int r = (int)((255.0 - offset) * intensity + offset);
 							int g = (int)((255.0 - offset) * (1.0 - intensity) - offset);
 							int b = 0;
