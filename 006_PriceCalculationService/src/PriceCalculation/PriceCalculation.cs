@@ -304,7 +304,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		public M3Vector PricePartPercentials(CostPartType pCostPartType)
 		{
 			CostPart _sum = _CostPartsSum.Where(x => x.CostPartType == pCostPartType).FirstOrDefault();
-			if (_sum == null) {
+			if (_sum == null || _UP_Sum.Min == 0 || _UP_Sum.Mid == 0 || _UP_Sum.Max == 0) {
 				return M3Vector.Zero(2);
 			} else {
 				return M3Vector.Round(_sum.UP_R / _UP_Sum * 100, 2);
@@ -998,8 +998,8 @@ namespace Weltetro.Localisation.PriceCalculation
 
 			decimal _ContributionAmount = decimal.Round(_CostParts.Sum(x => x.DeltaC_R[pPriceNiveau]), 2);
 			decimal _OriginalAmount = decimal.Round(_CostParts.Sum(x => x.C_R[pPriceNiveau]), 2);
-			decimal _ContributionPercentage = decimal.Round(_ContributionAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
-			decimal _OriginalPercentage = decimal.Round(_OriginalAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
+			decimal _ContributionPercentage = _ContributionAmount + _OriginalAmount == 0 ? 0 : decimal.Round(_ContributionAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
+			decimal _OriginalPercentage = _ContributionAmount + _OriginalAmount == 0 ? 0 : decimal.Round(_OriginalAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
 
 			string _proportionLegendPart1 = @"
 				<table class='table table-condensed noborder' style='margin:auto'>
@@ -1144,7 +1144,7 @@ namespace Weltetro.Localisation.PriceCalculation
 							_svgRegion.SetAttributeValue("fill", "rgb(" + r + "," + g + "," + b + ")");
 							XElement _svgTitle = _svgRegion.Descendants().FirstOrDefault();
 							if (_svgTitle != null) {
-								_svgTitle.AddBeforeSelf(new XElement("title", regionName + " (" + Decimal.Round(_value, 2) + " | " + Math.Round(intensity * 100.0, 2) + "%)"));
+								_svgTitle.AddBeforeSelf(new XElement(_svgRegion.Name.Namespace + "title", regionName + " (" + Decimal.Round(_value, 2) + " | " + Math.Round(intensity * 100.0, 2) + "%)"));
 							}
 						}
 					}

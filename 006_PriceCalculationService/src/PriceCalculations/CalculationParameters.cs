@@ -218,7 +218,7 @@ namespace Weltetro.Localisation.PriceCalculation
 
                 set.WriteXml(sw);
 
-                return sw.ToString().Replace("  ", " ");
+                return sw.ToString().Replace("\n  ", "\n ");
             }
         }
         private static void _CopyTo(Stream input, Stream output)

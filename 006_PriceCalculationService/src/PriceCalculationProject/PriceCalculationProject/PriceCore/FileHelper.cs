@@ -75,7 +75,7 @@ namespace Weltetro.Localisation.PriceCalculation
         public static void WriteBinaryFile(String pFileName, Object pData, bool pOverwrite = true)
         {
             CheckFileExists(pFileName, pOverwrite);
-            using (Stream vStream = File.Open(pFileName, System.IO.FileMode.OpenOrCreate))
+            using (Stream vStream = File.Open(pFileName, System.IO.FileMode.Create))
             {
                 BinaryFormatter vFormatter = new BinaryFormatter();
                 vFormatter.Serialize(vStream, pData);
