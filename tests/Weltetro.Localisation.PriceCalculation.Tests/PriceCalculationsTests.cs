@@ -156,6 +156,7 @@ public class PriceCalculationsTests
         string report = calc.Report(PriceNiveau.Mid);
         Assert.Contains("Einheitspreis", report);
         Assert.Contains(total.Mid.ToString(), report);
+        Assert.DoesNotContain("(1-f_(SE,C))", report); // calculated with site equipment: no (1 - f_SE_C) factor
 
         var svg = XDocument.Parse(calc.GenerateSVGMap(calc.CalculationParameters.TRegion.RegionalRCMs()));
         var fills = svg.Descendants().Where(x => x.Name.LocalName == "a").ToDictionary(x => (string)x.Attribute("id"), x => (string)x.Attribute("fill"));

@@ -972,7 +972,7 @@ namespace Weltetro.Localisation.PriceCalculation
 			sb.Append(_TableHeading("Preisanteile", _colWidths, "border"));
 			sb.Append(_TableRow(new string[7] { "Kostenansatz", "Menge", "Wert", "reg. Wert", "reg. Kosten", "reg. Umlage", "reg. Preisanteil" }, false, "bold background", false));
 			sb.Append(_TableRow(new string[7] { "", "quantity", "value", "reg. value", "reg. costs", "reg. contribution", "reg. price part" }, false, "bold background borderWhite", false));
-			string _siteEquipmentFactorString = _WithSiteEquipment ? "*(1-f_(SE,C))" : string.Empty;
+			string _siteEquipmentFactorString = _WithSiteEquipment ? string.Empty : "*(1-f_(SE,C))";
 			sb.Append(_TableRow(new string[7] { "", @"`Q`", @"`V_i`", @"`V_(R,i)=f_(W)*CW_R` (Lohn)<br/>`V_(R,i)=f_((M|U|O))*V_i*(1-m)/(1-RCM_(R,b,a))` (andere)", @"`C_(R,i)=Q*V_(R,i)`", @"`Delta C_(R,i)=C_(R,i)*SW_(R,c,t)" + _siteEquipmentFactorString + "` (Lohn)<br/>`Delta C_(R,(M|U|O))=C_(R,i)*s_((M|U|O))" + _siteEquipmentFactorString + "` (andere)", @"`C_(R,i)+Delta C_(R,i)`" }, false, "background", false));
 
 			CostPartType[] _costPartTypes = {
