@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.IO.Compression;
@@ -7,6 +9,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.ServiceModel;
 using System.Xml.Linq;
+using System.Xml.Serialization;
 using Weltetro.Common.Faults;
 using Weltetro.Localisation.PriceCalculation;
 using Xunit;
@@ -70,16 +73,28 @@ public class PriceCalculationsTests
     }
 
     [Fact]
-    public void MinAndMaxOverRegionsUseTheGivenCraft()
+    public void MinAndMaxOverRegionsUseTheGivenCraftAndLeaveTheCalculationAlone()
     {
         var calc = Offline();
-        Price(calc, "R1", "ZIM");
+        var own = Price(calc, "R1", "ZIM");
         var regions = new[] { "R1", "R2", "R3" };
         var mau = regions.Select(r => Price(Offline(), r, "MAU")).ToList();
         var min = calc.CalculateMinUnitPrice("DE", regions, "MAU", new DateTime(2026, 6, 1), "Mauerwerk", true);
         var max = calc.CalculateMaxUnitPrice("DE", null, regions, "MAU", new DateTime(2026, 6, 1), "Mauerwerk", true);
         Assert.Equal(mau.Min(v => v.Mid), min.Mid);
         Assert.Equal(mau.Max(v => v.Mid), max.Mid);
+        // the cost parts of the calculation still hold its own results (R1, ZIM)
+        AssertEqual(own, M3Vector.Round(calc.CostParts.Select(p => p.UP_R).Sum(), 2));
+    }
+
+    [Fact]
+    public void MidRegionIsTheRegionNearestTheMeanRCM()
+    {
+        // with R4 (BY, 14 %) the mean RCM is 14.75 % in DE and 14.67 % in BY, which no region has
+        var region = Offline().CalculationParameters.TRegion;
+        region.DataTable.Rows.Add("R4", "BY", "DE", 14m, 8m, "Fürth", "Landkreis", "Land");
+        Assert.Equal("R1", region.RCM_mid_RegionByCountry("DE"));
+        Assert.Equal("R4", region.RCM_mid_RegionByState("BY"));
     }
 
     [Fact]
@@ -110,10 +125,27 @@ public class PriceCalculationsTests
         try
         {
             parameters.SerializeToZippedXML(Path.Combine(dir, "parameters.xml"));
+            parameters.SerializeToZippedXML(Path.Combine(dir, "parameters.xml"));
             using (var zip = ZipFile.OpenRead(Path.Combine(dir, "parameters.zip")))
+            {
                 Assert.Equal(9, zip.Entries.Count(e => e.Name.EndsWith(".xml")));
+                Assert.Equal("Nürnberger Land (Landkreis)", new TRegion(zip.GetEntry("TRegion.xml").Open()).RegionName("R3"));
+            }
         }
         finally { Directory.Delete(dir, true); }
+    }
+
+    [Fact]
+    public void MinimizedStringKeepsTextWithDotsAndCommasAndEmptyCells()
+    {
+        var calc = Offline();
+        var region = calc.CalculationParameters.TRegion.DataTable;
+        region.Rows[2]["Caption"] = "Lauf a.d. Pegnitz, Stadt";
+        region.Rows[2]["HomeRent"] = DBNull.Value;
+        var back = new PriceCalculations();
+        back.InitialiseFromMinimizedString(calc.CalculationParameters.SerializeToMinimizedString());
+        Func<DataTable, IEnumerable<string>> rows = t => t.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray));
+        Assert.Equal(rows(region), rows(back.CalculationParameters.TRegion.DataTable));
     }
 
     [Fact]
@@ -124,11 +156,15 @@ public class PriceCalculationsTests
         string report = calc.Report(PriceNiveau.Mid);
         Assert.Contains("Einheitspreis", report);
         Assert.Contains(total.Mid.ToString(), report);
+        Assert.DoesNotContain("(1-f_(SE,C))", report); // calculated with site equipment: no (1 - f_SE_C) factor
 
         var svg = XDocument.Parse(calc.GenerateSVGMap(calc.CalculationParameters.TRegion.RegionalRCMs()));
         var fills = svg.Descendants().Where(x => x.Name.LocalName == "a").ToDictionary(x => (string)x.Attribute("id"), x => (string)x.Attribute("fill"));
         Assert.Equal("rgb(0,255,0)", fills["R3"]);
         Assert.Equal("rgb(255,0,0)", fills["R2"]);
+        // equal values (here a single region) take the middle colour
+        svg = XDocument.Parse(calc.GenerateSVGMap(new Dictionary<string, decimal> { { "R1", 0.15m } }));
+        Assert.Equal("rgb(127,127,0)", (string)svg.Descendants().Single(x => (string)x.Attribute("id") == "R1").Attribute("fill"));
 
         var land = calc.SerializeRegionsToXML().Descendants("LAND").Single();
         Assert.Equal("DE", (string)land.Attribute("ID"));
@@ -180,7 +216,7 @@ public class PriceCalculationsTests
 
                 var calls = (ServiceCalls)domain.CreateInstanceAndUnwrap(typeof(ServiceCalls).Assembly.FullName, typeof(ServiceCalls).FullName);
                 string expected = Price(Offline()).ToString();
-                Assert.Equal(new[] { expected, expected, "True True", "ERROR" }, calls.Run());
+                Assert.Equal(new[] { expected, expected, "True True", "ERROR", expected }, calls.Run());
             }
             finally
             {
@@ -205,7 +241,14 @@ public class PriceCalculationsTests
             try { new FDLocalisationClient().GetFDCraft("MAU"); }
             catch (FaultException<FDFaultException> e) { fault = e.Detail.ErrorCode.ToString(); }
             var diagnostic = new FDDiagnosticClient();
-            return new[] { Price(calc).ToString(), Price(regional).ToString(), diagnostic.IsAlive() + " " + diagnostic.CheckResources(), fault };
+            // the parameters inside an XML message built as an XDocument (the serializer's default constructor reads the service)
+            var message = new XDocument();
+            var serializer = new XmlSerializer(typeof(CalculationParameters));
+            using (var writer = message.CreateWriter())
+                serializer.Serialize(writer, calc.CalculationParameters);
+            var fromMessage = new PriceCalculations();
+            fromMessage.Initialise((CalculationParameters)serializer.Deserialize(message.CreateReader()));
+            return new[] { Price(calc).ToString(), Price(regional).ToString(), diagnostic.IsAlive() + " " + diagnostic.CheckResources(), fault, Price(fromMessage).ToString() };
         }
     }
 }

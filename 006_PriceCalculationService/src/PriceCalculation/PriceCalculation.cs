@@ -304,7 +304,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		public M3Vector PricePartPercentials(CostPartType pCostPartType)
 		{
 			CostPart _sum = _CostPartsSum.Where(x => x.CostPartType == pCostPartType).FirstOrDefault();
-			if (_sum == null) {
+			if (_sum == null || _UP_Sum.Min == 0 || _UP_Sum.Mid == 0 || _UP_Sum.Max == 0) {
 				return M3Vector.Zero(2);
 			} else {
 				return M3Vector.Round(_sum.UP_R / _UP_Sum * 100, 2);
@@ -770,7 +770,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		{
 			PriceCalculations _Calculations = new PriceCalculations();
 			_Calculations.Initialise(_CalculationParameters);
-			_Calculations.SetCostParts(_CostParts);
+			_Calculations.SetCostParts(_CostParts.Select(x => (CostPart)x.Clone()).ToList());
 			M3Vector _minUP = M3Vector.MaxValue(6);
 			foreach (String _regionId in pRegionIds) {
 				_Calculations.Calculate(pCountryId, null, _regionId, pCraftId, pDate, string.Empty, pWithSiteEquipment);
@@ -795,7 +795,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		{
 			PriceCalculations _Calculations = new PriceCalculations();
 			_Calculations.Initialise(_CalculationParameters);
-			_Calculations.SetCostParts(_CostParts);
+			_Calculations.SetCostParts(_CostParts.Select(x => (CostPart)x.Clone()).ToList());
 			M3Vector _maxUP = M3Vector.MinValue(6);
 			foreach (String _regionId in pRegionIds) {
 				_Calculations.Calculate(pCountryId, pStateId, _regionId, pCraftId, pDate, string.Empty, pWithSiteEquipment);
@@ -972,7 +972,7 @@ namespace Weltetro.Localisation.PriceCalculation
 			sb.Append(_TableHeading("Preisanteile", _colWidths, "border"));
 			sb.Append(_TableRow(new string[7] { "Kostenansatz", "Menge", "Wert", "reg. Wert", "reg. Kosten", "reg. Umlage", "reg. Preisanteil" }, false, "bold background", false));
 			sb.Append(_TableRow(new string[7] { "", "quantity", "value", "reg. value", "reg. costs", "reg. contribution", "reg. price part" }, false, "bold background borderWhite", false));
-			string _siteEquipmentFactorString = _WithSiteEquipment ? "*(1-f_(SE,C))" : string.Empty;
+			string _siteEquipmentFactorString = _WithSiteEquipment ? string.Empty : "*(1-f_(SE,C))";
 			sb.Append(_TableRow(new string[7] { "", @"`Q`", @"`V_i`", @"`V_(R,i)=f_(W)*CW_R` (Lohn)<br/>`V_(R,i)=f_((M|U|O))*V_i*(1-m)/(1-RCM_(R,b,a))` (andere)", @"`C_(R,i)=Q*V_(R,i)`", @"`Delta C_(R,i)=C_(R,i)*SW_(R,c,t)" + _siteEquipmentFactorString + "` (Lohn)<br/>`Delta C_(R,(M|U|O))=C_(R,i)*s_((M|U|O))" + _siteEquipmentFactorString + "` (andere)", @"`C_(R,i)+Delta C_(R,i)`" }, false, "background", false));
 
 			CostPartType[] _costPartTypes = {
@@ -998,8 +998,8 @@ namespace Weltetro.Localisation.PriceCalculation
 
 			decimal _ContributionAmount = decimal.Round(_CostParts.Sum(x => x.DeltaC_R[pPriceNiveau]), 2);
 			decimal _OriginalAmount = decimal.Round(_CostParts.Sum(x => x.C_R[pPriceNiveau]), 2);
-			decimal _ContributionPercentage = decimal.Round(_ContributionAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
-			decimal _OriginalPercentage = decimal.Round(_OriginalAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
+			decimal _ContributionPercentage = _ContributionAmount + _OriginalAmount == 0 ? 0 : decimal.Round(_ContributionAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
+			decimal _OriginalPercentage = _ContributionAmount + _OriginalAmount == 0 ? 0 : decimal.Round(_OriginalAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
 
 			string _proportionLegendPart1 = @"
 				<table class='table table-condensed noborder' style='margin:auto'>
@@ -1137,14 +1137,14 @@ namespace Weltetro.Localisation.PriceCalculation
 						XElement _svgRegion = _svgRegions.Where(x => x.Attribute("id").Value == regionId).FirstOrDefault();
 						if (_svgRegion != null) {
 							decimal _value = pDataDict[regionId];
-							double intensity = (double)((_value - minValue) / (maxValue - minValue));
+							double intensity = maxValue == minValue ? 0.5 : (double)((_value - minValue) / (maxValue - minValue));
 							int r = (int)((255.0 - offset) * intensity + offset);
 							int g = (int)((255.0 - offset) * (1.0 - intensity) - offset);
 							int b = 0;
 							_svgRegion.SetAttributeValue("fill", "rgb(" + r + "," + g + "," + b + ")");
 							XElement _svgTitle = _svgRegion.Descendants().FirstOrDefault();
 							if (_svgTitle != null) {
-								_svgTitle.AddBeforeSelf(new XElement("title", regionName + " (" + Decimal.Round(_value, 2) + " | " + Math.Round(intensity * 100.0, 2) + "%)"));
+								_svgTitle.AddBeforeSelf(new XElement(_svgRegion.Name.Namespace + "title", regionName + " (" + Decimal.Round(_value, 2) + " | " + Math.Round(intensity * 100.0, 2) + "%)"));
 							}
 						}
 					}

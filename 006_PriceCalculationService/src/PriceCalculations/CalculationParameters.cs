@@ -218,7 +218,7 @@ namespace Weltetro.Localisation.PriceCalculation
 
                 set.WriteXml(sw);
 
-                return sw.ToString().Replace("  ", " ");
+                return sw.ToString().Replace("\n  ", "\n ");
             }
         }
         private static void _CopyTo(Stream input, Stream output)
@@ -273,7 +273,7 @@ namespace Weltetro.Localisation.PriceCalculation
         public void WriteXml(Xml.XmlWriter writer)
         {
             string pXML = this.SerializeToXML();
-            writer.WriteRaw(pXML);
+            Xml.Linq.XElement.Parse(pXML).WriteTo(writer);
         } 
         #endregion
 	}
