@@ -998,8 +998,9 @@ namespace Weltetro.Localisation.PriceCalculation
 
 			decimal _ContributionAmount = decimal.Round(_CostParts.Sum(x => x.DeltaC_R[pPriceNiveau]), 2);
 			decimal _OriginalAmount = decimal.Round(_CostParts.Sum(x => x.C_R[pPriceNiveau]), 2);
-			decimal _ContributionPercentage = _ContributionAmount + _OriginalAmount == 0 ? 0 : decimal.Round(_ContributionAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
-			decimal _OriginalPercentage = _ContributionAmount + _OriginalAmount == 0 ? 0 : decimal.Round(_OriginalAmount / (_ContributionAmount + _OriginalAmount) * 100, 2);
+			decimal _TotalAmount = _ContributionAmount + _OriginalAmount;
+			decimal _ContributionPercentage = _TotalAmount == 0 ? 0 : decimal.Round(_ContributionAmount / _TotalAmount * 100, 2);
+			decimal _OriginalPercentage = _TotalAmount == 0 ? 0 : decimal.Round(_OriginalAmount / _TotalAmount * 100, 2);
 
 			string _proportionLegendPart1 = @"
 				<table class='table table-condensed noborder' style='margin:auto'>
