@@ -7,8 +7,8 @@ using BELNORO.MasterData.Types;
 namespace BELNORO.MasterData.Logic.Tests
 {
   /// <summary>
-  /// Builds the sample STLB-Bau master data shipped in 004_Logic/MasterData/. Remake the files with
-  /// REMAKE_MASTERDATA=$PWD/004_Logic/MasterData dotnet test tests/BELNORO.MasterData.Logic.Tests
+  /// Builds the sample STLB-Bau master data shipped in BELNORO.MasterData.Logic/MasterData/. Remake the files with
+  /// REMAKE_MASTERDATA=$PWD/BELNORO.MasterData.Logic/MasterData dotnet test tests/BELNORO.MasterData.Logic.Tests
   /// Group 100 (Mauerwerk, demo packet 1): text complement -5, required 10 (1002 excludes 30), numeric 20 with
   /// variable Wand.Dicke, required 30; variable Menge = Wand.Dicke*100. Group 200 (Decke, packet 2, not demo).
   /// </summary>
