@@ -8,10 +8,10 @@ namespace nsvalviZo.nsErrorReporting.nsInterface
     {
         private bool IsEndpointAvaliable(Type AIChannelType)
         {
-            var sectionGroup = ConfigurationManager.GetSection("system.serviceModel/client") as System.ServiceModel.Configuration.ClientSection;
-            if (sectionGroup == null) return false;
+            var clientSection = ConfigurationManager.GetSection("system.serviceModel/client") as System.ServiceModel.Configuration.ClientSection;
+            if (clientSection == null) return false;
 
-            foreach (System.ServiceModel.Configuration.ChannelEndpointElement endpoint in sectionGroup.Endpoints)
+            foreach (System.ServiceModel.Configuration.ChannelEndpointElement endpoint in clientSection.Endpoints)
             {
                 if (endpoint.Contract != AIChannelType.FullName) continue;
 
