@@ -25,7 +25,7 @@ namespace SBCheck.Userinterface
     /// <summary>
     /// true -> Visible, sonst Collapsed.
     /// </summary>
-    public class BoolToStringConverterWarnungPresent : IValueConverter
+    public class BoolToVisibilityConverterWarnungPresent : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
@@ -41,7 +41,7 @@ namespace SBCheck.Userinterface
     /// <summary>
     /// true -> Visible, sonst Collapsed (Kontextmenü Fehlerkatalog).
     /// </summary>
-    public class IstFehlerkatalogbeschreibungVorhanden : BoolToStringConverterWarnungPresent
+    public class IstFehlerkatalogbeschreibungVorhanden : BoolToVisibilityConverterWarnungPresent
     {
     }
 
