@@ -13,10 +13,10 @@ namespace SBCheck.Userinterface
             InitializeComponent();
             
             // Register the Event for close Window
-            ((InfoFensterVM)DataContext).OnClose += SSVM_OnClose;
+            ((InfoFensterVM)DataContext).OnClose += InfoFensterVM_OnClose;
         }
 
-        private void SSVM_OnClose()
+        private void InfoFensterVM_OnClose()
         {
             Close();
         }
