@@ -359,9 +359,9 @@ namespace SBCheck.Userinterface
 
         private void AboutCommandExecute(object parameter)
         {
-            InfoFenster lObj = new InfoFenster();
-            lObj.Topmost = true;
-            lObj.ShowDialog();
+            InfoFenster lInfoFenster = new InfoFenster();
+            lInfoFenster.Topmost = true;
+            lInfoFenster.ShowDialog();
         }
 
         private void CloseCommandExecute(object parameter)
