@@ -41,10 +41,10 @@ public class TMDDescriptor : System.IComparable, IEquatable<TMDDescriptor>
 			{
 			throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
 			}
-		TMDDescriptor BELNOROMasterDataDescriptor = (obj as TMDDescriptor);
-		return string.CompareOrdinal(_Caption, BELNOROMasterDataDescriptor._Caption);
+		TMDDescriptor md = (obj as TMDDescriptor);
+		return string.CompareOrdinal(_Caption, md._Caption);
 		}
-	#region IEquatable<BELNOROMasterDataDescriptor> Members
+	#region IEquatable<TMDDescriptor> Members
 
     public bool Equals(TMDDescriptor mdDescriptor)
         {
