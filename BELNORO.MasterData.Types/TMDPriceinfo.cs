@@ -12,12 +12,12 @@ namespace BELNORO.MasterData.Types
         private decimal _CostPartBasePrice;//base price for target unit
         private string _CostPartGroupQuantityUnit; // unit in case of this instance represents an article
 
-    public TMDPriceinfoCostPart (string groupCaption, decimal quantity, string qunatityUnit, decimal basePrice)
+    public TMDPriceinfoCostPart (string groupCaption, decimal quantity, string quantityUnit, decimal basePrice)
 	{	
         _CostPartGroupCaption = groupCaption;
         _CostPartQuantity = quantity;
         _CostPartBasePrice = basePrice;
-        _CostPartGroupQuantityUnit = qunatityUnit;
+        _CostPartGroupQuantityUnit = quantityUnit;
 	}
 
 
