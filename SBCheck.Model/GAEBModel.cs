@@ -200,13 +200,13 @@ namespace SBCheck.Model
                     return identifiedAsRepeatItemButNotValid;
                 }
 
-                XElement xBogBauExtension = xItem.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
-                if (xBogBauExtension == null)
+                XElement xStlbBauExtension = xItem.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
+                if (xStlbBauExtension == null)
                 {
                     return identifiedAsRepeatItemButNotValid;
                 }
 
-                XElement xError = xBogBauExtension.Descendants(_STLBNS + "Error").FirstOrDefault();
+                XElement xError = xStlbBauExtension.Descendants(_STLBNS + "Error").FirstOrDefault();
                 if (xError == null)
                 {
                     return identifiedAsRepeatItemButNotValid;
