@@ -368,12 +368,12 @@ namespace SBCheck.Model
         {
             bool tmpRetVal = false;
             string tmpGAEBKurztext = gaebElement.Kurztext;
-            String gabeKurzText = null;
+            String stlbKurztext = null;
             if (stlbBauXElement != null)
             {
-                gabeKurzText = GetKurztextVonDescription(stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").FirstOrDefault());
-                gaebElement.STLBKurztext = gabeKurzText;
-                tmpRetVal = tmpGAEBKurztext.Replace(" ", "") != gabeKurzText.Replace(" ", "");
+                stlbKurztext = GetKurztextVonDescription(stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").FirstOrDefault());
+                gaebElement.STLBKurztext = stlbKurztext;
+                tmpRetVal = tmpGAEBKurztext.Replace(" ", "") != stlbKurztext.Replace(" ", "");
             }
             return tmpRetVal;
         }
@@ -384,16 +384,16 @@ namespace SBCheck.Model
             if (_KurzTextLV == false)
             {
                 String tmpGAEBLangtext = gaebElement.Langtext;
-                String gaebLangtext = null;
+                String stlbLangtext = null;
                 if (stlbBauXElement != null)
                 {
                     if (stlbBauXElement.Descendants(stlbBauXElement.GetDefaultNamespace() + "DetailTxt").FirstOrDefault() != null)
                     {
                         if (tmpGAEBLangtext != null)
                         {
-                            gaebLangtext = GetLangText(stlbBauXElement);
-                            gaebElement.STLBLangtext = gaebLangtext;
-                            tmpRetVal = tmpGAEBLangtext != gaebLangtext;
+                            stlbLangtext = GetLangText(stlbBauXElement);
+                            gaebElement.STLBLangtext = stlbLangtext;
+                            tmpRetVal = tmpGAEBLangtext != stlbLangtext;
                         }
                     }
                 }
