@@ -230,11 +230,11 @@ namespace SBCheck.Model
             return identifiedAsRepeatItemButNotValid;
         }
 
-        private void GenerateGAEBInString(XDocument gabeDoc)
+        private void GenerateGAEBInString(XDocument gaebDoc)
         {
             XDocument doc = new XDocument();
             doc.Add(new XElement(_GAEBNS_FROM_BELNORO + "Itemlist"));
-            foreach (var position in gabeDoc.Descendants(_GAEBNS_FROM_Import + "Item"))
+            foreach (var position in gaebDoc.Descendants(_GAEBNS_FROM_Import + "Item"))
             {
                 if (position.Descendants(_GAEBNS_FROM_Import + "STLBBauID").FirstOrDefault() != null)
                 {
@@ -259,7 +259,7 @@ namespace SBCheck.Model
                     }
                 }
             }
-            foreach (XElement remark in gabeDoc.Descendants(_GAEBNS_FROM_Import + "Remark"))
+            foreach (XElement remark in gaebDoc.Descendants(_GAEBNS_FROM_Import + "Remark"))
             {
                 if (remark.Descendants(_GAEBNS_FROM_Import + "STLBBauID").FirstOrDefault() != null)
                 {
