@@ -212,7 +212,7 @@ namespace SBCheck.Model
                     return identifiedAsRepeatItemButNotValid;
                 }
 
-                if (xError.Attribute("Type").Value != "166")
+                if (xError.Attribute("Type").Value != ((int)BELNORO.MasterData.Logic.EStatusType.WrongGroupID).ToString())
                 {
                     return identifiedAsRepeatItemButNotValid;
                 }
