@@ -5,7 +5,7 @@ using Xunit;
 
 namespace BELNORO.MasterData.Logic.Tests
 {
-  /// <summary>Issue 26: comparing and sorting the master data types.</summary>
+  /// <summary>Comparing and sorting the master data types.</summary>
   public class MasterDataTypesTests
   {
     [Fact]
