@@ -200,19 +200,19 @@ namespace SBCheck.Model
                     return identifiedAsRepeatItemButNotValid;
                 }
 
-                XElement xBogBauExtension = xItem.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
-                if (xBogBauExtension == null)
+                XElement xStlbBauExtension = xItem.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
+                if (xStlbBauExtension == null)
                 {
                     return identifiedAsRepeatItemButNotValid;
                 }
 
-                XElement xError = xBogBauExtension.Descendants(_STLBNS + "Error").FirstOrDefault();
+                XElement xError = xStlbBauExtension.Descendants(_STLBNS + "Error").FirstOrDefault();
                 if (xError == null)
                 {
                     return identifiedAsRepeatItemButNotValid;
                 }
 
-                if (xError.Attribute("Type").Value != "166")
+                if (xError.Attribute("Type").Value != ((int)BELNORO.MasterData.Logic.EStatusType.WrongGroupID).ToString())
                 {
                     return identifiedAsRepeatItemButNotValid;
                 }
@@ -230,11 +230,11 @@ namespace SBCheck.Model
             return identifiedAsRepeatItemButNotValid;
         }
 
-        private void GenerateGAEBInString(XDocument gabeDoc)
+        private void GenerateGAEBInString(XDocument gaebDoc)
         {
             XDocument doc = new XDocument();
             doc.Add(new XElement(_GAEBNS_FROM_BELNORO + "Itemlist"));
-            foreach (var position in gabeDoc.Descendants(_GAEBNS_FROM_Import + "Item"))
+            foreach (var position in gaebDoc.Descendants(_GAEBNS_FROM_Import + "Item"))
             {
                 if (position.Descendants(_GAEBNS_FROM_Import + "STLBBauID").FirstOrDefault() != null)
                 {
@@ -259,7 +259,7 @@ namespace SBCheck.Model
                     }
                 }
             }
-            foreach (XElement remark in gabeDoc.Descendants(_GAEBNS_FROM_Import + "Remark"))
+            foreach (XElement remark in gaebDoc.Descendants(_GAEBNS_FROM_Import + "Remark"))
             {
                 if (remark.Descendants(_GAEBNS_FROM_Import + "STLBBauID").FirstOrDefault() != null)
                 {
@@ -368,12 +368,12 @@ namespace SBCheck.Model
         {
             bool tmpRetVal = false;
             string tmpGAEBKurztext = gaebElement.Kurztext;
-            String gabeKurzText = null;
+            String stlbKurztext = null;
             if (stlbBauXElement != null)
             {
-                gabeKurzText = GetKurztextVonDescription(stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").FirstOrDefault());
-                gaebElement.STLBKurztext = gabeKurzText;
-                tmpRetVal = tmpGAEBKurztext.Replace(" ", "") != gabeKurzText.Replace(" ", "");
+                stlbKurztext = GetKurztextVonDescription(stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").FirstOrDefault());
+                gaebElement.STLBKurztext = stlbKurztext;
+                tmpRetVal = tmpGAEBKurztext.Replace(" ", "") != stlbKurztext.Replace(" ", "");
             }
             return tmpRetVal;
         }
@@ -384,16 +384,16 @@ namespace SBCheck.Model
             if (_KurzTextLV == false)
             {
                 String tmpGAEBLangtext = gaebElement.Langtext;
-                String gaebLangtext = null;
+                String stlbLangtext = null;
                 if (stlbBauXElement != null)
                 {
                     if (stlbBauXElement.Descendants(stlbBauXElement.GetDefaultNamespace() + "DetailTxt").FirstOrDefault() != null)
                     {
                         if (tmpGAEBLangtext != null)
                         {
-                            gaebLangtext = GetLangText(stlbBauXElement);
-                            gaebElement.STLBLangtext = gaebLangtext;
-                            tmpRetVal = tmpGAEBLangtext != gaebLangtext;
+                            stlbLangtext = GetLangText(stlbBauXElement);
+                            gaebElement.STLBLangtext = stlbLangtext;
+                            tmpRetVal = tmpGAEBLangtext != stlbLangtext;
                         }
                     }
                 }
