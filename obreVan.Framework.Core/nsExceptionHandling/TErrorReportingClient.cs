@@ -18,9 +18,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
         public event EventHandler<TErrorReportingClientEventArgs> BeforSendErrorReport;
 
         private void RaiseBeforSendErrorReport(TErrorReportingClientEventArgs AIArgs) {
-            EventHandler<TErrorReportingClientEventArgs> LTempEventArgs = this.BeforSendErrorReport;
-            if (LTempEventArgs != null) {
-                LTempEventArgs(this, AIArgs);
+            EventHandler<TErrorReportingClientEventArgs> LTempEventHandler = this.BeforSendErrorReport;
+            if (LTempEventHandler != null) {
+                LTempEventHandler(this, AIArgs);
             }
         }
         #endregion

@@ -8,19 +8,19 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling {
         bool _isInputRequired;
 
         void AddCommandBindings() {
-            RoutedUICommand LAddCommand = new RoutedUICommand();
-            _button_Send.Command = LAddCommand;
+            RoutedUICommand LSendCommand = new RoutedUICommand();
+            _button_Send.Command = LSendCommand;
             this.CommandBindings.Add(
                 new CommandBinding(
-                    LAddCommand,
+                    LSendCommand,
                     OnExecuteSendCommand,
                     OnCanExecuteSendCommand));
 
-            RoutedUICommand LRefresCommand = new RoutedUICommand();
-            _button_Cancel.Command = LRefresCommand;
+            RoutedUICommand LCancelCommand = new RoutedUICommand();
+            _button_Cancel.Command = LCancelCommand;
             this.CommandBindings.Add(
                 new CommandBinding(
-                    LRefresCommand,
+                    LCancelCommand,
                     OnExecuteCancelCommand));
         }
 
