@@ -86,9 +86,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload
 
                 SaveUploadedData(AIContext, lFullfilename);
             }
-            catch (Exception AIE)
+            catch (Exception lE)
             {
-                TExceptionPolicy.HandleException(AIE, cEXCEPTION_POLICYNAME);
+                TExceptionPolicy.HandleException(lE, cEXCEPTION_POLICYNAME);
             }
         }
 
