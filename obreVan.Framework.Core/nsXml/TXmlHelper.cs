@@ -526,9 +526,9 @@ public static class TXmlHelper
     {
         try
         {
-            string lrtc = SelectAsString<TypeXmlNode>(AINode, AIXPath, string.Empty);
-            if (string.IsNullOrEmpty(lrtc)) return (AIDefault);
-            return (XmlConvert.ToDateTime(lrtc, AIDateTimeFormat));
+            string lValue = SelectAsString<TypeXmlNode>(AINode, AIXPath, string.Empty);
+            if (string.IsNullOrEmpty(lValue)) return (AIDefault);
+            return (XmlConvert.ToDateTime(lValue, AIDateTimeFormat));
         }
         catch
         {
@@ -554,9 +554,9 @@ public static class TXmlHelper
     {
         try
         {
-            string lrtc = SelectAsString<TypeXmlNode>(AINode, AIXPath, string.Empty);
-            if (string.IsNullOrEmpty(lrtc)) return (AIDefault);
-            return (XmlConvert.ToBoolean(lrtc));
+            string lValue = SelectAsString<TypeXmlNode>(AINode, AIXPath, string.Empty);
+            if (string.IsNullOrEmpty(lValue)) return (AIDefault);
+            return (XmlConvert.ToBoolean(lValue));
         }
         catch
         {
@@ -582,9 +582,9 @@ public static class TXmlHelper
     {
         try
         {
-            string lrtc = SelectAsString<TypeXmlNode>(AINode, AIXPath, AINamespaceManager, string.Empty);
-            if (string.IsNullOrEmpty(lrtc)) return (AIDefault);
-            return (XmlConvert.ToBoolean(lrtc));
+            string lValue = SelectAsString<TypeXmlNode>(AINode, AIXPath, AINamespaceManager, string.Empty);
+            if (string.IsNullOrEmpty(lValue)) return (AIDefault);
+            return (XmlConvert.ToBoolean(lValue));
         }
         catch
         {
