@@ -1,4 +1,4 @@
 namespace nsvalviZo.nsFramework.nsCore.nsLicensing
 {
-    public delegate void TLicenseServerOpeningEventHandler(object AISender, TLicenseServerOpeningEventArgs AREventArgs);
+    public delegate void TLicenseServerOpeningEventHandler(object AISender, TLicenseServerOpeningEventArgs AIEventArgs);
 }
