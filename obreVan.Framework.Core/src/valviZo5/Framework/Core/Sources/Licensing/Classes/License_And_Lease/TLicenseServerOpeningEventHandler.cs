@@ -1,4 +1,0 @@
-namespace nsvalviZo.nsFramework.nsCore.nsLicensing
-{
-    public delegate void TLicenseServerOpeningEventHandler(object AISender, TLicenseServerOpeningEventArgs AREventArgs);
-}
