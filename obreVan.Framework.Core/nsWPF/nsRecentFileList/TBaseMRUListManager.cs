@@ -159,13 +159,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsRecentFileList
             if (module == null)
                 return;
 
-            Assembly ass = Assembly.LoadFile(module.FileName);
-            if (ass == null)
+            Assembly assembly = Assembly.LoadFile(module.FileName);
+            if (assembly == null)
                 return;
 
-            string moFN = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
+            string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-            _saveListPath = System.IO.Path.Combine(moFN, System.IO.Path.GetFileNameWithoutExtension(ass.Location));
+            _saveListPath = System.IO.Path.Combine(appDataPath, System.IO.Path.GetFileNameWithoutExtension(assembly.Location));
 
             LoadMRUList();
         }

@@ -113,13 +113,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
             _sDetailTypeView = AIDetailTypeView;
             _sTreeItemTypeView = AITreeTypeView;
 
-            TMultiTypeTreeViewItem led_treeitem;
+            TMultiTypeTreeViewItem lTreeItem;
 
-            foreach (object led_obj in AIObjects) {
+            foreach (object lObject in AIObjects) {
                 try
                 {
-                    led_treeitem = CreateMultiTypeTreeViewItemByAnalyser(led_obj);
-                    _tvTreeView.Items.Add(led_treeitem);
+                    lTreeItem = CreateMultiTypeTreeViewItemByAnalyser(lObject);
+                    _tvTreeView.Items.Add(lTreeItem);
                 }
                 catch (Exception exc) {
                     TExceptionPolicy.HandleException(exc, TMultiTypeTreeViewRES.Exception_PolicyName);
