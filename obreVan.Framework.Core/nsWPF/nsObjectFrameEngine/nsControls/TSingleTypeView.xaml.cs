@@ -232,7 +232,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
             return propInfo.GetValue(AIObject, null);
 		}
 
-		private void SetOFEContextIternal()
+		private void SetOFEContextInternal()
 		{
 			try
 			{
@@ -329,7 +329,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				this._aCurrentArgs = AIArgs;
 				this._sCurrentMemberName = null;
 
-				this.SetOFEContextIternal();
+				this.SetOFEContextInternal();
 				SetEditorOwner();
 			}
 			catch (Exception vEx)
@@ -450,7 +450,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				SetOFEContextList(this._sCurrentTypeView, (Object[])this._oCurrentObject, this._sCurrentMemberName, this._aCurrentArgs);
 				return;
 			}
-			SetOFEContextIternal();
+			SetOFEContextInternal();
 			SetEditorOwner();
 		}
 
