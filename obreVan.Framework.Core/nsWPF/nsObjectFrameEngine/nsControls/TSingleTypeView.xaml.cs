@@ -296,7 +296,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 			Object vOwner = this._owner;
 			if (vOwner == null)
 			{
-				vOwner = this.Parent as Object;
+				vOwner = this.Parent;
 				if (vOwner == null)
 				{
 					return;
