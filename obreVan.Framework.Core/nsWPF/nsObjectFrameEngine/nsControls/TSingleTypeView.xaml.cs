@@ -308,7 +308,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 
 		#endregion 
 
-		#region IToolsXMLView Members
+		#region IOFEXMLView Members
 
 		public void SetOFEContext(String AITypeView, Object AIObject, params Object[] AIArgs)
 		{
