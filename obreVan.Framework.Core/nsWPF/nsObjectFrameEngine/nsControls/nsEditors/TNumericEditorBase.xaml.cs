@@ -15,7 +15,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
     /// Abstrakter Basiseditor für numerische Werte die mit Einheiten angezeigt bzw. editiert
     /// werden.
     /// </summary>
-    [TOFEXMLUsedTValueKey("IsReadOnly")]
+    [TOFEXMLUsedTValueKey(cIS_READONLY_KEY)]
     public partial class TNumericEditorBase : UserControl, IOFEXMLCustomize, IOFEValidate
     {
         #region constants

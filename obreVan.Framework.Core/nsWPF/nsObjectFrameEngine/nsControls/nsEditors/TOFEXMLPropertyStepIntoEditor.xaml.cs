@@ -10,8 +10,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
     /// <summary>
     /// Interaction logic for TOFEXMLPropertyStepIntoEditor.xaml
     /// </summary>
-    [TOFEXMLUsedTValueKey("AnalyserViewName")]
-    [TOFEXMLUsedTValueKey("WindowTitle")]
+    [TOFEXMLUsedTValueKey(cANALYSER_VIEW_NAMEKEY)]
+    [TOFEXMLUsedTValueKey(cWINDOW_TITLEKEY)]
     public partial class TOFEXMLPropertyStepIntoEditor : UserControl, IOFEXMLCustomize
     {
         #region Private constants.
