@@ -37,11 +37,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
         /// <param name="e">Dependency property.</param>
         public static void UpdateValueText(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            TNumericEditorBase l = d as TNumericEditorBase;
+            TNumericEditorBase lEditor = d as TNumericEditorBase;
 
-            if (l == null) { return; }
+            if (lEditor == null) { return; }
 
-            l.UpdateValueText();
+            lEditor.UpdateValueText();
         }
         #endregion
 
