@@ -125,12 +125,12 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
 
             if (AINewValue == null)
             {
-                b_SelectButton.IsEnabled = false;
+                _bSelectButton.IsEnabled = false;
 
                 return;
             }
 
-            b_SelectButton.IsEnabled = true;
+            _bSelectButton.IsEnabled = true;
             return;
         }
         #endregion
