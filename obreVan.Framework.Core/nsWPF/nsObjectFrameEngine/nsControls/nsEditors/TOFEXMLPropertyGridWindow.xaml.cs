@@ -16,7 +16,6 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
     /// </summary>
     public partial class TOFEXMLPropertyGridWindow : Window
     {
-        #region Default okay
         #region Private constants.
 
         private const string cEXCEPTION_POLICYNAME = "valviZo.Framework.Core";
@@ -121,6 +120,5 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
 
             base.OnClosing(AIEventArgs);
         }
-        #endregion
     }
 }
