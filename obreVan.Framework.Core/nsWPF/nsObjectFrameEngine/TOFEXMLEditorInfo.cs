@@ -18,13 +18,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             if (AIPropertySetters == null)
                 throw new ArgumentNullException("AIPropertySetters");
 
-            List<TOFEXMLPropertySetter> PropertySettersOUT = new List<TOFEXMLPropertySetter>();
+            List<TOFEXMLPropertySetter> lPropertySetters = new List<TOFEXMLPropertySetter>();
 
             foreach(TPropertySetter lSetter in AIPropertySetters)
             {
                 try
                 {
-                    PropertySettersOUT.Add(new TOFEXMLPropertySetter(lSetter));
+                    lPropertySetters.Add(new TOFEXMLPropertySetter(lSetter));
                 }
                 catch(Exception lEx)
                 {
@@ -32,7 +32,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
                 }
             }
 
-            return PropertySettersOUT;
+            return lPropertySetters;
         }
 
         internal TOFEXMLEditorInfo(TEditorConfig AIEditorConfig)

@@ -16,16 +16,16 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
 
         private Dictionary<string, string> GetValues(List<TValue> AIValues)
         {
-            Dictionary<string, string> Values = new Dictionary<string, string>();
+            Dictionary<string, string> lValues = new Dictionary<string, string>();
 
             if (AIValues == null)
-                return Values;
+                return lValues;
 
             foreach (TValue lValue in AIValues)
             {
                 try
                 {
-                    Values.Add(lValue.Name, lValue.Value);
+                    lValues.Add(lValue.Name, lValue.Value);
                 }
                 catch (Exception lEx)
                 {
@@ -33,7 +33,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
                 }
             }
 
-            return Values;
+            return lValues;
         }
 
         internal TOFEXMLGroupInfo(TGroupConfig AIGroupConfig, TOFEXMLMemberInfo[] AIMemberInfoList)

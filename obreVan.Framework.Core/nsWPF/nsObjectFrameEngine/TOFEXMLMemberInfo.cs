@@ -26,16 +26,16 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
 
         private Dictionary<string, string> GetValues(List<TValue> AIValues)
         {
-            Dictionary<string, string> mValues = new Dictionary<string, string>();
+            Dictionary<string, string> lValues = new Dictionary<string, string>();
 
             if (AIValues == null)
-                return mValues;
+                return lValues;
 
             foreach (TValue lValue in AIValues)
             {
                 try
                 {
-                    mValues.Add(lValue.Name, lValue.Value);
+                    lValues.Add(lValue.Name, lValue.Value);
                 }
                 catch (Exception lEx)
                 {
@@ -43,7 +43,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
                 }
             }
 
-            return mValues;
+            return lValues;
         }
 
         private void CustomizeEditor(Control AIEditor, params object[] AIArgs)
