@@ -21,7 +21,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
         private TOFEXMLEditorInfo _eiEditorInfo = null;
         private TMemberConfig _mcMember = null;
         private Type _tMemberType = null;
-        private TOFEXMLTypeConverterInfo _typeConverterConfig = null;
+        private TOFEXMLTypeConverterInfo _typeConverterInfo = null;
         private List<TOFEXMLValidationRuleInfo> _validationRules = null;
 
         private Dictionary<string, string> GetValues(List<TValue> AIValues)
@@ -90,15 +90,15 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
         {
             try
             {
-                IValueConverter lConverter = Activator.CreateInstance(_typeConverterConfig.TypeConverterType) as IValueConverter;
+                IValueConverter lConverter = Activator.CreateInstance(_typeConverterInfo.TypeConverterType) as IValueConverter;
                 if (lConverter == null)
-                    throw new Exception(string.Format(TOFEXMLMemberInfoRES.Exception_TypeConverterNotCreated, _typeConverterConfig.TypeConverterType.Name));
+                    throw new Exception(string.Format(TOFEXMLMemberInfoRES.Exception_TypeConverterNotCreated, _typeConverterInfo.TypeConverterType.Name));
                 AIEditorBinding.Converter = lConverter;
                 DependencyObject lConvertorDepObject = lConverter as DependencyObject;
                 if (lConvertorDepObject == null)
                     return;
 
-                foreach (TOFEXMLPropertySetter lPropertySetter in _typeConverterConfig.PropertySetters)
+                foreach (TOFEXMLPropertySetter lPropertySetter in _typeConverterInfo.PropertySetters)
                 {
                     lConvertorDepObject.SetValue(lPropertySetter.Property, lPropertySetter.Value);
                 }
@@ -113,10 +113,10 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
 
         private void SetMultiBindingTypeConverter(MultiBinding AIMultiBinding)
         {
-            if (_typeConverterConfig == null)
+            if (_typeConverterInfo == null)
                 throw new InvalidOperationException(TOFEXMLMemberInfoRES.Exception_NoMultiBindingConverterIsSet);
 
-            IMultiValueConverter lConverter = Activator.CreateInstance(_typeConverterConfig.TypeConverterType) as IMultiValueConverter;
+            IMultiValueConverter lConverter = Activator.CreateInstance(_typeConverterInfo.TypeConverterType) as IMultiValueConverter;
             if (lConverter == null)
                 throw new InvalidOperationException(TOFEXMLMemberInfoRES.Exception_InvalidConverterType);
             AIMultiBinding.Converter = lConverter;
@@ -124,7 +124,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             if (lConvertorDepObject == null)
                 return;
 
-            foreach (TOFEXMLPropertySetter lPropertySetter in _typeConverterConfig.PropertySetters)
+            foreach (TOFEXMLPropertySetter lPropertySetter in _typeConverterInfo.PropertySetters)
             {
                 lConvertorDepObject.SetValue(lPropertySetter.Property, lPropertySetter.Value);
             }
@@ -255,7 +255,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             _tMemberType = AIMemberType;
 
             // Prüfen ob TypeConverter vorhanden ist.
-            _typeConverterConfig = GetTypeConverter(AIMemberConfig.TypeConverter);
+            _typeConverterInfo = GetTypeConverter(AIMemberConfig.TypeConverter);
 
             // ValidationRules von Config in TOFEXMLMemberInfo \ TOFEXMLValidationRuleInfo überführen
             _validationRules = GetValidationRules(AIMemberConfig.ValidationRules);
@@ -287,7 +287,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             SetValidationRules(lBinding);
 
             // TypeConverter setzen
-            if (_typeConverterConfig != null)
+            if (_typeConverterInfo != null)
             {
                 SetTypeConverter(lBinding);
             }
@@ -481,7 +481,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
         {
             get
             {
-                return _typeConverterConfig;
+                return _typeConverterInfo;
             }
         }
 
