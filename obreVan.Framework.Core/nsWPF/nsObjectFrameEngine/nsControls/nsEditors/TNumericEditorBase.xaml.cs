@@ -200,9 +200,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
                 _tbLabelEinheit.IsEnabled = !lIsReadOnly;
                 this.IsEnabled = !lIsReadOnly;
             }
-            catch (Exception AIE)
+            catch (Exception lEx)
             {
-                TExceptionPolicy.HandleException(AIE, cEXCEPTION_POLICYNAME);
+                TExceptionPolicy.HandleException(lEx, cEXCEPTION_POLICYNAME);
             }
         }
 
@@ -282,9 +282,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
                     _isValid = false;
                 }
             }
-            catch (Exception AIE)
+            catch (Exception lEx)
             {
-                TExceptionPolicy.HandleException(AIE, cEXCEPTION_POLICYNAME);
+                TExceptionPolicy.HandleException(lEx, cEXCEPTION_POLICYNAME);
 
                 this.BorderBrush = (Brush)Resources["_InvalidBrush"];
 
@@ -309,9 +309,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
 
                 UpdateNumericValue(lTextValue);
             }
-            catch (Exception AIE)
+            catch (Exception lEx)
             {
-                TExceptionPolicy.HandleException(AIE, cEXCEPTION_POLICYNAME);
+                TExceptionPolicy.HandleException(lEx, cEXCEPTION_POLICYNAME);
 
                 this.BorderBrush = (Brush)Resources["_InvalidBrush"];
 
@@ -349,9 +349,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
 
                 OnUserControl_GotFocus(lTextValue);
             }
-            catch (Exception AIE)
+            catch (Exception lEx)
             {
-                TExceptionPolicy.HandleException(AIE, cEXCEPTION_POLICYNAME);
+                TExceptionPolicy.HandleException(lEx, cEXCEPTION_POLICYNAME);
 
                 this.BorderBrush = (Brush)Resources["_InvalidBrush"];
 
