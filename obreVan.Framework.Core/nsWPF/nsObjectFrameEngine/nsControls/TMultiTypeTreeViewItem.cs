@@ -16,7 +16,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls {
 
     #region Member
     private TOFEXMLTypeInfo _tiTypeInfo;
-    private TMultiTypeTreeView _mttvBasis;
+    private TMultiTypeTreeView _mttvParentTreeView;
     #endregion
 
     #region Abstracts
@@ -43,7 +43,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls {
       if (AIArgs[0].GetType() != typeof(TMultiTypeTreeView)) {
         throw new ArgumentNullException("AIArgs");
       }
-      _mttvBasis  = (TMultiTypeTreeView)AIArgs[0];
+      _mttvParentTreeView  = (TMultiTypeTreeView)AIArgs[0];
       _tiTypeInfo = AITypeInfo;
       try {
         CustomizeTreeViewItem();
@@ -68,10 +68,10 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls {
     }
     public TMultiTypeTreeView ParentTreeView {
       get {
-        if(_mttvBasis == null) {
+        if(_mttvParentTreeView == null) {
           throw new InvalidOperationException(TMultiTypeTreeViewItemRES.Exception_Get_ParentTreeView);
         }
-        return _mttvBasis;
+        return _mttvParentTreeView;
       }
     }
     #endregion
