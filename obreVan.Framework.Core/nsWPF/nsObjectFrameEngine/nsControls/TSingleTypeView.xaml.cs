@@ -44,13 +44,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 
 		private Control CreateContentInternal(String AITypeView, Object[] AIObjects, String AIMemberName, params  Object[] AIArgs)
 		{
-			TOFEXMLAnalyser vToolsAnalyser = nsModelFramework.nsProperties.TOFEXMLAnalyser.CurrentAnalyser;
-			if (vToolsAnalyser == null)
+			TOFEXMLAnalyser vAnalyser = nsModelFramework.nsProperties.TOFEXMLAnalyser.CurrentAnalyser;
+			if (vAnalyser == null)
 			{
 				throw new InvalidOperationException(Properties.TSingleTypeViewRES.Exception_NoAnalyserFound);
 			}
 
-			TOFEXMLTypeInfo vTypeInfo = vToolsAnalyser.GetOFEXMLTypeInfo(AITypeView, AIObjects[0]);
+			TOFEXMLTypeInfo vTypeInfo = vAnalyser.GetOFEXMLTypeInfo(AITypeView, AIObjects[0]);
 			if (vTypeInfo == null)
 			{
 				return null;
@@ -63,29 +63,29 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				return null;
 			}
 			
-			Control vAddedToolsEditor = null;
+			Control vEditor = null;
 			if (typeof(TValue).IsAssignableFrom(vMemberInfo.MemberType))
 			{
-				vAddedToolsEditor = CreateTValueMemberEditor(vMemberInfo, AIObjects);
+				vEditor = CreateTValueMemberEditor(vMemberInfo, AIObjects);
 			}
 			else
 			{
-				vAddedToolsEditor = CreateDefaultMemberEditor(vMemberInfo, AIObjects);
+				vEditor = CreateDefaultMemberEditor(vMemberInfo, AIObjects);
 			}
 
-			if (vAddedToolsEditor == null)
+			if (vEditor == null)
 			{
 				return null;
 			}
 
-			IOFEXMLCustomize vCustomizeEditor = vAddedToolsEditor as IOFEXMLCustomize;
+			IOFEXMLCustomize vCustomizeEditor = vEditor as IOFEXMLCustomize;
 			if (vCustomizeEditor != null)
 			{
 				vCustomizeEditor.CustomizeMember(vMemberInfo, AIArgs);
 			}
 			
 
-			return vAddedToolsEditor;
+			return vEditor;
 		}
 
 		private TOFEXMLMemberInfo FindMemberInfo(TOFEXMLTypeInfo AITypeInfo, String AIMemberName)
@@ -105,13 +105,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 		{
 			try
 			{
-				Control vToolsEditor = Activator.CreateInstance(AIMemberInfo.Editor.EditorType) as Control;
-				if (vToolsEditor == null)
+				Control vEditor = Activator.CreateInstance(AIMemberInfo.Editor.EditorType) as Control;
+				if (vEditor == null)
 				{
 					throw new Exception(Properties.TSingleTypeViewRES.Exception_NoMemberEditor);
 				}
 
-				vToolsEditor.Name = AIMemberInfo.MemberName;
+				vEditor.Name = AIMemberInfo.MemberName;
 
 				// Create MultiBinding for Object Set
 				MultiBinding vMultiBinding = new MultiBinding();
@@ -128,14 +128,14 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 				}
 
 				// Set Multibinding
-				vToolsEditor.SetBinding(AIMemberInfo.Editor.EditorBindingProperty, vMultiBinding);
+				vEditor.SetBinding(AIMemberInfo.Editor.EditorBindingProperty, vMultiBinding);
 				
 				foreach (TOFEXMLPropertySetter aPropertySetter in AIMemberInfo.Editor.PropertySetters)
 				{
-					vToolsEditor.SetValue(aPropertySetter.Property, aPropertySetter.Value);
+					vEditor.SetValue(aPropertySetter.Property, aPropertySetter.Value);
 				}
 
-				return vToolsEditor;
+				return vEditor;
 			}
 			catch (Exception iEx)
 			{
@@ -147,13 +147,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 		{
 			try
 			{
-				Control vToolsEditor = Activator.CreateInstance(AIMemberInfo.Editor.EditorType) as Control;
-				if (vToolsEditor == null)
+				Control vEditor = Activator.CreateInstance(AIMemberInfo.Editor.EditorType) as Control;
+				if (vEditor == null)
 				{
 					throw new Exception(Properties.TSingleTypeViewRES.Exception_NoMemberEditor);
 				}
 
-				vToolsEditor.Name = AIMemberInfo.MemberName;
+				vEditor.Name = AIMemberInfo.MemberName;
 
 				List<TValue> vListOfValue = new List<TValue>();
 				foreach (Object aObj in AIObjects)
@@ -178,14 +178,14 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 					}
 				}
 
-				vToolsEditor.SetValue(AIMemberInfo.Editor.EditorBindingProperty, vListOfValue.ToArray());
+				vEditor.SetValue(AIMemberInfo.Editor.EditorBindingProperty, vListOfValue.ToArray());
 				
 				foreach (TOFEXMLPropertySetter aPropertySetter in AIMemberInfo.Editor.PropertySetters)
 				{
-					vToolsEditor.SetValue(aPropertySetter.Property, aPropertySetter.Value);
+					vEditor.SetValue(aPropertySetter.Property, aPropertySetter.Value);
 				}
 
-				return vToolsEditor;
+				return vEditor;
 			}
 			catch (Exception iEx)
 			{
@@ -249,12 +249,12 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls
 					return;
 				}
 
-				TOFEXMLAnalyser vToolsAnalyser = nsModelFramework.nsProperties.TOFEXMLAnalyser.CurrentAnalyser;
-				if (vToolsAnalyser == null)
+				TOFEXMLAnalyser vAnalyser = nsModelFramework.nsProperties.TOFEXMLAnalyser.CurrentAnalyser;
+				if (vAnalyser == null)
 				{
 					return;
 				}
-				TOFEXMLTypeInfo vTypeInfo = vToolsAnalyser.GetOFEXMLTypeInfo(this._sCurrentTypeView, this._oCurrentObject);
+				TOFEXMLTypeInfo vTypeInfo = vAnalyser.GetOFEXMLTypeInfo(this._sCurrentTypeView, this._oCurrentObject);
 				if (vTypeInfo == null)
 				{
 					return;

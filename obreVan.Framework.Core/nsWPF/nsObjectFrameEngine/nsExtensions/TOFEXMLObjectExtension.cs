@@ -22,13 +22,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsExtensions
 				throw new ArgumentNullException("AIViewName");
 			}
 
-			TOFEXMLAnalyser vToolsAnalyser = TOFEXMLAnalyser.CurrentAnalyser;
-			if (vToolsAnalyser == null)
+			TOFEXMLAnalyser vAnalyser = TOFEXMLAnalyser.CurrentAnalyser;
+			if (vAnalyser == null)
 			{
 				throw new Exception(Properties.TOFEXMLObjectExtensionsRES.Exception_OFEAnalyserIsNull);
 			}
 
-			return vToolsAnalyser.GetOFEXMLTypeInfo(AIViewName, AIObj);
+			return vAnalyser.GetOFEXMLTypeInfo(AIViewName, AIObj);
 		}
 
 		public static String GetOFETypeName(this Object AIObj, String AIViewName)

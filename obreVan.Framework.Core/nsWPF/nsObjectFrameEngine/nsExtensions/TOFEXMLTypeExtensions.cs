@@ -21,13 +21,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsExtensions
 				throw new ArgumentNullException("AIViewName");
 			}
 
-			TOFEXMLAnalyser vToolsAnalyser = TOFEXMLAnalyser.CurrentAnalyser;
-			if (vToolsAnalyser == null)
+			TOFEXMLAnalyser vAnalyser = TOFEXMLAnalyser.CurrentAnalyser;
+			if (vAnalyser == null)
 			{
 				throw new Exception(Properties.TOFEXMLTypeExtensionsRES.Exception_OFEAnalyserIsNull);
 			}
 
-			return vToolsAnalyser.GetOFEXMLTypeInfo(AIViewName, AIObjType);
+			return vAnalyser.GetOFEXMLTypeInfo(AIViewName, AIObjType);
 		}
 
 		public static String GetOFETypeName(this Type AIObjType, String AIViewName)
