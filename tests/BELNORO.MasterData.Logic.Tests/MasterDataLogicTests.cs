@@ -13,7 +13,7 @@ using Xunit;
 
 namespace BELNORO.MasterData.Logic.Tests
 {
-  /// <summary>Issue 4: the jobs of the master data logic over master data built in code (SampleMasterData).</summary>
+  /// <summary>The jobs of the master data logic over master data built in code (SampleMasterData).</summary>
   public class MasterDataLogicTests
   {
     // property indexes of the wall group: 0 = text complement -5, 1 = Baustoff (10), 2 = Wanddicke (20, numeric), 3 = Oberfläche (30)

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BELNORO.MasterData.Logic.Tests
 {
-  /// <summary>Issue 5: the check facade over the shipped sample master data (copied to the test output).</summary>
+  /// <summary>The check facade over the shipped sample master data (copied to the test output).</summary>
   public class STLBBauLogicTests
   {
     private static readonly XNamespace G = "http://www.gaeb.de/GAEB_DA_XML/200407";
@@ -88,7 +88,7 @@ namespace BELNORO.MasterData.Logic.Tests
     [Fact]
     public void GAEBInOut_EachCallerExportsItsOwnPositions()
     {
-      // issue 25, find 22: a second caller's GAEBIn between this caller's GAEBIn and GAEBOut
+      // a second caller's GAEBIn between this caller's GAEBIn and GAEBOut
       STLBBauLogic.GAEBIn(ItemList(Item("IDmine", 100, Id(10, 1001))));
       XDocument other = null;
       System.Threading.Thread thread = new System.Threading.Thread(() =>
@@ -106,7 +106,7 @@ namespace BELNORO.MasterData.Logic.Tests
     [Fact]
     public void GAEBVersion_ComparesWithNull()
     {
-      // issue 25, find 23
+      // the == and != operators and Equals take null
       TGAEBVersion none = null;
       Assert.True(none == null);
       Assert.False(none == TGAEBVersion.v_3_0);
@@ -117,7 +117,7 @@ namespace BELNORO.MasterData.Logic.Tests
     [Fact]
     public void GAEBImport_EqualAlternativesWithADescriptorAreRemoved()
     {
-      // issue 25 (find 5): the second, equal alternative stays in the import order only; removing it threw KeyNotFoundException
+      // the second, equal alternative stays in the import order only; removing it throws no KeyNotFoundException
       string sub = "<SubDescr><Description><STLBBau><STLBBauCtlg><CtlgName>STLB-Bau</CtlgName><Group>100</Group></STLBBauCtlg>" + Id(10, 1002) +
         "<STLBBauExtension xmlns=\"http://www.belnoro.de/STLB-Bau\"><Descriptor Caption=\"Wand\" /></STLBBauExtension></STLBBau></Description></SubDescr>";
       System.Xml.XmlDocument document = new System.Xml.XmlDocument();
