@@ -370,9 +370,7 @@ namespace BELNORO.MasterData.Logic {
                 aKatType = "B";
             }
 
-            TMDGroupInfo MDGroupInfo = new TMDGroupInfo(aCtlgName, aKatType, aGroup);
-
-            return MDGroupInfo;
+            return new TMDGroupInfo(aCtlgName, aKatType, aGroup);
         }
 
         private TItemTemplate ImportSTLBBauAsItemTemplate(TMDGroupInfo aMDGroupInfo, XmlNode aSTLBBau) {

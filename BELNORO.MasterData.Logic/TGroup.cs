@@ -1066,8 +1066,7 @@ namespace BELNORO.MasterData.Logic
 		{
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			SortedList sortedList = new SortedList();
-			TProperty[] array = selectedPropertyList;
-			foreach (TProperty t in array)
+			foreach (TProperty t in selectedPropertyList)
 			{
 				if (t.IsTextForming)
 				{
@@ -1126,8 +1125,7 @@ namespace BELNORO.MasterData.Logic
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortView.Instance);
             if (this._MDGroup.GroupType == "M" && selectedPropertyList.Length != 0)
 			{
-				TProperty[] array = selectedPropertyList;
-				foreach (TProperty t in array)
+				foreach (TProperty t in selectedPropertyList)
 				{
 					if (t.IsTextForming)
 					{
@@ -1166,8 +1164,7 @@ namespace BELNORO.MasterData.Logic
 		public static int GetIndexOfMDProperty(TMDGroup aGroup, int aPropertyID, int aPropertyIndex)
 		{
 			TMDProperty value = new TMDProperty(aPropertyID, aPropertyIndex);
-			int result = Array.BinarySearch<TMDProperty>(aGroup.MDPropertyList, value);
-			return result;
+			return Array.BinarySearch<TMDProperty>(aGroup.MDPropertyList, value);
 		}
 
 		public int GetIndexOfVariable(string aVariableName)
@@ -1184,8 +1181,7 @@ namespace BELNORO.MasterData.Logic
 		{
 			string text = null;
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortLongText.Instance);
-			TProperty[] array = selectedPropertyList;
-			foreach (TProperty t in array)
+			foreach (TProperty t in selectedPropertyList)
 			{
 				string valueShortText = t.GetValueShortText(this.VariableList);
 				if (valueShortText != null && (aPropertyInfos == null || aPropertyInfos.BinarySearch(new TPropertyInfo(t.PropertyID, t.PropertyIndex)) >= 0))
@@ -1219,8 +1215,7 @@ namespace BELNORO.MasterData.Logic
 			TProperty[] array = null;
 			if (this._PropertyList != null)
 			{
-				TProperty[] array2 = this._PropertyList;
-				foreach (TProperty t in array2)
+				foreach (TProperty t in this._PropertyList)
 				{
 					if (t.IsSelected && !t.IsHidden)
 					{
@@ -1229,8 +1224,7 @@ namespace BELNORO.MasterData.Logic
 				}
 				int num2 = 0;
 				array = new TProperty[num];
-				TProperty[] array3 = this._PropertyList;
-				foreach (TProperty t2 in array3)
+				foreach (TProperty t2 in this._PropertyList)
 				{
 					if (t2.IsSelected && !t2.IsHidden)
 					{
@@ -1387,8 +1381,7 @@ namespace BELNORO.MasterData.Logic
                 if (subGroup.MDSubGroup.GroupType == "M" && subGroup.Group.GetSelectedPropertyList(null) != null)
 				{
 					TProperty[] selectedPropertyList = subGroup.Group.GetSelectedPropertyList(null);
-					TProperty[] array = selectedPropertyList;
-					foreach (TProperty t2 in array)
+					foreach (TProperty t2 in selectedPropertyList)
 					{
 						t2.IsTextForming = true;
 					}
@@ -2259,8 +2252,7 @@ namespace BELNORO.MasterData.Logic
 			TProperty selectabelProperty = this.PropertyList[aIndexOfProperty];
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			BitArray bitArray = new BitArray(this._MDGroup.NumberOfArticles, true);
-			TProperty[] array = selectedPropertyList;
-			foreach (TProperty t in array)
+			foreach (TProperty t in selectedPropertyList)
 			{
 				TMDPropertyValue selectedMDPropertyValue = t.SelectedMDPropertyValue;
 				if (null != selectedMDPropertyValue && t != selectabelProperty)
@@ -2303,8 +2295,7 @@ namespace BELNORO.MasterData.Logic
 			TMDProperty mDProperty = this._MDGroup.MDPropertyList[aIndexOfProperty];
 			BitArray excludedMDProperties = mDProperty.Exclusions != null ? mDProperty.Exclusions.ExcludedMDProperties : new BitArray(this._MDGroup.MDPropertyList.Length);
 			BitArray bitArray = (BitArray)this.Exclusions.MDExclusions.ExcludedMDProperties.Clone();
-			BitArray bitArray2 = bitArray.Not().And(excludedMDProperties);
-			return bitArray2;
+			return bitArray.Not().And(excludedMDProperties);
 		}
 		
 		public int CountNewExcludedProperties(int aIndexOfProperty)

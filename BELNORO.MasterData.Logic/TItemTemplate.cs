@@ -536,8 +536,7 @@ namespace BELNORO.MasterData.Logic
       {
         otherShortText = otherShortText.Trim();
       }
-      int val = string.Compare(shortText, otherShortText);
-      return val;
+      return string.Compare(shortText, otherShortText);
     }
   }
 }

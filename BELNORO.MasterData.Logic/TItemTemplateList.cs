@@ -868,9 +868,7 @@ namespace BELNORO.MasterData.Logic
 
         public double GetPrice(TRB_BasiswerteType basiswerteType)
         {
-            double tmpreturn = 0;
-            tmpreturn = this.GetWages(basiswerteType) + this.GetMatters(basiswerteType) + this.GetDevices(basiswerteType) + this.GetOthers(basiswerteType) + this._NachUnternehmer;
-            return tmpreturn;
+            return this.GetWages(basiswerteType) + this.GetMatters(basiswerteType) + this.GetDevices(basiswerteType) + this.GetOthers(basiswerteType) + this._NachUnternehmer;
         }
     }
     #endregion TEFBPrice

@@ -175,8 +175,7 @@ namespace BELNORO.MasterData.Logic
 			if (obj.GetType() != this.GetType()) throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
 			TProperty altProperty= obj as TProperty;
 
-			int aResult= _MDProperty.CompareTo(altProperty._MDProperty);
-			return aResult;
+			return _MDProperty.CompareTo(altProperty._MDProperty);
 		}
 		#endregion
 	}

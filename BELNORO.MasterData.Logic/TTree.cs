@@ -220,8 +220,7 @@ namespace BELNORO.MasterData.Logic
 
     public int GetIndexOfMDTreeGroup(BELNORO.MasterData.Types.TMDTreeGroup aMDTreeGroup)
     {
-      int lResult = Array.BinarySearch(MDTree.GroupList, aMDTreeGroup);
-      return lResult;
+      return Array.BinarySearch(MDTree.GroupList, aMDTreeGroup);
     }
 
     public bool IsChildGroup(int aIndexOfNode, int aIndexOfChild)
