@@ -711,9 +711,9 @@ namespace BELNORO.MasterData.Logic
             }
 
             // Straight text for value
-            if (!aSelectedProperty.MDProperty.IsTextComplement && aSelectedProperty.MDProperty.Type != "Numerisch")
+            if (!aSelectedProperty.MDProperty.IsTextComplement && aSelectedProperty.MDProperty.Type != TPropertyType.Numeric)
             {
-                if (aSelectedProperty.MDProperty.Type == "Abrechnungseinheit")
+                if (aSelectedProperty.MDProperty.Type == TPropertyType.QuantityUnitPropertyType)
                 {
                     return;
                 }
@@ -749,7 +749,7 @@ namespace BELNORO.MasterData.Logic
                 _XmlTextWriter.WriteStartElement("STLBBau", "DetailTextPart", "http://www.belnoro.de/STLB-Bau");
 
                 TLongTextComplexProperty longTextComplexProperty;
-                if (aSelectedProperty.MDProperty.Type == "Numerisch")
+                if (aSelectedProperty.MDProperty.Type == TPropertyType.Numeric)
                 {
                     longTextComplexProperty = new TLongTextNumeric(aSelectedProperty, aVariableList);
                 }
@@ -1260,11 +1260,11 @@ namespace BELNORO.MasterData.Logic
                 {
                     if (property.MDProperty != null)
                     {
-                        if (property.MDProperty.Type == "TE_Ausschreibender" && !property.IsHidden && !tallerAusschreibend)
+                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeOwner && !property.IsHidden && !tallerAusschreibend)
                         {
                             tallerAusschreibend = true;
                         }
-                        if (property.MDProperty.Type == "TE_Bieter" && !property.IsHidden && !tallerBieter)
+                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeBidder && !property.IsHidden && !tallerBieter)
                         {
                             tallerBieter = true;
                         }

@@ -797,7 +797,7 @@ namespace BELNORO.MasterData.Logic
 				return;
 			}
 			this._HideSelected = true;
-			this.Complete("IfcNumerisch", false, false);
+			this.Complete(TPropertyType.IfcNumeric, false, false);
 			this._HideSelected = false;
 			this.CompleteNormal();
 		}
@@ -828,7 +828,7 @@ namespace BELNORO.MasterData.Logic
                     {
                         TProperty property = this.PropertyList[aIndexOfMDProperty];
                         // If the property is of numerical type.
-                        if (property.MDProperty.Type == "IfcNumerisch")
+                        if (property.MDProperty.Type == TPropertyType.IfcNumeric)
                         {
                             TVariable variableValue = this.VariableList[property.MDProperty.VariableIndex];
                             if (!double.IsNaN(variableValue.Value))
@@ -1472,7 +1472,7 @@ namespace BELNORO.MasterData.Logic
 				this._Exclusions.Union(mDPropertyValue.Exclusions);
 			}
 			this.CheckSmeSet(mDProperty.SmeSet);
-            if (!property.IsHidden && mDProperty.Type == "Abrechnungseinheit" && mDPropertyValue != null)
+            if (!property.IsHidden && mDProperty.Type == TPropertyType.QuantityUnitPropertyType && mDPropertyValue != null)
 			{
 				this._Unit = mDPropertyValue.ShortTextScreen;
 			}
@@ -1866,13 +1866,13 @@ namespace BELNORO.MasterData.Logic
 			{
 				return;
 			}
-			if (this.PropertyList[aIndexOfProperty].MDProperty.Type != "TE_Ausschreibender")
+			if (this.PropertyList[aIndexOfProperty].MDProperty.Type != TPropertyType.TextComplementTypeOwner)
 			{
 				return;
 			}
 			if (aLongTextBody == null)
 			{
-				aLongTextBody = "....................................................";
+				aLongTextBody = TConstants.EmptyTextComplementBody;
 			}
 			else
 			{

@@ -142,10 +142,10 @@ namespace BELNORO.MasterData.Logic {
             _Items.Clear();
             _EditingItemUserErrorText = null;
             _ErrorMessage = null;
-            _ID = "BoQID1";
-            _Name = "DBDV2LV";
-            _NameProject = "DBDV2LV";
-            _ProjectLabel = null;
+            _ID = TConstants.BoQID;
+            _Name = TConstants.BoQName;
+            _NameProject = TConstants.ProjectName;
+            _ProjectLabel = TConstants.ProjectLabel;
             _RNoFormat = null;
             _EditingItem = null;
             _UsedIDs.Clear();
@@ -477,7 +477,7 @@ namespace BELNORO.MasterData.Logic {
                             }
                             continue;
                         }
-                        if(vProp.MDProperty.Type == "Numerisch") {
+                        if(vProp.MDProperty.Type == TPropertyType.Numeric) {
                             TVariable vRefVar = vRefItem.Group.VariableList[vRefProp.MDProperty.VariableIndex];
                             TVariable vVar = aItem.Group.VariableList[vProp.MDProperty.VariableIndex];
                             if(!Double.IsNaN(vRefVar.Value) && !Double.IsNaN(vVar.Value)) {
@@ -498,7 +498,7 @@ namespace BELNORO.MasterData.Logic {
                         } else if(!vTextIsNull & vTextOfRepIsNull) {
                             aItem.AddStatus(TStatus.NewStatusRepItemNullText(vRefProp));
                             vMissingProp = false;
-                        } else if(vRefProp.PropertyValueID != vProp.PropertyValueID && vRefProp.MDProperty.Type != "Abrechnungseinheit") {
+                        } else if(vRefProp.PropertyValueID != vProp.PropertyValueID && vRefProp.MDProperty.Type != TPropertyType.QuantityUnitPropertyType) {
                             vIdentic = false;
                         }
                     }

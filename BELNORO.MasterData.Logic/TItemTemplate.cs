@@ -439,7 +439,7 @@ namespace BELNORO.MasterData.Logic
             {
               string propertyValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
 
-              if((prop.MDProperty.Type == "Numerisch") || (prop.MDProperty.Type == "IfcNumerisch"))
+              if((prop.MDProperty.Type == TPropertyType.Numeric) || (prop.MDProperty.Type == TPropertyType.IfcNumeric))
               {
                 int variableIndex = prop.MDProperty.VariableIndex;
                   TVariable var = aNewGroup.VariableList[variableIndex];

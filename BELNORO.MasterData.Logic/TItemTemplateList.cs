@@ -152,7 +152,7 @@ namespace BELNORO.MasterData.Logic
                    foreach (TProperty prop in tmpProperty)
                    {
                        string tmpValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
-                       if (prop.MDProperty.Type == "Numerisch" || prop.MDProperty.Type == "IfcNumerisch")
+                       if (prop.MDProperty.Type == TPropertyType.Numeric || prop.MDProperty.Type == TPropertyType.IfcNumeric)
                        {
                            int tmpIndex = prop.MDProperty.VariableIndex;
                            TVariable tmpVariable = aGroup.VariableList[tmpIndex];
@@ -205,7 +205,7 @@ namespace BELNORO.MasterData.Logic
            {
                TPropertyValueInfo tmpTemplateKey = new TPropertyValueInfo(tmpProperty.PropertyID, tmpProperty.PropertyIndex);
                tmpTemplateKey.IsTextComplement = tmpProperty.MDProperty.IsTextComplement;
-               if (tmpProperty.MDProperty.Type == "Numerisch")
+               if (tmpProperty.MDProperty.Type == TPropertyType.Numeric)
                {
                    int tmpIndex = tmpProperty.MDProperty.VariableIndex;
                    TVariable tmpVariable = aGroup.VariableList[tmpIndex];

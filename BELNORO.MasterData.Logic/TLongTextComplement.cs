@@ -9,16 +9,16 @@ namespace BELNORO.MasterData.Logic
         public TLongTextComplement(TProperty aProperty)
             : base(aProperty)
         {
-            if (aProperty.MDProperty.Type == "TE_Bieter")
+            if (aProperty.MDProperty.Type == TPropertyType.TextComplementTypeBidder)
             {
                 Kind = TLongTextComplexProperty.enumKind.Bidder;
             }
-            if (aProperty.MDProperty.Type == "TE_Ausschreibender")
+            if (aProperty.MDProperty.Type == TPropertyType.TextComplementTypeOwner)
             {
                 Kind = TLongTextComplexProperty.enumKind.Owner;
             }
 
-            IsEmpty = aProperty.LongTextBody == "....................................................";
+            IsEmpty = aProperty.LongTextBody == TConstants.EmptyTextComplementBody;
 
             Caption = new TLongTextSpan(aProperty.MDProperty.LongTextCaption);
 

@@ -71,7 +71,7 @@ namespace BELNORO.MasterData.Logic
         Parts.Add(new TLongTextComplement(aSelectedProperty));
         return;
       }
-      if (aSelectedProperty.MDProperty.Type == "Numerisch")
+      if (aSelectedProperty.MDProperty.Type == TPropertyType.Numeric)
       {
         if (Parts.Count > 0)
         {
@@ -115,7 +115,7 @@ namespace BELNORO.MasterData.Logic
             foreach (TProperty selectedProperty in selectedPropertyList)
             {
               // Belegungstyp Abrechnungseinheit niemals berücksichtigen
-              if (selectedProperty.MDProperty.Type != "Abrechnungseinheit")
+              if (selectedProperty.MDProperty.Type != TPropertyType.QuantityUnitPropertyType)
               {
                 // Hinweis: AddPart selbst programmiert so, dass hier nur ausgewählte nicht ausgeblendete Eigenschaften aufgenommen werden. 
                 //          Wenn das mal geändert wird, unbedingt den Code auch hier ändern.
@@ -143,7 +143,7 @@ namespace BELNORO.MasterData.Logic
             TProperty produktInfoProperty = aGroup.PropertyList[lPropertyIndex];
 
             // Beleungstyp Abrechnungseinheit niemals berücksichtigen
-            if (refProduktInfoProperty.MDProperty.Type != "Abrechnungseinheit")
+            if (refProduktInfoProperty.MDProperty.Type != TPropertyType.QuantityUnitPropertyType)
             {
               // darauf achten, dass die Komponenten auf welcher Seite auch immer ausgeblendet oder nicht ausgeblendet sind nicht 
               // als vervollständigungskandidat in Betracht kommen  
@@ -163,7 +163,7 @@ namespace BELNORO.MasterData.Logic
                   else
                   {
                     // numerischer Wert
-                    if (refProduktInfoProperty.MDProperty.Type == "Numerisch")
+                    if (refProduktInfoProperty.MDProperty.Type == TPropertyType.Numeric)
                     {
                       TVariable refVariable = (TVariable)aRefGroup.VariableList[refProduktInfoProperty.MDProperty.VariableIndex];
                       TVariable produktInfoVariable = (TVariable)aGroup.VariableList[produktInfoProperty.MDProperty.VariableIndex];

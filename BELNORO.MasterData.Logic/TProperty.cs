@@ -22,7 +22,7 @@ namespace BELNORO.MasterData.Logic
 			if (aMDProperty.IsTextComplement)
 			{
 				_LongTextBody = aMDProperty.LongTextBody;
-				if (_LongTextBody == null) _LongTextBody= "....................................................";
+				if (_LongTextBody == null) _LongTextBody= TConstants.EmptyTextComplementBody;
 			}
 		}
 		
