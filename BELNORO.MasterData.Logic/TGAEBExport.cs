@@ -784,11 +784,11 @@ namespace BELNORO.MasterData.Logic
 
                     switch (item.Type)
                     {
-                        case "image/gif":
-                        case "image/png":
+                        case TExtraInfoType.ImageGIF:
+                        case TExtraInfoType.ImagePNG:
                             _XmlTextWriter.WriteAttributeString("Type", item.Type);
                             break;
-                        case "image/jpg":
+                        case TExtraInfoType.ImageJPG:
                             _XmlTextWriter.WriteAttributeString("Type", "image/jpeg");
                             break;
                     }
@@ -937,13 +937,13 @@ namespace BELNORO.MasterData.Logic
                         string link = String.Empty;
                         switch (item.Type)
                         {
-                            case "application/pdf":
+                            case TExtraInfoType.ApplicationPDF:
                                 link = aExtraInfoPath + @"application_pdf/" + item.FileName;
                                 break;
-                            case "text/html":
+                            case TExtraInfoType.TextHTML:
                                 link = aExtraInfoPath + @"text_html/" + item.FileName;
                                 break;
-                            case "url":
+                            case TExtraInfoType.URL:
                                 link = item.FileName;
                                 break;
                         }
@@ -1052,7 +1052,7 @@ namespace BELNORO.MasterData.Logic
 
             foreach (TVariable var in aItem.Group.VariableList)
             {
-                if (var.MDVariable.Type == "TLGMenge")
+                if (var.MDVariable.Type == TVariableType.TLGMenge)
                 {
                     if (var.Expression == null)
                     {
@@ -1543,11 +1543,11 @@ namespace BELNORO.MasterData.Logic
 
                     switch (item.Type)
                     {
-                        case "image/gif":
-                        case "image/png":
+                        case TExtraInfoType.ImageGIF:
+                        case TExtraInfoType.ImagePNG:
                             _XmlTextWriter.WriteAttributeString("Type", item.Type);
                             break;
-                        case "image/jpg":
+                        case TExtraInfoType.ImageJPG:
                             _XmlTextWriter.WriteAttributeString("Type", "image/jpeg");
                             break;
                     }

@@ -882,7 +882,7 @@ namespace BELNORO.MasterData.Logic
                     {
                         if (TVariableType.IsAutoCompute(t.MDVariable.Type))
                         {
-                            if (t.MDVariable.Type == "Wert")
+                            if (t.MDVariable.Type == TVariableType.Wert)
                             {
                                 t.Solve(aExpressionEvaluator, this, true, aResolveInputVariables);
                             }
@@ -897,17 +897,17 @@ namespace BELNORO.MasterData.Logic
                         }
                         switch (t.MDVariable.Type)
                         {
-                            case "TLGMenge":
+                            case TVariableType.TLGMenge:
                                 Quantity = t.Value;
                                 break;
-                            case "TL":
+                            case TVariableType.TL:
                                 Quantity = t.Value;
                                 break;
-                            case "Wert":
+                            case TVariableType.Wert:
                                 _Currency = t.MDVariable.Unit;
                                 PriceInfo.OnlyPrice = t.Value;
                                 break;
-                            case "Menge":
+                            case TVariableType.Menge:
                                 Quantity = t.Value;
                                 _Unit = t.MDVariable.Unit;
                                 break;

@@ -23,7 +23,7 @@ namespace BELNORO.MasterData.Logic
         public TItemTemplateList(string defaultTreeType)
         {
             if (defaultTreeType == null)
-                this.TreeType = "LB";
+                this.TreeType = TFavTreeType.LBTree;
             else
                 this.TreeType = defaultTreeType;
        }
@@ -496,7 +496,7 @@ namespace BELNORO.MasterData.Logic
 
        public SortedList<string, List<TItemTemplate>> MakeNavigationTree(SortedList<Guid, List<string>> ownDescriptors)
        {
-           if (this.TreeType == "Descriptor" || this.TreeType == "BELNORODescriptor")
+           if (this.TreeType == TFavTreeType.DescriptorTree || this.TreeType == TFavTreeType.BELNORODescriptorTree)
            {
                return this.GetDescriptorNavigationTree(ownDescriptors);
            }
@@ -510,10 +510,10 @@ namespace BELNORO.MasterData.Logic
                    string sortableValue = string.Empty;
                    switch (this.TreeType)
                    {
-                       case "LB":
+                       case TFavTreeType.LBTree:
                            sortableValue = itTemp.WorkCategoryShortText + " " + itTemp.WorkCategoryLongText;
                            break;
-                       case "DIN276":
+                       case TFavTreeType.DIN276Tree:
                            sortableValue = itTemp.DIN276_2006_Caption;
                            break;
                    }
