@@ -124,7 +124,7 @@ namespace BELNORO.MasterData.Logic
 
             foreach (var lNorm in lDocuments)
             {
-                var lNormZitat = new TBaunorm(lNorm.Attribute("id").Value, lNorm.Attribute("number").Value, lNorm.Attribute("title").Value, 
+                var lBaunorm = new TBaunorm(lNorm.Attribute("id").Value, lNorm.Attribute("number").Value, lNorm.Attribute("title").Value, 
                     lNorm.Attribute("issueDate").Value, ((lNorm.Attribute("isLatest") != null) && XmlConvert.ToBoolean(lNorm.Attribute("isLatest").Value)));
 
                 foreach (var ldoc in lNorm.Elements("Topic"))
@@ -135,14 +135,14 @@ namespace BELNORO.MasterData.Logic
                         ldoc.Attribute("index") == null ? "" : ldoc.Attribute("index").Value, 
                         ldoc.Attribute("page") == null ? "" : ldoc.Attribute("page").Value,
                         ((ldoc.Attribute("isDemo") != null) && XmlConvert.ToBoolean(ldoc.Attribute("isDemo").Value)),
-                        lNormZitat.IsLatest);
+                        lBaunorm.IsLatest);
 
                     lDocZitat.CategorieIds = ldoc.Descendants("CategoryRef").Select((XElement cr) => cr.Attribute("categoryId").Value);
 
-                    lNormZitat.AddZitat(lDocZitat);
+                    lBaunorm.AddZitat(lDocZitat);
                     if (!_Topics.ContainsKey(lDocZitat.Id)) _Topics.Add(lDocZitat.Id, lDocZitat);
                 }
-                _Documents.Add(lNormZitat.Id, lNormZitat);
+                _Documents.Add(lBaunorm.Id, lBaunorm);
             }
         }
 

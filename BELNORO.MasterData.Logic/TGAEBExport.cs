@@ -498,10 +498,10 @@ namespace BELNORO.MasterData.Logic
                                 {
                                     for (int j = 0; j < btGruppeFuerGlobaleDIN.MDDIN276Count; j++)
                                     {
-                                        TMDDIN276 mdDin277 = btGruppeFuerGlobaleDIN.GetMDDIN276(j);
-                                        if (btGruppeFuerGlobaleDIN.GetDIN276Score(j) >= 100 && mdDin277.Type == "2008")
+                                        TMDDIN276 globalMdDin276 = btGruppeFuerGlobaleDIN.GetMDDIN276(j);
+                                        if (btGruppeFuerGlobaleDIN.GetDIN276Score(j) >= 100 && globalMdDin276.Type == "2008")
                                         {
-                                            mdDin276 = mdDin277;
+                                            mdDin276 = globalMdDin276;
                                         }
                                     }
                                 }
@@ -1253,29 +1253,29 @@ namespace BELNORO.MasterData.Logic
             TProperty[] propList = aItem.Group.GetSelectedPropertyList(TPropertySortLongText.Instance);
             if (propList.Length > 0)
             {
-                bool tallerAusschreibend = false;
-                bool tallerBieter = false;
+                bool bHasAusschreibender = false;
+                bool bHasBieter = false;
 
                 foreach (TProperty property in propList)
                 {
                     if (property.MDProperty != null)
                     {
-                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeOwner && !property.IsHidden && !tallerAusschreibend)
+                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeOwner && !property.IsHidden && !bHasAusschreibender)
                         {
-                            tallerAusschreibend = true;
+                            bHasAusschreibender = true;
                         }
-                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeBidder && !property.IsHidden && !tallerBieter)
+                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeBidder && !property.IsHidden && !bHasBieter)
                         {
-                            tallerBieter = true;
+                            bHasBieter = true;
                         }
                     }
                 }
 
-                if (tallerAusschreibend)
+                if (bHasAusschreibender)
                 {
                     _XmlTextWriter.WriteElementString("ComplTSA", "http://www.gaeb.de/GAEB_DA_XML/200407", "Yes");
                 }
-                if (tallerBieter)
+                if (bHasBieter)
                 {
                     _XmlTextWriter.WriteElementString("ComplTSB", "http://www.gaeb.de/GAEB_DA_XML/200407", "Yes");
                 }

@@ -571,12 +571,12 @@ namespace BELNORO.MasterData.Logic
 		
 		public bool LoadPositionString(string positionString)
 		{
-			TPositionString positionString2 = TPositionString.Decode(positionString);
-			if (positionString2 == null)
+			TPositionString decodedPositionString = TPositionString.Decode(positionString);
+			if (decodedPositionString == null)
 			{
 				return false;
 			}
-			return positionString2.Apply(this);
+			return decodedPositionString.Apply(this);
 		}
 
 		public static TGroup CreateEmptyGroup(bool aIsSumDescr, string productInterface)
@@ -1073,13 +1073,13 @@ namespace BELNORO.MasterData.Logic
 					if (TPropertyType.IsNumeric(t.MDProperty.Type))
 					{
 						int variableIndex = t.MDProperty.VariableIndex;
-						int vaule = 0;
+						int value = 0;
 						TVariable variable = this.VariableList[variableIndex];
 						if (variable != null)
 						{
-							vaule = Convert.ToInt32(variable.Value * 1000);
+							value = Convert.ToInt32(variable.Value * 1000);
 						}
-						sortedList.Add(t.PropertyID, vaule);
+						sortedList.Add(t.PropertyID, value);
 					}
 					else
 					{
@@ -1982,12 +1982,12 @@ namespace BELNORO.MasterData.Logic
                             }
                             else
                             {
-                                var mDPropertyValueList =
+                                var indexOfMDPropertyValue =
                                     Array.IndexOf(iSelectedProperty.MDProperty.MDPropertyValueList,
                                         iSelectedProperty.SelectedMDPropertyValue);
-                                if (IsPropertyValueSelectable(index, mDPropertyValueList))
+                                if (IsPropertyValueSelectable(index, indexOfMDPropertyValue))
                                 {
-                                    SelectMDPropertyValue(index, mDPropertyValueList);
+                                    SelectMDPropertyValue(index, indexOfMDPropertyValue);
                                     var variableIndex = iSelectedProperty.MDProperty.VariableIndex;
                                     if (variableIndex >= 0)
                                     {
@@ -2192,11 +2192,11 @@ namespace BELNORO.MasterData.Logic
         /// Gibt true zurück, wenn die numerische Eigenschaft zur Auswahl steht.
         /// </summary>
         /// <param name="indexOfProperty"></param>
-        /// <param name="values"></param>
+        /// <param name="value"></param>
         /// <returns></returns>
-        public bool IsNumPropertySelectableByValue(int indexOfProperty, double values)
+        public bool IsNumPropertySelectableByValue(int indexOfProperty, double value)
         {
-           int indexOfMDPropertyValue = this.GetIndexOfNumPropertyByValue(indexOfProperty, values);
+           int indexOfMDPropertyValue = this.GetIndexOfNumPropertyByValue(indexOfProperty, value);
 		   return this.IsPropertyValueSelectable(indexOfProperty, indexOfMDPropertyValue);
         }
 
