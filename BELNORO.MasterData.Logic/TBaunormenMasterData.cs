@@ -25,19 +25,15 @@ namespace BELNORO.MasterData.Logic
             var lNormLinks = XDocument.Parse(xmlDocumentString);
 
             _CategorieIds = lNormLinks.Descendants("Category")
-                .Select((XElement lCategory) => lCategory)
                 .ToDictionary((XElement x) => x.Attribute("id").Value, (XElement x) => x.Attribute("caption").Value);
 
             _TLG_Documents = lNormLinks.Descendants("TLG_Document")
-                .Select((XElement tlg_Document) => tlg_Document)
                 .ToDictionary((XElement x) => Convert.ToInt32(x.Attribute("tlgId").Value), (XElement x) => x.Elements("DocumentRef"));
 
             _FeatureValue_Documents = lNormLinks.Descendants("FeatureValue_Document")
-                .Select((XElement apr_Document) => apr_Document)
                 .ToDictionary((XElement x) => x.Attribute("valueId").Value, (XElement x) => x.Elements("DocumentRef"));
 
             _Wctg_Documents = lNormLinks.Descendants("WorkCategory_Document")
-                .Select((XElement apr_Document) => apr_Document)
                 .ToDictionary((XElement x) => x.Attribute("workCategoryId").Value, (XElement x) => x.Elements("DocumentRef"));
 
             ReadAllDocumentsAndZitatePoolFromXML(lNormLinks);

@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 
-using BELNORO.MasterData.Logic;
 using BELNORO.MasterData.Types;
 
 namespace BELNORO.MasterData.Logic {

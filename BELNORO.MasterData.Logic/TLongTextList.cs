@@ -165,8 +165,8 @@ namespace BELNORO.MasterData.Logic
                     // numerischer Wert
                     if (refProduktInfoProperty.MDProperty.Type == TPropertyType.Numeric)
                     {
-                      TVariable refVariable = (TVariable)aRefGroup.VariableList[refProduktInfoProperty.MDProperty.VariableIndex];
-                      TVariable produktInfoVariable = (TVariable)aGroup.VariableList[produktInfoProperty.MDProperty.VariableIndex];
+                      TVariable refVariable = aRefGroup.VariableList[refProduktInfoProperty.MDProperty.VariableIndex];
+                      TVariable produktInfoVariable = aGroup.VariableList[produktInfoProperty.MDProperty.VariableIndex];
 
                       if (refVariable.Value == produktInfoVariable.Value)
                       {

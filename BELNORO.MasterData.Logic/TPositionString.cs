@@ -1,4 +1,3 @@
-using BELNORO.MasterData.Logic;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -111,7 +110,7 @@ namespace BELNORO.MasterData.Logic
             }
                 
             // check if the values are compatible with the current group ... 
-            if (((this._GroupType != group.GroupType) || (long)this._GroupID != group.ID))
+            if (((this._GroupType != group.GroupType) || this._GroupID != group.ID))
             {
                 return false;
             }
@@ -149,7 +148,7 @@ namespace BELNORO.MasterData.Logic
                     bool isNumPropertyValue = TPropertyType.IsNumeric(mdproperty.MDProperty.Type);
                     if (isNumPropertyValue)
                     {
-                        double lcodedValue = (double)this._PropertyValues[pIndex];
+                        double lcodedValue = this._PropertyValues[pIndex];
                         lcodedValue /= 1000;
                         group.SelectNumPropertyByValue(mdpropertyindex, lcodedValue);
                     }
