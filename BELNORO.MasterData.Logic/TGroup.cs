@@ -1877,7 +1877,7 @@ namespace BELNORO.MasterData.Logic
 			else
 			{
 			    aLongTextBody = aLongTextBody.TrimEnd(new char[0]);
-				if (aLongTextBody != string.Empty && aLongTextBody[aLongTextBody.Length - 1] == 39)
+				if (aLongTextBody != string.Empty && aLongTextBody[aLongTextBody.Length - 1] == '\'')
 				{
 					aLongTextBody = aLongTextBody.Substring(0, aLongTextBody.Length - 1);
 				}
