@@ -164,7 +164,7 @@ namespace BELNORO.MasterData.Logic {
                 }
             }
 
-            // Versiondate frÃ¼her als 1995 kann sich nicht auswirken, da der TPriceCalculationObject-Adapter die Ã¤ltesten Daten auf 1995 zurÃ¼ckdatiert
+            // Versiondate früher als 1995 kann sich nicht auswirken, da der TPriceCalculationObject-Adapter die ältesten Daten auf 1995 zurückdatiert
             XmlNode xnVersDate = xnSTLBBau.SelectSingleNode("GAEB:STLBBauCtlg/GAEB:VersDate", _NSManager);
             int iYear = 2000;
             int iOffer = 1;
@@ -465,7 +465,7 @@ namespace BELNORO.MasterData.Logic {
 
                         // ShortText: Archivecode also contains some lines in ArtChrIdent="-100"
                         // The ArtChIdx="1" contains the longtext lines of the Archivecode
-                        // ... if there are no such lines results in 0.00 ยบ
+                        // ... if there are no such lines results in 0.00 º
                         double NumericValue = double.NaN;
                         XmlNode xnTextComplement = aSTLBBau.SelectSingleNode("../GAEB:CompleteText/GAEB:DetailTxt/GAEB:TextComplement[@ArtChrIdent=" + PropertyID.ToString() + "]", _NSManager);
                         if (xnTextComplement != null) {
