@@ -20,10 +20,10 @@ namespace BELNORO.MasterData.Logic
 			string lItemGroupType = null;
 			switch (aCatalog.DatabaseType)
 			{
-				case (int)EDBType.TE: lItemGroupType = "T"; break;
-				case (int)EDBType.BT: lItemGroupType = "B"; break;
-				case (int)EDBType.BT_DV: lItemGroupType = "B"; break;
-				case (int)EDBType.KA: lItemGroupType = "M"; break;
+				case (int)EDBType.TE: lItemGroupType = TGroupType.TLG; break;
+				case (int)EDBType.BT: lItemGroupType = TGroupType.BTG; break;
+				case (int)EDBType.BT_DV: lItemGroupType = TGroupType.BTG; break;
+				case (int)EDBType.KA: lItemGroupType = TGroupType.PRG; break;
 			}
 			return lItemGroupType;
 		}

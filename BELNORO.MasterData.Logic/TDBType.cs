@@ -16,9 +16,9 @@ namespace BELNORO.MasterData.Logic
 	{
 	  switch ((EDBType)aDatabaseType)
 	  {
-		case EDBType.TE: return "T";
-		case EDBType.BT: return "B";
-		case EDBType.KA: return "M";
+		case EDBType.TE: return TGroupType.TLG;
+		case EDBType.BT: return TGroupType.BTG;
+		case EDBType.KA: return TGroupType.PRG;
 		default: return null;
 	  }
 	}

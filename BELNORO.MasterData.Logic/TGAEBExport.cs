@@ -1133,20 +1133,20 @@ namespace BELNORO.MasterData.Logic
                 {
                     switch (subGroup.GroupType)
                     {
-                        case "M":
+                        case TGroupType.PRG:
                             this.ExportMaterial(subGroup);
                             break;
-                        case "Z":
+                        case TGroupType.KGR_Z:
                             this.ExportZeitwert(subGroup);
                             break;
-                        case "L":
+                        case TGroupType.KGR_ML:
                             this.ExportMaschinelleLeistung(subGroup);
                             break;
-                        case "R":
+                        case TGroupType.KGR_RSV:
                             this.ExportBauhilfsstoff(subGroup);
                             break;
-                        case "S":
-                        case "P":
+                        case TGroupType.KGR_S:
+                        case TGroupType.KGR_P:
                             this.ExportSonstigeKosten(subGroup);
                             break;
                     }

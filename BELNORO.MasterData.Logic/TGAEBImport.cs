@@ -363,10 +363,10 @@ namespace BELNORO.MasterData.Logic {
             int aGroup = Convert.ToInt32(Group.InnerText);
 
             //r TVI
-            string aKatType = "T";
+            string aKatType = TGroupType.TLG;
             if (aCtlgName == "BELNORO-KE2") {
                 //r KB
-                aKatType = "B";
+                aKatType = TGroupType.BTG;
             }
 
             return new TMDGroupInfo(aCtlgName, aKatType, aGroup);

@@ -551,7 +551,7 @@ namespace BELNORO.MasterData.Logic
             {
                 if (_ShortTextPropertyInfos == null)
                 {
-                    if (GroupType == "T" || GroupType == "I")
+                    if (GroupType == TGroupType.TLG || GroupType == TGroupType.IFC)
                     {
                         return TShortTextSettings.GenerateDefault(this, _ProductInterface);
                     }
@@ -645,7 +645,7 @@ namespace BELNORO.MasterData.Logic
 
 		public double GetPrice(TRB_BasiswerteType basiswerteType)
 		{
-			if (this.GroupType == "T")
+			if (this.GroupType == TGroupType.TLG)
 			{
 				if (this.EFBPrice == null)
 				{
@@ -697,7 +697,7 @@ namespace BELNORO.MasterData.Logic
 		public void CalculatePrice(TBaupreiseinstellungen aPriceSettings)
 		{
 			this.EFBPrice = null;
-			if (this.GroupType != "T")
+			if (this.GroupType != TGroupType.TLG)
 			{
 				return;
 			}
@@ -716,11 +716,11 @@ namespace BELNORO.MasterData.Logic
 						if (t != null)
 						{
 							string str = t.GroupType;
-							if (str == "L")
+							if (str == TGroupType.KGR_ML)
 							{
 								this.CalculatePriceMaschinelleLeistung(t);
 							}
-							else if (str == "Z")
+							else if (str == TGroupType.KGR_Z)
 							{
 								this.CalculatePriceZeitwert(t);
 							}
@@ -1123,7 +1123,7 @@ namespace BELNORO.MasterData.Logic
 		{
 			string result = string.Empty;
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortView.Instance);
-            if (this._MDGroup.GroupType == "M" && selectedPropertyList.Length != 0)
+            if (this._MDGroup.GroupType == TGroupType.PRG && selectedPropertyList.Length != 0)
 			{
 				foreach (TProperty t in selectedPropertyList)
 				{
@@ -1378,7 +1378,7 @@ namespace BELNORO.MasterData.Logic
 					}
 				}
                 // Make all properties TextForming for material groups.                
-                if (subGroup.MDSubGroup.GroupType == "M" && subGroup.Group.GetSelectedPropertyList(null) != null)
+                if (subGroup.MDSubGroup.GroupType == TGroupType.PRG && subGroup.Group.GetSelectedPropertyList(null) != null)
 				{
 					TProperty[] selectedPropertyList = subGroup.Group.GetSelectedPropertyList(null);
 					foreach (TProperty t2 in selectedPropertyList)
@@ -1581,7 +1581,7 @@ namespace BELNORO.MasterData.Logic
 
 		private void CheckSmeSet(int aSmeSet)
 		{
-			if (!(this._MDGroup.GroupType == "T"))
+			if (!(this._MDGroup.GroupType == TGroupType.TLG))
 			{
 				return;
 			}
@@ -1728,11 +1728,11 @@ namespace BELNORO.MasterData.Logic
 		private void CalculatePriceDefault(TGroup aGroup)
 		{
 			double price = aGroup.PriceInfo.OnlyPrice * aGroup._MDGroup.Level;
-            if (aGroup._MDGroup.GroupType == "M")
+            if (aGroup._MDGroup.GroupType == TGroupType.PRG)
 			{
 				this._PriceInfo.MaterialParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(aGroup.Quantity), aGroup.Unit, Convert.ToDecimal(price)));
 			}
-			else if (aGroup._MDGroup.GroupType == "R")
+			else if (aGroup._MDGroup.GroupType == TGroupType.KGR_RSV)
 			{
                 this._PriceInfo.MaterialParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(aGroup.Quantity), aGroup.Unit, Convert.ToDecimal(price)));
 			}
@@ -1921,13 +1921,13 @@ namespace BELNORO.MasterData.Logic
 			string result = aShortGroupType;
 			switch (aShortGroupType)
 			{
-			case "T":
+			case TGroupType.TLG:
 				result = "TLG";
 				break;
-			case "B":
+			case TGroupType.BTG:
 				result = "BTG";
 				break;
-			case "M":
+			case TGroupType.PRG:
 				result = "PGR";
 				break;
 			}

@@ -426,7 +426,7 @@ namespace BELNORO.MasterData.Logic
       _IsValid = aNewGroup.IsValid;
 
       #region "LongText"
-      if (aNewGroup.GroupType == "B")
+      if (aNewGroup.GroupType == TGroupType.BTG)
       {
         BauteilLangtext = string.Empty;
 

@@ -144,7 +144,7 @@ namespace BELNORO.MasterData.Logic
            itTemplate.VersionYear = aVersionYear;
            itTemplate.IsComplete = aGroup.IsComplete;
            itTemplate.IsValid = aGroup.IsValid;
-           if (aGroup.GroupType == "B")
+           if (aGroup.GroupType == TGroupType.BTG)
            {
                TProperty[] tmpProperty = aGroup.GetSelectedPropertyList(new TPropertySortView());
                if (tmpProperty != null && tmpProperty.Length != 0)

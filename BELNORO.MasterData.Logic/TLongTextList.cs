@@ -206,7 +206,7 @@ namespace BELNORO.MasterData.Logic
       else
       {
         // Nur wenn T-Gruppen nicht übermittelt werden. O-Gruppen dürfen T-Gruppen generieren.
-        if (aGroup.GroupType == "T" && !aGroup.IsMissing)
+        if (aGroup.GroupType == TGroupType.TLG && !aGroup.IsMissing)
         {
           AddNotLicensedPart();
         }

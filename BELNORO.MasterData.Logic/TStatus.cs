@@ -32,7 +32,7 @@ namespace BELNORO.MasterData.Logic
 			switch(_Type)
 			{
 				case EStatusType.MissingGroup:
-                    if (groupType == "B")
+                    if (groupType == TGroupType.BTG)
                     {
                         return "Das übergebene Kostenelement ist in dieser Version nicht mehr vorhanden.";
                     }
@@ -41,7 +41,7 @@ namespace BELNORO.MasterData.Logic
                         return "Die an STLB-Bau übergebene Position ist in dieser Version nicht mehr vorhanden.";
                     }
 				case EStatusType.MissingPropertyID:
-                    if (groupType == "B")
+                    if (groupType == TGroupType.BTG)
                     {
                         return "Das übergebene Kostenelement wurde fachtechnisch überarbeitet und entspricht nicht mehr dem aktuellen Stand.";
                     }
@@ -50,7 +50,7 @@ namespace BELNORO.MasterData.Logic
                         return "Die an STLB-Bau übergebene Position wurde fachtechnisch überarbeitet und entspricht nicht mehr dem aktuellen Stand.";
                     }
 				case EStatusType.MissingPropertyValueID:
-                    if (groupType == "B")
+                    if (groupType == TGroupType.BTG)
                     {
                         return "Das übergebene Kostenelement wurde fachtechnisch überarbeitet und entspricht nicht mehr dem aktuellen Stand.";
                     }
