@@ -1097,26 +1097,26 @@ namespace BELNORO.MasterData.Logic
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			StreamWriter streamWriter = new StreamWriter(memoryStream, Encoding.ASCII);
-			string text = string.Empty;
+			string hash = string.Empty;
 			try
 			{
 				streamWriter.Write(s);
 				streamWriter.Flush();
 				memoryStream.Position = 0L;
 				MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-				text = Convert.ToBase64String(mD5CryptoServiceProvider.ComputeHash(memoryStream));
+				hash = Convert.ToBase64String(mD5CryptoServiceProvider.ComputeHash(memoryStream));
 			}
 			finally
 			{
 				streamWriter.Close();
 				memoryStream.Close();
 			}
-			string text2 = this._MDGroup.ID.ToString("X");
-			while (text2.Length < 8)
+			string groupID = this._MDGroup.ID.ToString("X");
+			while (groupID.Length < 8)
 			{
-				text2 = "0" + text2;
+				groupID = "0" + groupID;
 			}
-			return text2 + text.Substring(0, 22);
+			return groupID + hash.Substring(0, 22);
 		}
 
 		public string GenerateMaterialDescription()
@@ -1211,7 +1211,7 @@ namespace BELNORO.MasterData.Logic
 
 		public TProperty[] GetSelectedPropertyList(IComparer aSortComparer)
 		{
-			int num = 0;
+			int count = 0;
 			TProperty[] array = null;
 			if (this._PropertyList != null)
 			{
@@ -1219,17 +1219,17 @@ namespace BELNORO.MasterData.Logic
 				{
 					if (t.IsSelected && !t.IsHidden)
 					{
-						num++;
+						count++;
 					}
 				}
-				int num2 = 0;
-				array = new TProperty[num];
+				int index = 0;
+				array = new TProperty[count];
 				foreach (TProperty t2 in this._PropertyList)
 				{
 					if (t2.IsSelected && !t2.IsHidden)
 					{
-						array[num2] = t2;
-						num2++;
+						array[index] = t2;
+						index++;
 					}
 				}
 				if (aSortComparer != null)
@@ -1237,7 +1237,7 @@ namespace BELNORO.MasterData.Logic
 					Array.Sort(array, aSortComparer);
 				}
 			}
-			if (num == 0)
+			if (count == 0)
 			{
 				return new TProperty[0];
 			}
@@ -1391,14 +1391,14 @@ namespace BELNORO.MasterData.Logic
 		
 		public void CheckIsComplete(bool aFullForArticles)
 		{
-			bool flag = true;
+			bool isComplete = true;
 			aFullForArticles = (aFullForArticles && this.NumberOfArticles > 0);
 			for (int i = 0; i < this._MDGroup.MDPropertyList.Length; i++)
 			{
 				TProperty iProperty = this.PropertyList[i];
 				if (iProperty.IsSelected && iProperty.IsHidden && iProperty.MDProperty.IsRequired && iProperty.MDProperty.IsVisible)
 				{
-					flag = false;
+					isComplete = false;
 					if (!aFullForArticles)
 					{
 						break;
@@ -1408,16 +1408,16 @@ namespace BELNORO.MasterData.Logic
 				{
 					if (!iProperty.MDProperty.IsTextComplement && this.ArticleArray != null)
 					{
-						bool flag2 = false;
+						bool hasSelectableValue = false;
 						for (int j = 0; j < iProperty.MDProperty.MDPropertyValueList.Length; j++)
 						{
 							TMDPropertyValue aPropertyValue = iProperty.MDProperty.MDPropertyValueList[j];
 							if (this.IsPropertyValueSelectable(i, j))
 							{
-								flag2 = true;
+								hasSelectableValue = true;
 							}
 						}
-						if (!flag2)
+						if (!hasSelectableValue)
 						{
 							this._Exclusions.ExcludeProperty(i);
 							continue;
@@ -1425,11 +1425,11 @@ namespace BELNORO.MasterData.Logic
 					}
 					if (iProperty.MDProperty.IsRequired && iProperty.MDProperty.IsVisible)
 					{
-						flag = false;
+						isComplete = false;
 					}
 				}
 			}
-			this.IsComplete = flag;
+			this.IsComplete = isComplete;
 		}
 
 		public string GetLongGroupType()
@@ -1887,28 +1887,28 @@ namespace BELNORO.MasterData.Logic
 		
 		private bool AreSelectedPropertiesIdentic(ArrayList aSelectedPropertyList1, ArrayList aSelectedPropertyList2)
 		{
-			bool flag = aSelectedPropertyList1 == null || aSelectedPropertyList1.Count == 0;
-			bool flag2 = aSelectedPropertyList2 == null || aSelectedPropertyList2.Count == 0;
-			if (flag && flag2)
+			bool firstIsEmpty = aSelectedPropertyList1 == null || aSelectedPropertyList1.Count == 0;
+			bool secondIsEmpty = aSelectedPropertyList2 == null || aSelectedPropertyList2.Count == 0;
+			if (firstIsEmpty && secondIsEmpty)
 			{
 				return true;
 			}
-			if (flag || flag2)
+			if (firstIsEmpty || secondIsEmpty)
 			{
 				return false;
 			}
 			foreach (TProperty tProperty in aSelectedPropertyList1)
 			{
-				bool flag3 = false;
+				bool isContained = false;
 				foreach (TProperty tProperty2 in aSelectedPropertyList2)
 				{
 					if (tProperty.PropertyID == tProperty2.PropertyID && tProperty.PropertyIndex == tProperty2.PropertyIndex && tProperty.PropertyValueID == tProperty2.PropertyValueID)
 					{
-						flag3 = true;
+						isContained = true;
 						break;
 					}
 				}
-				if (!flag3)
+				if (!isContained)
 				{
 					return false;
 				}
