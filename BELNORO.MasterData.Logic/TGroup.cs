@@ -672,10 +672,10 @@ namespace BELNORO.MasterData.Logic
 				throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
 			}
 			TGroup group = obj as TGroup;
-			int num = this._CatalogName.CompareTo(group._CatalogName);
-			if (num != 0)
+			int result = this._CatalogName.CompareTo(group._CatalogName);
+			if (result != 0)
 			{
-				return num;
+				return result;
 			}
 			return this._MDGroup.CompareTo(group._MDGroup);
 		}
@@ -978,7 +978,7 @@ namespace BELNORO.MasterData.Logic
 		{
 			TMDPropertyValue propertyValue = null;
 			TProperty property = this.PropertyList[aIndexOfMDProperty];
-			int num = -1;
+			int index = -1;
 			for (int i = 0; i < property.MDProperty.MDPropertyValueList.Length; i++)
 			{
 				TMDPropertyValue aPropertyValue = property.MDProperty.MDPropertyValueList[i];
@@ -987,11 +987,11 @@ namespace BELNORO.MasterData.Logic
 					if (propertyValue == null || propertyValue.SortValueAuto > aPropertyValue.SortValueAuto)
 					{
 						propertyValue = aPropertyValue;
-						num = i;
+						index = i;
 					}
 				}
 			}
-			return num;
+			return index;
 		}
 		
 		public bool SelectMDProperty(int aIndexOfMDProperty)
@@ -1312,14 +1312,14 @@ namespace BELNORO.MasterData.Logic
 		{
 			try
 			{
-				int num = -1;
+				int index = -1;
 				if (aMDProperty.MDPropertyValueList != null)
 				{
-					num = Array.BinarySearch<TMDPropertyValue>(aMDProperty.MDPropertyValueList, new TMDPropertyValue(aPropertyValueID));
+					index = Array.BinarySearch<TMDPropertyValue>(aMDProperty.MDPropertyValueList, new TMDPropertyValue(aPropertyValueID));
 				}
-				if (num > -1)
+				if (index > -1)
 				{
-					TMDPropertyValue aMDValue = aMDProperty.MDPropertyValueList[num];
+					TMDPropertyValue aMDValue = aMDProperty.MDPropertyValueList[index];
 					return this.SelectMDPropertyValue(aMDProperty, aMDValue);
 				}
 				this.AddStatus(TStatus.NewStatusMissingPropertyValueID(aMDProperty.PropertyID, aMDProperty.PropertyIndex, aPropertyValueID));
@@ -1340,15 +1340,15 @@ namespace BELNORO.MasterData.Logic
 				TVariable[] variableList = subGroup.VariableList;
 				foreach (TVariable t in variableList)
 				{
-					int num = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, t.MDVariable);
-					if (num < 0)
+					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, t.MDVariable);
+					if (indexOfVariable < 0)
 					{
 						this.AddStatus(TStatus.NewStatusMissingVariable(subGroup.Group, t.MDVariable.Name));
 					}
 					else if (t.IsSolved || null != t.Formula)
 					{
                         t.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
-						t.CopyToVariable(subGroup.Group.VariableList[num], aMultiply);
+						t.CopyToVariable(subGroup.Group.VariableList[indexOfVariable], aMultiply);
 					}
 				}
 			}
@@ -1748,15 +1748,15 @@ namespace BELNORO.MasterData.Logic
 			{
 				return;
 			}
-			double num = aGroup._MDGroup.OperationHoursPerWorkDay * aGroup._MDGroup.WageHoursPerOperationHour / aGroup.Quantity;
-			this._PriceInfo.Time += num;
-			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", 1m));
-			num = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
-			double num2 = aGroup._MDGroup.AVRPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
-			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", Convert.ToDecimal(num2)));
-			num = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
-			num2 = aGroup._MDGroup.MaterialPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
-			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", Convert.ToDecimal(num2)));
+			double hours = aGroup._MDGroup.OperationHoursPerWorkDay * aGroup._MDGroup.WageHoursPerOperationHour / aGroup.Quantity;
+			this._PriceInfo.Time += hours;
+			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(hours), "h", 1m));
+			hours = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
+			double pricePerHour = aGroup._MDGroup.AVRPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
+			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(hours), "h", Convert.ToDecimal(pricePerHour)));
+			hours = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
+			pricePerHour = aGroup._MDGroup.MaterialPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
+			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(hours), "h", Convert.ToDecimal(pricePerHour)));
 		}
 		
 		private void CalculatePriceZeitwert(TGroup aGroup)
