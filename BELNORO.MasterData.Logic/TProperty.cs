@@ -173,9 +173,9 @@ namespace BELNORO.MasterData.Logic
 		public int CompareTo(object obj)
 		{
 			if (obj.GetType() != this.GetType()) throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
-			TProperty altProperty= obj as TProperty;
+			TProperty otherProperty= obj as TProperty;
 
-			return _MDProperty.CompareTo(altProperty._MDProperty);
+			return _MDProperty.CompareTo(otherProperty._MDProperty);
 		}
 		#endregion
 	}

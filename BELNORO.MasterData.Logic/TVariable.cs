@@ -100,8 +100,8 @@ namespace BELNORO.MasterData.Logic
     {
       throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
     }
-      var vv = obj as TVariable;
-      return _MDVariable.CompareTo(vv.MDVariable);
+      var other = obj as TVariable;
+      return _MDVariable.CompareTo(other.MDVariable);
     }
 
     public void Solve(ExpressionEvaluatorClass expressionEvaluator, TGroup group, bool isTextForming,
