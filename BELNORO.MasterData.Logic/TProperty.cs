@@ -22,7 +22,7 @@ namespace BELNORO.MasterData.Logic
 			if (aMDProperty.IsTextComplement)
 			{
 				_LongTextBody = aMDProperty.LongTextBody;
-				if (_LongTextBody == null) _LongTextBody= "....................................................";
+				if (_LongTextBody == null) _LongTextBody= TConstants.EmptyTextComplementBody;
 			}
 		}
 		
@@ -173,10 +173,9 @@ namespace BELNORO.MasterData.Logic
 		public int CompareTo(object obj)
 		{
 			if (obj.GetType() != this.GetType()) throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
-			TProperty altProperty= obj as TProperty;
+			TProperty otherProperty= obj as TProperty;
 
-			int aResult= _MDProperty.CompareTo(altProperty._MDProperty);
-			return aResult;
+			return _MDProperty.CompareTo(otherProperty._MDProperty);
 		}
 		#endregion
 	}

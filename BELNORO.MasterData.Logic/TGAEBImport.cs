@@ -1,7 +1,6 @@
 using System;
 using System.Xml;
 
-using BELNORO.MasterData.Logic;
 using BELNORO.MasterData.Types;
 
 namespace BELNORO.MasterData.Logic {
@@ -165,7 +164,7 @@ namespace BELNORO.MasterData.Logic {
                 }
             }
 
-            // Versiondate frÃ¼her als 1995 kann sich nicht auswirken, da der TPriceCalculationObject-Adapter die Ã¤ltesten Daten auf 1995 zurÃ¼ckdatiert
+            // Versiondate früher als 1995 kann sich nicht auswirken, da der TPriceCalculationObject-Adapter die ältesten Daten auf 1995 zurückdatiert
             XmlNode xnVersDate = xnSTLBBau.SelectSingleNode("GAEB:STLBBauCtlg/GAEB:VersDate", _NSManager);
             int iYear = 2000;
             int iOffer = 1;
@@ -364,15 +363,13 @@ namespace BELNORO.MasterData.Logic {
             int aGroup = Convert.ToInt32(Group.InnerText);
 
             //r TVI
-            string aKatType = "T";
+            string aKatType = TGroupType.TLG;
             if (aCtlgName == "BELNORO-KE2") {
                 //r KB
-                aKatType = "B";
+                aKatType = TGroupType.BTG;
             }
 
-            TMDGroupInfo MDGroupInfo = new TMDGroupInfo(aCtlgName, aKatType, aGroup);
-
-            return MDGroupInfo;
+            return new TMDGroupInfo(aCtlgName, aKatType, aGroup);
         }
 
         private TItemTemplate ImportSTLBBauAsItemTemplate(TMDGroupInfo aMDGroupInfo, XmlNode aSTLBBau) {
@@ -468,7 +465,7 @@ namespace BELNORO.MasterData.Logic {
 
                         // ShortText: Archivecode also contains some lines in ArtChrIdent="-100"
                         // The ArtChIdx="1" contains the longtext lines of the Archivecode
-                        // ... if there are no such lines results in 0.00 ยบ
+                        // ... if there are no such lines results in 0.00 º
                         double NumericValue = double.NaN;
                         XmlNode xnTextComplement = aSTLBBau.SelectSingleNode("../GAEB:CompleteText/GAEB:DetailTxt/GAEB:TextComplement[@ArtChrIdent=" + PropertyID.ToString() + "]", _NSManager);
                         if (xnTextComplement != null) {

@@ -426,7 +426,7 @@ namespace BELNORO.MasterData.Logic
       _IsValid = aNewGroup.IsValid;
 
       #region "LongText"
-      if (aNewGroup.GroupType == "B")
+      if (aNewGroup.GroupType == TGroupType.BTG)
       {
         BauteilLangtext = string.Empty;
 
@@ -439,7 +439,7 @@ namespace BELNORO.MasterData.Logic
             {
               string propertyValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
 
-              if((prop.MDProperty.Type == "Numerisch") || (prop.MDProperty.Type == "IfcNumerisch"))
+              if((prop.MDProperty.Type == TPropertyType.Numeric) || (prop.MDProperty.Type == TPropertyType.IfcNumeric))
               {
                 int variableIndex = prop.MDProperty.VariableIndex;
                   TVariable var = aNewGroup.VariableList[variableIndex];
@@ -536,8 +536,7 @@ namespace BELNORO.MasterData.Logic
       {
         otherShortText = otherShortText.Trim();
       }
-      int val = string.Compare(shortText, otherShortText);
-      return val;
+      return string.Compare(shortText, otherShortText);
     }
   }
 }

@@ -23,7 +23,7 @@ namespace BELNORO.MasterData.Logic
         public TItemTemplateList(string defaultTreeType)
         {
             if (defaultTreeType == null)
-                this.TreeType = "LB";
+                this.TreeType = TFavTreeType.LBTree;
             else
                 this.TreeType = defaultTreeType;
        }
@@ -144,7 +144,7 @@ namespace BELNORO.MasterData.Logic
            itTemplate.VersionYear = aVersionYear;
            itTemplate.IsComplete = aGroup.IsComplete;
            itTemplate.IsValid = aGroup.IsValid;
-           if (aGroup.GroupType == "B")
+           if (aGroup.GroupType == TGroupType.BTG)
            {
                TProperty[] tmpProperty = aGroup.GetSelectedPropertyList(new TPropertySortView());
                if (tmpProperty != null && tmpProperty.Length != 0)
@@ -152,7 +152,7 @@ namespace BELNORO.MasterData.Logic
                    foreach (TProperty prop in tmpProperty)
                    {
                        string tmpValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
-                       if (prop.MDProperty.Type == "Numerisch" || prop.MDProperty.Type == "IfcNumerisch")
+                       if (prop.MDProperty.Type == TPropertyType.Numeric || prop.MDProperty.Type == TPropertyType.IfcNumeric)
                        {
                            int tmpIndex = prop.MDProperty.VariableIndex;
                            TVariable tmpVariable = aGroup.VariableList[tmpIndex];
@@ -205,7 +205,7 @@ namespace BELNORO.MasterData.Logic
            {
                TPropertyValueInfo tmpTemplateKey = new TPropertyValueInfo(tmpProperty.PropertyID, tmpProperty.PropertyIndex);
                tmpTemplateKey.IsTextComplement = tmpProperty.MDProperty.IsTextComplement;
-               if (tmpProperty.MDProperty.Type == "Numerisch")
+               if (tmpProperty.MDProperty.Type == TPropertyType.Numeric)
                {
                    int tmpIndex = tmpProperty.MDProperty.VariableIndex;
                    TVariable tmpVariable = aGroup.VariableList[tmpIndex];
@@ -496,7 +496,7 @@ namespace BELNORO.MasterData.Logic
 
        public SortedList<string, List<TItemTemplate>> MakeNavigationTree(SortedList<Guid, List<string>> ownDescriptors)
        {
-           if (this.TreeType == "Descriptor" || this.TreeType == "BELNORODescriptor")
+           if (this.TreeType == TFavTreeType.DescriptorTree || this.TreeType == TFavTreeType.BELNORODescriptorTree)
            {
                return this.GetDescriptorNavigationTree(ownDescriptors);
            }
@@ -510,10 +510,10 @@ namespace BELNORO.MasterData.Logic
                    string sortableValue = string.Empty;
                    switch (this.TreeType)
                    {
-                       case "LB":
+                       case TFavTreeType.LBTree:
                            sortableValue = itTemp.WorkCategoryShortText + " " + itTemp.WorkCategoryLongText;
                            break;
-                       case "DIN276":
+                       case TFavTreeType.DIN276Tree:
                            sortableValue = itTemp.DIN276_2006_Caption;
                            break;
                    }
@@ -868,9 +868,7 @@ namespace BELNORO.MasterData.Logic
 
         public double GetPrice(TRB_BasiswerteType basiswerteType)
         {
-            double tmpreturn = 0;
-            tmpreturn = this.GetWages(basiswerteType) + this.GetMatters(basiswerteType) + this.GetDevices(basiswerteType) + this.GetOthers(basiswerteType) + this._NachUnternehmer;
-            return tmpreturn;
+            return this.GetWages(basiswerteType) + this.GetMatters(basiswerteType) + this.GetDevices(basiswerteType) + this.GetOthers(basiswerteType) + this._NachUnternehmer;
         }
     }
     #endregion TEFBPrice

@@ -498,10 +498,10 @@ namespace BELNORO.MasterData.Logic
                                 {
                                     for (int j = 0; j < btGruppeFuerGlobaleDIN.MDDIN276Count; j++)
                                     {
-                                        TMDDIN276 mdDin277 = btGruppeFuerGlobaleDIN.GetMDDIN276(j);
-                                        if (btGruppeFuerGlobaleDIN.GetDIN276Score(j) >= 100 && mdDin277.Type == "2008")
+                                        TMDDIN276 globalMdDin276 = btGruppeFuerGlobaleDIN.GetMDDIN276(j);
+                                        if (btGruppeFuerGlobaleDIN.GetDIN276Score(j) >= 100 && globalMdDin276.Type == "2008")
                                         {
-                                            mdDin276 = mdDin277;
+                                            mdDin276 = globalMdDin276;
                                         }
                                     }
                                 }
@@ -711,9 +711,9 @@ namespace BELNORO.MasterData.Logic
             }
 
             // Straight text for value
-            if (!aSelectedProperty.MDProperty.IsTextComplement && aSelectedProperty.MDProperty.Type != "Numerisch")
+            if (!aSelectedProperty.MDProperty.IsTextComplement && aSelectedProperty.MDProperty.Type != TPropertyType.Numeric)
             {
-                if (aSelectedProperty.MDProperty.Type == "Abrechnungseinheit")
+                if (aSelectedProperty.MDProperty.Type == TPropertyType.QuantityUnitPropertyType)
                 {
                     return;
                 }
@@ -749,7 +749,7 @@ namespace BELNORO.MasterData.Logic
                 _XmlTextWriter.WriteStartElement("STLBBau", "DetailTextPart", "http://www.belnoro.de/STLB-Bau");
 
                 TLongTextComplexProperty longTextComplexProperty;
-                if (aSelectedProperty.MDProperty.Type == "Numerisch")
+                if (aSelectedProperty.MDProperty.Type == TPropertyType.Numeric)
                 {
                     longTextComplexProperty = new TLongTextNumeric(aSelectedProperty, aVariableList);
                 }
@@ -784,11 +784,11 @@ namespace BELNORO.MasterData.Logic
 
                     switch (item.Type)
                     {
-                        case "image/gif":
-                        case "image/png":
+                        case TExtraInfoType.ImageGIF:
+                        case TExtraInfoType.ImagePNG:
                             _XmlTextWriter.WriteAttributeString("Type", item.Type);
                             break;
-                        case "image/jpg":
+                        case TExtraInfoType.ImageJPG:
                             _XmlTextWriter.WriteAttributeString("Type", "image/jpeg");
                             break;
                     }
@@ -937,13 +937,13 @@ namespace BELNORO.MasterData.Logic
                         string link = String.Empty;
                         switch (item.Type)
                         {
-                            case "application/pdf":
+                            case TExtraInfoType.ApplicationPDF:
                                 link = aExtraInfoPath + @"application_pdf/" + item.FileName;
                                 break;
-                            case "text/html":
+                            case TExtraInfoType.TextHTML:
                                 link = aExtraInfoPath + @"text_html/" + item.FileName;
                                 break;
-                            case "url":
+                            case TExtraInfoType.URL:
                                 link = item.FileName;
                                 break;
                         }
@@ -1052,7 +1052,7 @@ namespace BELNORO.MasterData.Logic
 
             foreach (TVariable var in aItem.Group.VariableList)
             {
-                if (var.MDVariable.Type == "TLGMenge")
+                if (var.MDVariable.Type == TVariableType.TLGMenge)
                 {
                     if (var.Expression == null)
                     {
@@ -1133,20 +1133,20 @@ namespace BELNORO.MasterData.Logic
                 {
                     switch (subGroup.GroupType)
                     {
-                        case "M":
+                        case TGroupType.PRG:
                             this.ExportMaterial(subGroup);
                             break;
-                        case "Z":
+                        case TGroupType.KGR_Z:
                             this.ExportZeitwert(subGroup);
                             break;
-                        case "L":
+                        case TGroupType.KGR_ML:
                             this.ExportMaschinelleLeistung(subGroup);
                             break;
-                        case "R":
+                        case TGroupType.KGR_RSV:
                             this.ExportBauhilfsstoff(subGroup);
                             break;
-                        case "S":
-                        case "P":
+                        case TGroupType.KGR_S:
+                        case TGroupType.KGR_P:
                             this.ExportSonstigeKosten(subGroup);
                             break;
                     }
@@ -1253,29 +1253,29 @@ namespace BELNORO.MasterData.Logic
             TProperty[] propList = aItem.Group.GetSelectedPropertyList(TPropertySortLongText.Instance);
             if (propList.Length > 0)
             {
-                bool tallerAusschreibend = false;
-                bool tallerBieter = false;
+                bool bHasAusschreibender = false;
+                bool bHasBieter = false;
 
                 foreach (TProperty property in propList)
                 {
                     if (property.MDProperty != null)
                     {
-                        if (property.MDProperty.Type == "TE_Ausschreibender" && !property.IsHidden && !tallerAusschreibend)
+                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeOwner && !property.IsHidden && !bHasAusschreibender)
                         {
-                            tallerAusschreibend = true;
+                            bHasAusschreibender = true;
                         }
-                        if (property.MDProperty.Type == "TE_Bieter" && !property.IsHidden && !tallerBieter)
+                        if (property.MDProperty.Type == TPropertyType.TextComplementTypeBidder && !property.IsHidden && !bHasBieter)
                         {
-                            tallerBieter = true;
+                            bHasBieter = true;
                         }
                     }
                 }
 
-                if (tallerAusschreibend)
+                if (bHasAusschreibender)
                 {
                     _XmlTextWriter.WriteElementString("ComplTSA", "http://www.gaeb.de/GAEB_DA_XML/200407", "Yes");
                 }
-                if (tallerBieter)
+                if (bHasBieter)
                 {
                     _XmlTextWriter.WriteElementString("ComplTSB", "http://www.gaeb.de/GAEB_DA_XML/200407", "Yes");
                 }
@@ -1543,11 +1543,11 @@ namespace BELNORO.MasterData.Logic
 
                     switch (item.Type)
                     {
-                        case "image/gif":
-                        case "image/png":
+                        case TExtraInfoType.ImageGIF:
+                        case TExtraInfoType.ImagePNG:
                             _XmlTextWriter.WriteAttributeString("Type", item.Type);
                             break;
-                        case "image/jpg":
+                        case TExtraInfoType.ImageJPG:
                             _XmlTextWriter.WriteAttributeString("Type", "image/jpeg");
                             break;
                     }

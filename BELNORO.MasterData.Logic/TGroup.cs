@@ -551,7 +551,7 @@ namespace BELNORO.MasterData.Logic
             {
                 if (_ShortTextPropertyInfos == null)
                 {
-                    if (GroupType == "T" || GroupType == "I")
+                    if (GroupType == TGroupType.TLG || GroupType == TGroupType.IFC)
                     {
                         return TShortTextSettings.GenerateDefault(this, _ProductInterface);
                     }
@@ -571,12 +571,12 @@ namespace BELNORO.MasterData.Logic
 		
 		public bool LoadPositionString(string positionString)
 		{
-			TPositionString positionString2 = TPositionString.Decode(positionString);
-			if (positionString2 == null)
+			TPositionString decodedPositionString = TPositionString.Decode(positionString);
+			if (decodedPositionString == null)
 			{
 				return false;
 			}
-			return positionString2.Apply(this);
+			return decodedPositionString.Apply(this);
 		}
 
 		public static TGroup CreateEmptyGroup(bool aIsSumDescr, string productInterface)
@@ -645,7 +645,7 @@ namespace BELNORO.MasterData.Logic
 
 		public double GetPrice(TRB_BasiswerteType basiswerteType)
 		{
-			if (this.GroupType == "T")
+			if (this.GroupType == TGroupType.TLG)
 			{
 				if (this.EFBPrice == null)
 				{
@@ -672,10 +672,10 @@ namespace BELNORO.MasterData.Logic
 				throw new ArgumentException("obj hat nicht denselben Typ wie diese Instanz.");
 			}
 			TGroup group = obj as TGroup;
-			int num = this._CatalogName.CompareTo(group._CatalogName);
-			if (num != 0)
+			int result = this._CatalogName.CompareTo(group._CatalogName);
+			if (result != 0)
 			{
-				return num;
+				return result;
 			}
 			return this._MDGroup.CompareTo(group._MDGroup);
 		}
@@ -697,7 +697,7 @@ namespace BELNORO.MasterData.Logic
 		public void CalculatePrice(TBaupreiseinstellungen aPriceSettings)
 		{
 			this.EFBPrice = null;
-			if (this.GroupType != "T")
+			if (this.GroupType != TGroupType.TLG)
 			{
 				return;
 			}
@@ -716,11 +716,11 @@ namespace BELNORO.MasterData.Logic
 						if (t != null)
 						{
 							string str = t.GroupType;
-							if (str == "L")
+							if (str == TGroupType.KGR_ML)
 							{
 								this.CalculatePriceMaschinelleLeistung(t);
 							}
-							else if (str == "Z")
+							else if (str == TGroupType.KGR_Z)
 							{
 								this.CalculatePriceZeitwert(t);
 							}
@@ -797,7 +797,7 @@ namespace BELNORO.MasterData.Logic
 				return;
 			}
 			this._HideSelected = true;
-			this.Complete("IfcNumerisch", false, false);
+			this.Complete(TPropertyType.IfcNumeric, false, false);
 			this._HideSelected = false;
 			this.CompleteNormal();
 		}
@@ -828,7 +828,7 @@ namespace BELNORO.MasterData.Logic
                     {
                         TProperty property = this.PropertyList[aIndexOfMDProperty];
                         // If the property is of numerical type.
-                        if (property.MDProperty.Type == "IfcNumerisch")
+                        if (property.MDProperty.Type == TPropertyType.IfcNumeric)
                         {
                             TVariable variableValue = this.VariableList[property.MDProperty.VariableIndex];
                             if (!double.IsNaN(variableValue.Value))
@@ -882,7 +882,7 @@ namespace BELNORO.MasterData.Logic
                     {
                         if (TVariableType.IsAutoCompute(t.MDVariable.Type))
                         {
-                            if (t.MDVariable.Type == "Wert")
+                            if (t.MDVariable.Type == TVariableType.Wert)
                             {
                                 t.Solve(aExpressionEvaluator, this, true, aResolveInputVariables);
                             }
@@ -897,17 +897,17 @@ namespace BELNORO.MasterData.Logic
                         }
                         switch (t.MDVariable.Type)
                         {
-                            case "TLGMenge":
+                            case TVariableType.TLGMenge:
                                 Quantity = t.Value;
                                 break;
-                            case "TL":
+                            case TVariableType.TL:
                                 Quantity = t.Value;
                                 break;
-                            case "Wert":
+                            case TVariableType.Wert:
                                 _Currency = t.MDVariable.Unit;
                                 PriceInfo.OnlyPrice = t.Value;
                                 break;
-                            case "Menge":
+                            case TVariableType.Menge:
                                 Quantity = t.Value;
                                 _Unit = t.MDVariable.Unit;
                                 break;
@@ -978,7 +978,7 @@ namespace BELNORO.MasterData.Logic
 		{
 			TMDPropertyValue propertyValue = null;
 			TProperty property = this.PropertyList[aIndexOfMDProperty];
-			int num = -1;
+			int index = -1;
 			for (int i = 0; i < property.MDProperty.MDPropertyValueList.Length; i++)
 			{
 				TMDPropertyValue aPropertyValue = property.MDProperty.MDPropertyValueList[i];
@@ -987,11 +987,11 @@ namespace BELNORO.MasterData.Logic
 					if (propertyValue == null || propertyValue.SortValueAuto > aPropertyValue.SortValueAuto)
 					{
 						propertyValue = aPropertyValue;
-						num = i;
+						index = i;
 					}
 				}
 			}
-			return num;
+			return index;
 		}
 		
 		public bool SelectMDProperty(int aIndexOfMDProperty)
@@ -1066,21 +1066,20 @@ namespace BELNORO.MasterData.Logic
 		{
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			SortedList sortedList = new SortedList();
-			TProperty[] array = selectedPropertyList;
-			foreach (TProperty t in array)
+			foreach (TProperty t in selectedPropertyList)
 			{
 				if (t.IsTextForming)
 				{
 					if (TPropertyType.IsNumeric(t.MDProperty.Type))
 					{
 						int variableIndex = t.MDProperty.VariableIndex;
-						int vaule = 0;
+						int value = 0;
 						TVariable variable = this.VariableList[variableIndex];
 						if (variable != null)
 						{
-							vaule = Convert.ToInt32(variable.Value * 1000);
+							value = Convert.ToInt32(variable.Value * 1000);
 						}
-						sortedList.Add(t.PropertyID, vaule);
+						sortedList.Add(t.PropertyID, value);
 					}
 					else
 					{
@@ -1098,36 +1097,35 @@ namespace BELNORO.MasterData.Logic
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			StreamWriter streamWriter = new StreamWriter(memoryStream, Encoding.ASCII);
-			string text = string.Empty;
+			string hash = string.Empty;
 			try
 			{
 				streamWriter.Write(s);
 				streamWriter.Flush();
 				memoryStream.Position = 0L;
 				MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
-				text = Convert.ToBase64String(mD5CryptoServiceProvider.ComputeHash(memoryStream));
+				hash = Convert.ToBase64String(mD5CryptoServiceProvider.ComputeHash(memoryStream));
 			}
 			finally
 			{
 				streamWriter.Close();
 				memoryStream.Close();
 			}
-			string text2 = this._MDGroup.ID.ToString("X");
-			while (text2.Length < 8)
+			string groupID = this._MDGroup.ID.ToString("X");
+			while (groupID.Length < 8)
 			{
-				text2 = "0" + text2;
+				groupID = "0" + groupID;
 			}
-			return text2 + text.Substring(0, 22);
+			return groupID + hash.Substring(0, 22);
 		}
 
 		public string GenerateMaterialDescription()
 		{
 			string result = string.Empty;
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortView.Instance);
-            if (this._MDGroup.GroupType == "M" && selectedPropertyList.Length != 0)
+            if (this._MDGroup.GroupType == TGroupType.PRG && selectedPropertyList.Length != 0)
 			{
-				TProperty[] array = selectedPropertyList;
-				foreach (TProperty t in array)
+				foreach (TProperty t in selectedPropertyList)
 				{
 					if (t.IsTextForming)
 					{
@@ -1166,8 +1164,7 @@ namespace BELNORO.MasterData.Logic
 		public static int GetIndexOfMDProperty(TMDGroup aGroup, int aPropertyID, int aPropertyIndex)
 		{
 			TMDProperty value = new TMDProperty(aPropertyID, aPropertyIndex);
-			int result = Array.BinarySearch<TMDProperty>(aGroup.MDPropertyList, value);
-			return result;
+			return Array.BinarySearch<TMDProperty>(aGroup.MDPropertyList, value);
 		}
 
 		public int GetIndexOfVariable(string aVariableName)
@@ -1184,8 +1181,7 @@ namespace BELNORO.MasterData.Logic
 		{
 			string text = null;
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortLongText.Instance);
-			TProperty[] array = selectedPropertyList;
-			foreach (TProperty t in array)
+			foreach (TProperty t in selectedPropertyList)
 			{
 				string valueShortText = t.GetValueShortText(this.VariableList);
 				if (valueShortText != null && (aPropertyInfos == null || aPropertyInfos.BinarySearch(new TPropertyInfo(t.PropertyID, t.PropertyIndex)) >= 0))
@@ -1215,27 +1211,25 @@ namespace BELNORO.MasterData.Logic
 
 		public TProperty[] GetSelectedPropertyList(IComparer aSortComparer)
 		{
-			int num = 0;
+			int count = 0;
 			TProperty[] array = null;
 			if (this._PropertyList != null)
 			{
-				TProperty[] array2 = this._PropertyList;
-				foreach (TProperty t in array2)
+				foreach (TProperty t in this._PropertyList)
 				{
 					if (t.IsSelected && !t.IsHidden)
 					{
-						num++;
+						count++;
 					}
 				}
-				int num2 = 0;
-				array = new TProperty[num];
-				TProperty[] array3 = this._PropertyList;
-				foreach (TProperty t2 in array3)
+				int index = 0;
+				array = new TProperty[count];
+				foreach (TProperty t2 in this._PropertyList)
 				{
 					if (t2.IsSelected && !t2.IsHidden)
 					{
-						array[num2] = t2;
-						num2++;
+						array[index] = t2;
+						index++;
 					}
 				}
 				if (aSortComparer != null)
@@ -1243,7 +1237,7 @@ namespace BELNORO.MasterData.Logic
 					Array.Sort(array, aSortComparer);
 				}
 			}
-			if (num == 0)
+			if (count == 0)
 			{
 				return new TProperty[0];
 			}
@@ -1318,14 +1312,14 @@ namespace BELNORO.MasterData.Logic
 		{
 			try
 			{
-				int num = -1;
+				int index = -1;
 				if (aMDProperty.MDPropertyValueList != null)
 				{
-					num = Array.BinarySearch<TMDPropertyValue>(aMDProperty.MDPropertyValueList, new TMDPropertyValue(aPropertyValueID));
+					index = Array.BinarySearch<TMDPropertyValue>(aMDProperty.MDPropertyValueList, new TMDPropertyValue(aPropertyValueID));
 				}
-				if (num > -1)
+				if (index > -1)
 				{
-					TMDPropertyValue aMDValue = aMDProperty.MDPropertyValueList[num];
+					TMDPropertyValue aMDValue = aMDProperty.MDPropertyValueList[index];
 					return this.SelectMDPropertyValue(aMDProperty, aMDValue);
 				}
 				this.AddStatus(TStatus.NewStatusMissingPropertyValueID(aMDProperty.PropertyID, aMDProperty.PropertyIndex, aPropertyValueID));
@@ -1346,15 +1340,15 @@ namespace BELNORO.MasterData.Logic
 				TVariable[] variableList = subGroup.VariableList;
 				foreach (TVariable t in variableList)
 				{
-					int num = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, t.MDVariable);
-					if (num < 0)
+					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, t.MDVariable);
+					if (indexOfVariable < 0)
 					{
 						this.AddStatus(TStatus.NewStatusMissingVariable(subGroup.Group, t.MDVariable.Name));
 					}
 					else if (t.IsSolved || null != t.Formula)
 					{
                         t.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
-						t.CopyToVariable(subGroup.Group.VariableList[num], aMultiply);
+						t.CopyToVariable(subGroup.Group.VariableList[indexOfVariable], aMultiply);
 					}
 				}
 			}
@@ -1384,11 +1378,10 @@ namespace BELNORO.MasterData.Logic
 					}
 				}
                 // Make all properties TextForming for material groups.                
-                if (subGroup.MDSubGroup.GroupType == "M" && subGroup.Group.GetSelectedPropertyList(null) != null)
+                if (subGroup.MDSubGroup.GroupType == TGroupType.PRG && subGroup.Group.GetSelectedPropertyList(null) != null)
 				{
 					TProperty[] selectedPropertyList = subGroup.Group.GetSelectedPropertyList(null);
-					TProperty[] array = selectedPropertyList;
-					foreach (TProperty t2 in array)
+					foreach (TProperty t2 in selectedPropertyList)
 					{
 						t2.IsTextForming = true;
 					}
@@ -1398,14 +1391,14 @@ namespace BELNORO.MasterData.Logic
 		
 		public void CheckIsComplete(bool aFullForArticles)
 		{
-			bool flag = true;
+			bool isComplete = true;
 			aFullForArticles = (aFullForArticles && this.NumberOfArticles > 0);
 			for (int i = 0; i < this._MDGroup.MDPropertyList.Length; i++)
 			{
 				TProperty iProperty = this.PropertyList[i];
 				if (iProperty.IsSelected && iProperty.IsHidden && iProperty.MDProperty.IsRequired && iProperty.MDProperty.IsVisible)
 				{
-					flag = false;
+					isComplete = false;
 					if (!aFullForArticles)
 					{
 						break;
@@ -1415,16 +1408,16 @@ namespace BELNORO.MasterData.Logic
 				{
 					if (!iProperty.MDProperty.IsTextComplement && this.ArticleArray != null)
 					{
-						bool flag2 = false;
+						bool hasSelectableValue = false;
 						for (int j = 0; j < iProperty.MDProperty.MDPropertyValueList.Length; j++)
 						{
 							TMDPropertyValue aPropertyValue = iProperty.MDProperty.MDPropertyValueList[j];
 							if (this.IsPropertyValueSelectable(i, j))
 							{
-								flag2 = true;
+								hasSelectableValue = true;
 							}
 						}
-						if (!flag2)
+						if (!hasSelectableValue)
 						{
 							this._Exclusions.ExcludeProperty(i);
 							continue;
@@ -1432,11 +1425,11 @@ namespace BELNORO.MasterData.Logic
 					}
 					if (iProperty.MDProperty.IsRequired && iProperty.MDProperty.IsVisible)
 					{
-						flag = false;
+						isComplete = false;
 					}
 				}
 			}
-			this.IsComplete = flag;
+			this.IsComplete = isComplete;
 		}
 
 		public string GetLongGroupType()
@@ -1479,7 +1472,7 @@ namespace BELNORO.MasterData.Logic
 				this._Exclusions.Union(mDPropertyValue.Exclusions);
 			}
 			this.CheckSmeSet(mDProperty.SmeSet);
-            if (!property.IsHidden && mDProperty.Type == "Abrechnungseinheit" && mDPropertyValue != null)
+            if (!property.IsHidden && mDProperty.Type == TPropertyType.QuantityUnitPropertyType && mDPropertyValue != null)
 			{
 				this._Unit = mDPropertyValue.ShortTextScreen;
 			}
@@ -1588,7 +1581,7 @@ namespace BELNORO.MasterData.Logic
 
 		private void CheckSmeSet(int aSmeSet)
 		{
-			if (!(this._MDGroup.GroupType == "T"))
+			if (!(this._MDGroup.GroupType == TGroupType.TLG))
 			{
 				return;
 			}
@@ -1735,11 +1728,11 @@ namespace BELNORO.MasterData.Logic
 		private void CalculatePriceDefault(TGroup aGroup)
 		{
 			double price = aGroup.PriceInfo.OnlyPrice * aGroup._MDGroup.Level;
-            if (aGroup._MDGroup.GroupType == "M")
+            if (aGroup._MDGroup.GroupType == TGroupType.PRG)
 			{
 				this._PriceInfo.MaterialParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(aGroup.Quantity), aGroup.Unit, Convert.ToDecimal(price)));
 			}
-			else if (aGroup._MDGroup.GroupType == "R")
+			else if (aGroup._MDGroup.GroupType == TGroupType.KGR_RSV)
 			{
                 this._PriceInfo.MaterialParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(aGroup.Quantity), aGroup.Unit, Convert.ToDecimal(price)));
 			}
@@ -1755,15 +1748,15 @@ namespace BELNORO.MasterData.Logic
 			{
 				return;
 			}
-			double num = aGroup._MDGroup.OperationHoursPerWorkDay * aGroup._MDGroup.WageHoursPerOperationHour / aGroup.Quantity;
-			this._PriceInfo.Time += num;
-			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", 1m));
-			num = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
-			double num2 = aGroup._MDGroup.AVRPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
-			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", Convert.ToDecimal(num2)));
-			num = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
-			num2 = aGroup._MDGroup.MaterialPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
-			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(num), "h", Convert.ToDecimal(num2)));
+			double hours = aGroup._MDGroup.OperationHoursPerWorkDay * aGroup._MDGroup.WageHoursPerOperationHour / aGroup.Quantity;
+			this._PriceInfo.Time += hours;
+			this._PriceInfo.WageParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(hours), "h", 1m));
+			hours = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
+			double pricePerHour = aGroup._MDGroup.AVRPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
+			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(hours), "h", Convert.ToDecimal(pricePerHour)));
+			hours = aGroup._MDGroup.OperationHoursPerWorkDay / aGroup.Quantity;
+			pricePerHour = aGroup._MDGroup.MaterialPerWorkDay / aGroup._MDGroup.OperationHoursPerWorkDay;
+			this._PriceInfo.UnitParts.Add(new TMDPriceinfoCostPart(aGroup.Caption, Convert.ToDecimal(hours), "h", Convert.ToDecimal(pricePerHour)));
 		}
 		
 		private void CalculatePriceZeitwert(TGroup aGroup)
@@ -1873,18 +1866,18 @@ namespace BELNORO.MasterData.Logic
 			{
 				return;
 			}
-			if (this.PropertyList[aIndexOfProperty].MDProperty.Type != "TE_Ausschreibender")
+			if (this.PropertyList[aIndexOfProperty].MDProperty.Type != TPropertyType.TextComplementTypeOwner)
 			{
 				return;
 			}
 			if (aLongTextBody == null)
 			{
-				aLongTextBody = "....................................................";
+				aLongTextBody = TConstants.EmptyTextComplementBody;
 			}
 			else
 			{
 			    aLongTextBody = aLongTextBody.TrimEnd(new char[0]);
-				if (aLongTextBody != string.Empty && aLongTextBody[aLongTextBody.Length - 1] == 39)
+				if (aLongTextBody != string.Empty && aLongTextBody[aLongTextBody.Length - 1] == '\'')
 				{
 					aLongTextBody = aLongTextBody.Substring(0, aLongTextBody.Length - 1);
 				}
@@ -1894,28 +1887,28 @@ namespace BELNORO.MasterData.Logic
 		
 		private bool AreSelectedPropertiesIdentic(ArrayList aSelectedPropertyList1, ArrayList aSelectedPropertyList2)
 		{
-			bool flag = aSelectedPropertyList1 == null || aSelectedPropertyList1.Count == 0;
-			bool flag2 = aSelectedPropertyList2 == null || aSelectedPropertyList2.Count == 0;
-			if (flag && flag2)
+			bool firstIsEmpty = aSelectedPropertyList1 == null || aSelectedPropertyList1.Count == 0;
+			bool secondIsEmpty = aSelectedPropertyList2 == null || aSelectedPropertyList2.Count == 0;
+			if (firstIsEmpty && secondIsEmpty)
 			{
 				return true;
 			}
-			if (flag || flag2)
+			if (firstIsEmpty || secondIsEmpty)
 			{
 				return false;
 			}
 			foreach (TProperty tProperty in aSelectedPropertyList1)
 			{
-				bool flag3 = false;
+				bool isContained = false;
 				foreach (TProperty tProperty2 in aSelectedPropertyList2)
 				{
 					if (tProperty.PropertyID == tProperty2.PropertyID && tProperty.PropertyIndex == tProperty2.PropertyIndex && tProperty.PropertyValueID == tProperty2.PropertyValueID)
 					{
-						flag3 = true;
+						isContained = true;
 						break;
 					}
 				}
-				if (!flag3)
+				if (!isContained)
 				{
 					return false;
 				}
@@ -1928,13 +1921,13 @@ namespace BELNORO.MasterData.Logic
 			string result = aShortGroupType;
 			switch (aShortGroupType)
 			{
-			case "T":
+			case TGroupType.TLG:
 				result = "TLG";
 				break;
-			case "B":
+			case TGroupType.BTG:
 				result = "BTG";
 				break;
-			case "M":
+			case TGroupType.PRG:
 				result = "PGR";
 				break;
 			}
@@ -1989,12 +1982,12 @@ namespace BELNORO.MasterData.Logic
                             }
                             else
                             {
-                                var mDPropertyValueList =
+                                var indexOfMDPropertyValue =
                                     Array.IndexOf(iSelectedProperty.MDProperty.MDPropertyValueList,
                                         iSelectedProperty.SelectedMDPropertyValue);
-                                if (IsPropertyValueSelectable(index, mDPropertyValueList))
+                                if (IsPropertyValueSelectable(index, indexOfMDPropertyValue))
                                 {
-                                    SelectMDPropertyValue(index, mDPropertyValueList);
+                                    SelectMDPropertyValue(index, indexOfMDPropertyValue);
                                     var variableIndex = iSelectedProperty.MDProperty.VariableIndex;
                                     if (variableIndex >= 0)
                                     {
@@ -2199,11 +2192,11 @@ namespace BELNORO.MasterData.Logic
         /// Gibt true zurück, wenn die numerische Eigenschaft zur Auswahl steht.
         /// </summary>
         /// <param name="indexOfProperty"></param>
-        /// <param name="values"></param>
+        /// <param name="value"></param>
         /// <returns></returns>
-        public bool IsNumPropertySelectableByValue(int indexOfProperty, double values)
+        public bool IsNumPropertySelectableByValue(int indexOfProperty, double value)
         {
-           int indexOfMDPropertyValue = this.GetIndexOfNumPropertyByValue(indexOfProperty, values);
+           int indexOfMDPropertyValue = this.GetIndexOfNumPropertyByValue(indexOfProperty, value);
 		   return this.IsPropertyValueSelectable(indexOfProperty, indexOfMDPropertyValue);
         }
 
@@ -2259,8 +2252,7 @@ namespace BELNORO.MasterData.Logic
 			TProperty selectabelProperty = this.PropertyList[aIndexOfProperty];
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			BitArray bitArray = new BitArray(this._MDGroup.NumberOfArticles, true);
-			TProperty[] array = selectedPropertyList;
-			foreach (TProperty t in array)
+			foreach (TProperty t in selectedPropertyList)
 			{
 				TMDPropertyValue selectedMDPropertyValue = t.SelectedMDPropertyValue;
 				if (null != selectedMDPropertyValue && t != selectabelProperty)
@@ -2303,8 +2295,7 @@ namespace BELNORO.MasterData.Logic
 			TMDProperty mDProperty = this._MDGroup.MDPropertyList[aIndexOfProperty];
 			BitArray excludedMDProperties = mDProperty.Exclusions != null ? mDProperty.Exclusions.ExcludedMDProperties : new BitArray(this._MDGroup.MDPropertyList.Length);
 			BitArray bitArray = (BitArray)this.Exclusions.MDExclusions.ExcludedMDProperties.Clone();
-			BitArray bitArray2 = bitArray.Not().And(excludedMDProperties);
-			return bitArray2;
+			return bitArray.Not().And(excludedMDProperties);
 		}
 		
 		public int CountNewExcludedProperties(int aIndexOfProperty)

@@ -25,19 +25,15 @@ namespace BELNORO.MasterData.Logic
             var lNormLinks = XDocument.Parse(xmlDocumentString);
 
             _CategorieIds = lNormLinks.Descendants("Category")
-                .Select((XElement lCategory) => lCategory)
                 .ToDictionary((XElement x) => x.Attribute("id").Value, (XElement x) => x.Attribute("caption").Value);
 
             _TLG_Documents = lNormLinks.Descendants("TLG_Document")
-                .Select((XElement tlg_Document) => tlg_Document)
                 .ToDictionary((XElement x) => Convert.ToInt32(x.Attribute("tlgId").Value), (XElement x) => x.Elements("DocumentRef"));
 
             _FeatureValue_Documents = lNormLinks.Descendants("FeatureValue_Document")
-                .Select((XElement apr_Document) => apr_Document)
                 .ToDictionary((XElement x) => x.Attribute("valueId").Value, (XElement x) => x.Elements("DocumentRef"));
 
             _Wctg_Documents = lNormLinks.Descendants("WorkCategory_Document")
-                .Select((XElement apr_Document) => apr_Document)
                 .ToDictionary((XElement x) => x.Attribute("workCategoryId").Value, (XElement x) => x.Elements("DocumentRef"));
 
             ReadAllDocumentsAndZitatePoolFromXML(lNormLinks);
@@ -124,7 +120,7 @@ namespace BELNORO.MasterData.Logic
 
             foreach (var lNorm in lDocuments)
             {
-                var lNormZitat = new TBaunorm(lNorm.Attribute("id").Value, lNorm.Attribute("number").Value, lNorm.Attribute("title").Value, 
+                var lBaunorm = new TBaunorm(lNorm.Attribute("id").Value, lNorm.Attribute("number").Value, lNorm.Attribute("title").Value, 
                     lNorm.Attribute("issueDate").Value, ((lNorm.Attribute("isLatest") != null) && XmlConvert.ToBoolean(lNorm.Attribute("isLatest").Value)));
 
                 foreach (var ldoc in lNorm.Elements("Topic"))
@@ -135,14 +131,14 @@ namespace BELNORO.MasterData.Logic
                         ldoc.Attribute("index") == null ? "" : ldoc.Attribute("index").Value, 
                         ldoc.Attribute("page") == null ? "" : ldoc.Attribute("page").Value,
                         ((ldoc.Attribute("isDemo") != null) && XmlConvert.ToBoolean(ldoc.Attribute("isDemo").Value)),
-                        lNormZitat.IsLatest);
+                        lBaunorm.IsLatest);
 
                     lDocZitat.CategorieIds = ldoc.Descendants("CategoryRef").Select((XElement cr) => cr.Attribute("categoryId").Value);
 
-                    lNormZitat.AddZitat(lDocZitat);
+                    lBaunorm.AddZitat(lDocZitat);
                     if (!_Topics.ContainsKey(lDocZitat.Id)) _Topics.Add(lDocZitat.Id, lDocZitat);
                 }
-                _Documents.Add(lNormZitat.Id, lNormZitat);
+                _Documents.Add(lBaunorm.Id, lBaunorm);
             }
         }
 
