@@ -675,15 +675,15 @@ namespace Weltetro.Localisation.PriceCalculation
 			_f_W_2 = _CalculationParameters.TBaseValue.f_W_2;
 			_f_W_S_1 = new M3Vector(_CalculationParameters.TState.f_W_S_1(_minStateId), _CalculationParameters.TState.f_W_S_1(_midStateId), _CalculationParameters.TState.f_W_S_1(_maxStateId));
 			_f_W_S_2 = new M3Vector(_CalculationParameters.TState.f_W_S_2(_minStateId), _CalculationParameters.TState.f_W_S_2(_midStateId), _CalculationParameters.TState.f_W_S_2(_maxStateId));
-			_EC_S_1 = (decimal)_f_W_1 * _f_W_S_1;
-			_EC_S_2 = (decimal)_f_W_2 * _f_W_S_2;
+			_EC_S_1 = _f_W_1 * _f_W_S_1;
+			_EC_S_2 = _f_W_2 * _f_W_S_2;
 			M3Vector RCM_RelPosition;
 			if (_RCM_min == _RCM_max) {
 				RCM_RelPosition = _RCM_R;
 			} else {
 				RCM_RelPosition = (_RCM_R - _RCM_min) / (_RCM_max - _RCM_min);
 			}
-			decimal _DiffLogs = (decimal)(Math.Log((Double)1) - Math.Log((Double)0.9));
+			decimal _DiffLogs = (decimal)(Math.Log(1) - Math.Log(0.9));
 			_WF_R = 0.9m * M3Vector.Exp(RCM_RelPosition * _DiffLogs);
 			_CW_R = _MW_S_C * (1 + _EC_S_1 + _EC_S_2) * 1.06m * _WF_R;
 
