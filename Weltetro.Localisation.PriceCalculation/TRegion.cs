@@ -187,8 +187,8 @@ namespace Weltetro.Localisation.PriceCalculation
         public String RCM_mid_RegionByCountry(string pCountryId)
         {
             decimal _RCM_avg = RCM_mid_ByCountry(pCountryId) * 100;
-            String _RCM_min = this.GetValues<decimal>(_CountryId + "='" + EscapeLiteral(pCountryId) + "'", _RCM).OrderBy(x => Math.Abs(x - _RCM_avg)).First().ToString(CultureInfo.InvariantCulture.NumberFormat);
-            return this.GetValue<String>(_CountryId + "='" + EscapeLiteral(pCountryId) + "' AND " + _RCM + "=" + _RCM_min, _Id).Trim();
+            String _RCM_mid = this.GetValues<decimal>(_CountryId + "='" + EscapeLiteral(pCountryId) + "'", _RCM).OrderBy(x => Math.Abs(x - _RCM_avg)).First().ToString(CultureInfo.InvariantCulture.NumberFormat);
+            return this.GetValue<String>(_CountryId + "='" + EscapeLiteral(pCountryId) + "' AND " + _RCM + "=" + _RCM_mid, _Id).Trim();
         }
         /// <summary>
         /// highest RCM in database
