@@ -429,13 +429,13 @@ namespace Weltetro.Localisation.PriceCalculation
 		/// Initialises Calculation Parameters by given country Id, state Id and region Id.
 		/// </summary>
 		/// <param name="pCountryId"></param>
-		/// <param name="pStatedId"></param>
+		/// <param name="pStateId"></param>
 		/// <param name="pRegionId"></param>
 		/// <returns></returns>
 		/// <remarks></remarks>
-		public CalculationParameters Initialise(String pCountryId, String pStatedId, String pRegionId)
+		public CalculationParameters Initialise(String pCountryId, String pStateId, String pRegionId)
 		{
-			_CalculationParameters = new CalculationParameters(pCountryId, pStatedId, pRegionId);
+			_CalculationParameters = new CalculationParameters(pCountryId, pStateId, pRegionId);
 			return _init();
 		}
 
