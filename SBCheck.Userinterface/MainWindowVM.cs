@@ -279,12 +279,12 @@ namespace SBCheck.Userinterface
                     return false;
                 case ExitCode.ExitCode_InvalidGAEBFile:
                 case ExitCode.ExitCode_InvalidExchangePhase:
-                    MessageBoxResult mResult = MessageBox.Show(
+                    MessageBoxResult lResult = MessageBox.Show(
                                 MainWindowVMRES.UI_Exception_InvalidGAEB_Text,
                                 MainWindowVMRES.UI_Exception_InvalidGAEB_Caption,
                                 MessageBoxButton.YesNo);
 
-                    if (mResult == MessageBoxResult.Yes)
+                    if (lResult == MessageBoxResult.Yes)
                         return true;
                     else
                         return false;
