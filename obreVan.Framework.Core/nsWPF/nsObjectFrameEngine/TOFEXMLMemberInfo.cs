@@ -189,13 +189,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
             }
         }
 
-        private Binding CreateMultiBindingExpression(int AIBindingCount)
+        private Binding CreateMultiBindingExpression(int AIBindingIndex)
         {
             try
             {
                 ParserContext lContext = GetXamlReaderParserContext();
                 Binding lBinding = XamlReader.Parse(_bindingExpression, lContext) as Binding;
-                lBinding.Path.Path = "[" + AIBindingCount + "]." + lBinding.Path.Path;
+                lBinding.Path.Path = "[" + AIBindingIndex + "]." + lBinding.Path.Path;
                 return lBinding;
             }
             catch (Exception lEx)
