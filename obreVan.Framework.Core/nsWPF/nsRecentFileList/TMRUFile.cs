@@ -44,11 +44,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsRecentFileList
             if (obj == this)
                 return true;
 
-            TMRUFile v = obj as TMRUFile;
-            if (v == null)
+            TMRUFile mruFile = obj as TMRUFile;
+            if (mruFile == null)
                 return false;
 
-            return _filePath.Equals(v._filePath);
+            return _filePath.Equals(mruFile._filePath);
         }
 
         /// <summary>
