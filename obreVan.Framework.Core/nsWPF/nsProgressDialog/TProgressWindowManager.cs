@@ -198,8 +198,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
                     return;
                 }
 
-                Dispatcher dis = Dispatcher.FromThread(_dialogThread);
-                dis.BeginInvoke((System.Action)(() =>
+                Dispatcher dialogDispatcher = Dispatcher.FromThread(_dialogThread);
+                dialogDispatcher.BeginInvoke((System.Action)(() =>
                 {
                     _progressWindow._pbBar.Value = AIProgress;
                     if (AIMessage != null)
@@ -228,8 +228,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsProgressDialog
                     return;
                 }
 
-                Dispatcher dis = Dispatcher.FromThread(_dialogThread);
-                dis.BeginInvoke((System.Action)(() =>
+                Dispatcher dialogDispatcher = Dispatcher.FromThread(_dialogThread);
+                dialogDispatcher.BeginInvoke((System.Action)(() =>
                 {
                     if (AIMessage != null)
                         _progressWindow._tbDialogMessage.Text = AIMessage;
