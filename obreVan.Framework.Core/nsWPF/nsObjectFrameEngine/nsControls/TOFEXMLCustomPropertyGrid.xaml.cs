@@ -64,13 +64,13 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls {
           cpgiPropertyGroupItem = AcquirePropertyGroupItem(sGroupName);
           cpiPropertyItem       = cpgiPropertyGroupItem.AddPropertyItem(xmliInfo, AIArgs);
           
-          //prepare cpiItem to receive Events
+          //prepare cpiPropertyItem to receive Events
           if(cpiPropertyItem == null) {
             continue;
           }
 
           cpiPropertyItem.PreviewGotKeyboardFocus += new KeyboardFocusChangedEventHandler(this.Item_PreviewGotKeyboardFocus);
-          cpiPropertyItem.PreviewLostKeyboardFocus += new KeyboardFocusChangedEventHandler(this.cpiItem_PreviewLostKeyboardFocus);
+          cpiPropertyItem.PreviewLostKeyboardFocus += new KeyboardFocusChangedEventHandler(this.Item_PreviewLostKeyboardFocus);
 
         } catch(Exception exException) {
             TExceptionPolicy.HandleException(exException, cEXCEPTION_POLICYNAME);
@@ -297,7 +297,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls {
       _memberDescriptionBox.Text = cpiPropertyItem.Description;
     }
 
-    private void cpiItem_PreviewLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e) {
+    private void Item_PreviewLostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e) {
       this._memberNameBox.Text = String.Empty;
       this._memberDescriptionBox.Text = String.Empty;
     }
