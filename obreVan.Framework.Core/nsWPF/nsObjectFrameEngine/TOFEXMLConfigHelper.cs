@@ -69,11 +69,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine
 
             try
             {
-                // Überspringen wenn keine v.TypeName vorhanden ist
+                // Überspringen wenn kein TypeName vorhanden ist
                 if (string.IsNullOrEmpty(AIEditorConfig.TypeName))
                     return lUsedValues;
 
-                // v.TypeName in Type konvertieren
+                // TypeName in Type konvertieren
                 lEditorType = Type.GetType(AIEditorConfig.TypeName);
                 if (lEditorType == null)
                     return lUsedValues;

@@ -32,7 +32,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
         /// <summary>
         /// Shows dialog window with property grid editor.
         /// </summary>
-        /// <param name="AITypeView">Name of type view, which type view (prop. name: OFEXMLAnalyser) is used to analyse AIProcessInstance.</param>
+        /// <param name="AITypeView">Name of type view, which type view (prop. name: TOFEXMLAnalyser.CurrentAnalyser) is used to analyse AIProcessInstance.</param>
         /// <param name="AIProcessInstance">Process instance for edit.</param>
         /// <param name="AIWindowTitle">Dialog window title.</param>
         /// <param name="AIWindowWidth">Dialog window width.</param>
@@ -65,7 +65,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsWPF.nsObjectFrameEngine.nsControls.nsEd
         /// <summary>
         /// Shows dialog window with default settings.
         /// </summary>
-        /// <param name="AITypeView">Name of type view, which type view (prop. name: OFEXMLAnalyser) is used to analyse AIProcessInstance.</param>
+        /// <param name="AITypeView">Name of type view, which type view (prop. name: TOFEXMLAnalyser.CurrentAnalyser) is used to analyse AIProcessInstance.</param>
         /// <param name="AIProcessInstance">Process instance for edit.</param>
         /// <param name="AIWindowTitle">Dialog window title.</param>
         public static void ShowPropertyGridWindow(string AITypeView, object AIProcessInstance, string AIWindowTitle)
