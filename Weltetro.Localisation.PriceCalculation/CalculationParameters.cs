@@ -267,13 +267,13 @@ namespace Weltetro.Localisation.PriceCalculation
         public void ReadXml(Xml.XmlReader reader)
         {
             reader.MoveToContent();
-            string pXML = reader.ReadOuterXml();
-            this._InitFromString(pXML);
+            string xml = reader.ReadOuterXml();
+            this._InitFromString(xml);
         }
         public void WriteXml(Xml.XmlWriter writer)
         {
-            string pXML = this.SerializeToXML();
-            Xml.Linq.XElement.Parse(pXML).WriteTo(writer);
+            string xml = this.SerializeToXML();
+            Xml.Linq.XElement.Parse(xml).WriteTo(writer);
         } 
         #endregion
 	}
