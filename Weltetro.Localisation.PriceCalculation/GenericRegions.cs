@@ -121,13 +121,13 @@ namespace Weltetro.Localisation.PriceCalculation
 
     public System.Collections.Generic.Dictionary<String, String> CountryList()
     {
-      String[] vCountrys = GetValues<String>("", _Id);
-      System.Collections.Generic.Dictionary<String, String> vVector = new System.Collections.Generic.Dictionary<string, string>();
-      for (int i = 0; i < vCountrys.Length; i++)
+      String[] vCountryIds = GetValues<String>("", _Id);
+      System.Collections.Generic.Dictionary<String, String> vCountryList = new System.Collections.Generic.Dictionary<string, string>();
+      for (int i = 0; i < vCountryIds.Length; i++)
       {
-      	vVector.Add(vCountrys[i].Trim(),vCountrys[i].Trim());
+      	vCountryList.Add(vCountryIds[i].Trim(),vCountryIds[i].Trim());
       }
-      return vVector;
+      return vCountryList;
     }
   }
 }
