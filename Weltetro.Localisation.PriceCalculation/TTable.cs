@@ -62,11 +62,11 @@ namespace Weltetro.Localisation.PriceCalculation
             List<Type> types = new List<Type>();
             foreach (string column in columns)
             {
-                string[] typeName = column.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
-                Type t = Type.GetType(typeName[0]);
+                string[] typeAndName = column.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                Type t = Type.GetType(typeAndName[0]);
                 types.Add(t);
 
-                string name = typeName[1];
+                string name = typeAndName[1];
                 this._dataTable.Columns.Add(name, t);
             }
             foreach (string row in rows.Skip(1))
