@@ -192,7 +192,7 @@ namespace Weltetro.Localisation.PriceCalculation
             pString = FormatNumber(pString);
 
             decimal value;
-            if (decimal.TryParse(pString, NumberStyles.Any, new CultureInfo("en-US"), out value))
+            if (decimal.TryParse(pString, NumberStyles.Any, CULTURE_INFO_EN, out value))
             {
                 return value;
             }
