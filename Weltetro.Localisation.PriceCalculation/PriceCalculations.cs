@@ -5,7 +5,6 @@ using System.Text;
 using System.IO;
 using System.Data;
 using System.Data.Odbc;
-using Weltetro.Localisation.PriceCalculation;
 using System.ServiceModel;
 using System.Xml.Linq;
 using System.Xml;

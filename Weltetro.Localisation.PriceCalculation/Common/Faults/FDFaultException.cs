@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.Serialization;
-using Weltetro.Common.Faults;
 
 namespace Weltetro.Common.Faults
 {
