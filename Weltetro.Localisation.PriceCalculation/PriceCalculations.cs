@@ -553,8 +553,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		/// <remarks></remarks>
 		public void AddCostPart(CostPartType pCostPartType, string pBELNOROType, string pCaption, decimal pQuantity, decimal pValue, string pUnit)
 		{
-			CostPart _CostPart = new CostPart(pCostPartType, pBELNOROType, pCaption, pQuantity, new M3Vector(pValue, pValue, pValue), pUnit);
-			_CostParts.Add(_CostPart);
+			_CostParts.Add(new CostPart(pCostPartType, pBELNOROType, pCaption, pQuantity, new M3Vector(pValue, pValue, pValue), pUnit));
 		}
 
 		/// <summary>
@@ -568,8 +567,7 @@ namespace Weltetro.Localisation.PriceCalculation
 		/// <remarks></remarks>
 		public void AddCostPart(CostPartType pCostPartType, string pBELNOROType, string pCaption, decimal pQuantity, M3Vector pValue, string pUnit)
 		{
-			CostPart _CostPart = new CostPart(pCostPartType, pBELNOROType, pCaption, pQuantity, pValue, pUnit);
-			_CostParts.Add(_CostPart);
+			_CostParts.Add(new CostPart(pCostPartType, pBELNOROType, pCaption, pQuantity, pValue, pUnit));
 		}
 
 		/// <summary>
