@@ -26,11 +26,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsTests {
             string LSite = Path.Combine(Folder, "site");
             Directory.CreateDirectory(Path.Combine(LSite, "bin"));
             ServerTemp = Directory.CreateDirectory(Path.Combine(Folder, "servertemp")).FullName;
-            foreach (string IFile in new[] { "web.config", "Download.aspx" }) {
-                File.Copy(Path.Combine(LExample, IFile), Path.Combine(LSite, IFile));
+            foreach (string LFile in new[] { "web.config", "Download.aspx" }) {
+                File.Copy(Path.Combine(LExample, LFile), Path.Combine(LSite, LFile));
             }
-            foreach (string IFile in new[] { "obreVan.Framework.Core.dll", "Microsoft.Practices.EnterpriseLibrary.Common.dll", "Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.dll" }) {
-                File.Copy(Path.Combine(LBaseDirectory, IFile), Path.Combine(LSite, "bin", IFile));
+            foreach (string LFile in new[] { "obreVan.Framework.Core.dll", "Microsoft.Practices.EnterpriseLibrary.Common.dll", "Microsoft.Practices.EnterpriseLibrary.ExceptionHandling.dll" }) {
+                File.Copy(Path.Combine(LBaseDirectory, LFile), Path.Combine(LSite, "bin", LFile));
             }
 
             TcpListener LFree = new TcpListener(IPAddress.Loopback, 0);

@@ -22,8 +22,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsExceptionDialog {
                 LDialog._exceptionViewControl.Exceptions = new Exception[] { AIException };
                 return LDialog.ShowDialog();
             }
-            catch (Exception ILogException) {
-                TExceptionPolicy.HandleException(ILogException, TExceptionDialogRES.Exception_PolicyName);
+            catch (Exception LException) {
+                TExceptionPolicy.HandleException(LException, TExceptionDialogRES.Exception_PolicyName);
             }
             return false;
         }
@@ -77,10 +77,10 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsExceptionDialog {
                 }
                 _sendErrorReportButton.IsEnabled = false;
             }
-            catch (Exception ILException) {
+            catch (Exception LErrorReportException) {
                 MessageBox.Show(
                     this,
-                    string.Format(TExceptionDialogRES.UI_MessageBoxMessage_ErrorReportException, ILException.Message),
+                    string.Format(TExceptionDialogRES.UI_MessageBoxMessage_ErrorReportException, LErrorReportException.Message),
                     TExceptionDialogRES.UI_MessageBoxCaption_ErrorReportException,
                     MessageBoxButton.OK,
                     MessageBoxImage.Error);

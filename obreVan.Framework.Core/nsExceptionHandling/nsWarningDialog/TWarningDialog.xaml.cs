@@ -69,8 +69,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
                 Result.DisplayExceptions = AIExceptions;
                 return Result.ShowDialog();
             }
-            catch (Exception ILogException) {
-                TExceptionPolicy.HandleException(ILogException, TWarningDialogRES.Exception_PolicyName);
+            catch (Exception LException) {
+                TExceptionPolicy.HandleException(LException, TWarningDialogRES.Exception_PolicyName);
             }
             return false;
         }
@@ -81,8 +81,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
             }
 
             List<Exception> Result = new List<Exception>();
-            foreach (string IMessage in AIMessages) {
-                Result.Add(new Exception(IMessage));
+            foreach (string LMessage in AIMessages) {
+                Result.Add(new Exception(LMessage));
             } 
             return Result.ToArray();
         }
