@@ -63,11 +63,11 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
             }
 
             try {
-                TWarningDialog Result = new TWarningDialog();
-                Result.ApplicationName = AIApplicationName;
-                Result.Company = AICompanyName;
-                Result.DisplayExceptions = AIExceptions;
-                return Result.ShowDialog();
+                TWarningDialog LDialog = new TWarningDialog();
+                LDialog.ApplicationName = AIApplicationName;
+                LDialog.Company = AICompanyName;
+                LDialog.DisplayExceptions = AIExceptions;
+                return LDialog.ShowDialog();
             }
             catch (Exception LException) {
                 TExceptionPolicy.HandleException(LException, TWarningDialogRES.Exception_PolicyName);
