@@ -599,34 +599,34 @@ public static class TXmlHelper
 
         TypeXmlNode[] lNodes = SelectNodes<TypeXmlNode>(AINode, AIXPath);
 
-        List<string> rs = new List<string>(lNodes.Length);
+        List<string> lResult = new List<string>(lNodes.Length);
 
         foreach (TypeXmlNode lNode in lNodes)
         {
             if (typeof(TypeXmlNode) == typeof(XmlElement))
             {
-                rs.Add(lNode.InnerText.Trim());
+                lResult.Add(lNode.InnerText.Trim());
             }
             else
             {
-                rs.Add(lNode.Value);
+                lResult.Add(lNode.Value);
             }
         }
 
-        return (rs.ToArray());
+        return (lResult.ToArray());
     }
 
     public static Int32[] SelectAsInt32Array<TypeXmlNode>(XmlNode AINode, string AIXPath)
         where TypeXmlNode : XmlNode
     {
         string[] lValues = SelectAsStringArray<TypeXmlNode>(AINode, AIXPath);
-        List<Int32> rs = new List<int>(lValues.Length);
+        List<Int32> lResult = new List<int>(lValues.Length);
 
         foreach (string lValue in lValues)
         {
             try
             {
-                rs.Add(XmlConvert.ToInt32(lValue));
+                lResult.Add(XmlConvert.ToInt32(lValue));
             }
             catch (Exception lEx)
             {
@@ -634,7 +634,7 @@ public static class TXmlHelper
             }
         }
 
-        return (rs.ToArray());
+        return (lResult.ToArray());
     }
 
     public static TypeXmlNode[] SelectNodes<TypeXmlNode>(XmlNode AINode, string AIXPath)
@@ -645,17 +645,17 @@ public static class TXmlHelper
         XmlNodeList lNodes = AINode.SelectNodes(AIXPath);
         int lLength = lNodes.Count;
 
-        List<TypeXmlNode> rs = new List<TypeXmlNode>(lLength);
+        List<TypeXmlNode> lResult = new List<TypeXmlNode>(lLength);
         for (int i = 0; i < lLength; i++)
         {
             TypeXmlNode lNode = lNodes[i] as TypeXmlNode;
             if (lNode != null)
             {
-                rs.Add(lNode);
+                lResult.Add(lNode);
             }
         }
 
-        return (rs.ToArray());
+        return (lResult.ToArray());
     }
 
     public static TypeXmlNode[] SelectNodes<TypeXmlNode>(XmlNode AINode, string AIXPath, XmlNamespaceManager AINamespaceManager)
@@ -667,17 +667,17 @@ public static class TXmlHelper
         XmlNodeList lNodes = AINode.SelectNodes(AIXPath, AINamespaceManager);
         int lLength = lNodes.Count;
 
-        List<TypeXmlNode> rs = new List<TypeXmlNode>(lLength);
+        List<TypeXmlNode> lResult = new List<TypeXmlNode>(lLength);
         for (int i = 0; i < lLength; i++)
         {
             TypeXmlNode lNode = lNodes[i] as TypeXmlNode;
             if (lNode != null)
             {
-                rs.Add(lNode);
+                lResult.Add(lNode);
             }
         }
 
-        return (rs.ToArray());
+        return (lResult.ToArray());
     }
 
     public static XmlElement AddElement(XmlNode AIRoot, string AIName, string AIValue)
