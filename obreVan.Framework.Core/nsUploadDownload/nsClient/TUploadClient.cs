@@ -37,7 +37,7 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsClient
         /// <summary>
         /// Erstellt eine Url zum Hochladen von Dateien und setzt diese zusammen.
         /// </summary>
-        /// <param name="aiFileName">Dateiname der Datei, die verarbeitet werden soll.</param>
+        /// <param name="AIFileName">Dateiname der Datei, die verarbeitet werden soll.</param>
         /// <returns>Url zur Verarbeitung einer hochzuladenden Datei.</returns>
         private string BuildUploadUrl(string AIFileName)
         {
@@ -55,8 +55,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsClient
         /// <summary>
         /// Überträgt die übergebenen Daten in mehreren Paketen zum Webserver.
         /// </summary>
-        /// <param name="aiFileName">Dateiname, der zum Server gesendet werden soll.</param>
-        /// <param name="aiInputStream">Nutzdatenstream.</param>
+        /// <param name="AIFileName">Dateiname, der zum Server gesendet werden soll.</param>
+        /// <param name="AIInputStream">Nutzdatenstream.</param>
         private void UploadData(string AIFileName, Stream AIInputStream)
         {
             Byte[] lBuffer = new Byte[cBUFFER_SIZE];
@@ -72,9 +72,9 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsClient
         /// <summary>
         /// Sendet die übergebenen Daten als Paket zum Server.
         /// </summary>
-        /// <param name="aiFileName">Dateiname.</param>
-        /// <param name="aiBuffer">Bufferdaten.</param>
-        /// <param name="aiReadCount">Gelesene Bytes.</param>
+        /// <param name="AIFileName">Dateiname.</param>
+        /// <param name="AIBuffer">Bufferdaten.</param>
+        /// <param name="AIReadCount">Gelesene Bytes.</param>
         private void SendRequestPacket(string AIFileName, byte[] AIBuffer, int AIReadCount)
         {
             string lUrl = BuildUploadUrl(AIFileName);
@@ -170,8 +170,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsUploadDownload.nsClient
         /// <summary>
         /// Lädt übergebene Daten als Datei zum Server.
         /// </summary>
-        /// <param name="aiFileName">Name, der zum Server gesendet werden soll.</param>
-        /// <param name="aiFileData">Datenarray, welches gesendet werden soll.</param>
+        /// <param name="AIFileName">Name, der zum Server gesendet werden soll.</param>
+        /// <param name="AIFileData">Datenarray, welches gesendet werden soll.</param>
         public void UploadFile(string AIFileName, byte[] AIFileData)
         {
             if (String.IsNullOrEmpty(AIFileName))
