@@ -73,9 +73,9 @@ namespace nsvalviZo.nsErrorReporting.nsInterface
         {
             if (AIAction == null) throw new ArgumentNullException("AIAction");
             CommunicateInternal<TypeChannel, object>(
-                (TypeChannel c) =>
+                (TypeChannel AIChannel) =>
                     {
-                        AIAction(c);
+                        AIAction(AIChannel);
                         return null;
                     }
                 );
