@@ -63,14 +63,14 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
             }
 
             try {
-                TWarningDialog Result = new TWarningDialog();
-                Result.ApplicationName = AIApplicationName;
-                Result.Company = AICompanyName;
-                Result.DisplayExceptions = AIExceptions;
-                return Result.ShowDialog();
+                TWarningDialog LDialog = new TWarningDialog();
+                LDialog.ApplicationName = AIApplicationName;
+                LDialog.Company = AICompanyName;
+                LDialog.DisplayExceptions = AIExceptions;
+                return LDialog.ShowDialog();
             }
-            catch (Exception ILogException) {
-                TExceptionPolicy.HandleException(ILogException, TWarningDialogRES.Exception_PolicyName);
+            catch (Exception LException) {
+                TExceptionPolicy.HandleException(LException, TWarningDialogRES.Exception_PolicyName);
             }
             return false;
         }
@@ -81,8 +81,8 @@ namespace nsvalviZo.nsFramework.nsCore.nsExceptionHandling.nsWarningDialog {
             }
 
             List<Exception> Result = new List<Exception>();
-            foreach (string IMessage in AIMessages) {
-                Result.Add(new Exception(IMessage));
+            foreach (string LMessage in AIMessages) {
+                Result.Add(new Exception(LMessage));
             } 
             return Result.ToArray();
         }
