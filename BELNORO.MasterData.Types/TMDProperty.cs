@@ -378,9 +378,9 @@ namespace BELNORO.MasterData.Types
             }
             TMDProperty o = obj as TMDProperty;
 
-            int temp = _PropertyID.CompareTo(o._PropertyID);
-            if (temp != 0)
-                return temp;
+            int erg = _PropertyID.CompareTo(o._PropertyID);
+            if (erg != 0)
+                return erg;
 
             return _PropertyIndex.CompareTo(o._PropertyIndex);
         }

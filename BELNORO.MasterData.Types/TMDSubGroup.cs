@@ -164,17 +164,17 @@ namespace BELNORO.MasterData.Types
             }
             TMDSubGroup o = obj as TMDSubGroup;
 
-            int temp = string.Compare(this._CatalogName, o._CatalogName);
-            if (temp != 0)
-                return temp;
+            int erg = string.Compare(this._CatalogName, o._CatalogName);
+            if (erg != 0)
+                return erg;
 
-            temp = string.Compare(this._GroupType, o._GroupType);
-            if (temp != 0)
-                return temp;
+            erg = string.Compare(this._GroupType, o._GroupType);
+            if (erg != 0)
+                return erg;
 
-            temp = this._ID.CompareTo(o._ID);
-            if (temp != 0)
-                return temp;
+            erg = this._ID.CompareTo(o._ID);
+            if (erg != 0)
+                return erg;
             return this._GroupIndex.CompareTo(o._GroupIndex);
         }
     }

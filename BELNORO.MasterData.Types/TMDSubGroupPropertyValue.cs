@@ -71,13 +71,13 @@ namespace BELNORO.MasterData.Types
             }
             TMDSubGroupPropertyValue o = obj as TMDSubGroupPropertyValue;
 
-            int temp = this._PropertyID.CompareTo(o._PropertyID);
-            if (temp != 0)
-                return temp;
+            int erg = this._PropertyID.CompareTo(o._PropertyID);
+            if (erg != 0)
+                return erg;
 
-            temp = this._PropertyIndex.CompareTo(o._PropertyIndex);
-            if (temp != 0)
-                return temp;
+            erg = this._PropertyIndex.CompareTo(o._PropertyIndex);
+            if (erg != 0)
+                return erg;
 
             return this._ValueID.CompareTo(o._ValueID);
         }

@@ -151,13 +151,13 @@ namespace BELNORO.MasterData.Types
             }
             TMDTreeGroup o = obj as TMDTreeGroup;
 
-            int temp = this._CatalogName.CompareTo(o._CatalogName);
-            if (temp != 0)
-                return temp;
+            int erg = this._CatalogName.CompareTo(o._CatalogName);
+            if (erg != 0)
+                return erg;
 
-            temp = this._GroupType.CompareTo(o._GroupType);
-            if (temp != 0)
-                return temp;
+            erg = this._GroupType.CompareTo(o._GroupType);
+            if (erg != 0)
+                return erg;
 
             return this._ID.CompareTo(o._ID);
         }
