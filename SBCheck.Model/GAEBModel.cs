@@ -355,10 +355,10 @@ namespace SBCheck.Model
             bool tmpRetVal = false;
             if (stlbBauXElement != null)
             {
-                XElement item = stlbBauXElement.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
-                if (item != null)
+                XElement stlbBauExtension = stlbBauXElement.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
+                if (stlbBauExtension != null)
                 {
-                    tmpRetVal = item.Attribute("IsComplete").Value != "No";
+                    tmpRetVal = stlbBauExtension.Attribute("IsComplete").Value != "No";
                 }
             }
             return tmpRetVal;
