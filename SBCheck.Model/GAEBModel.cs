@@ -405,13 +405,13 @@ namespace SBCheck.Model
         {
             bool retVal = true;
 
-            IEnumerable<XElement> lDescriptions = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
-            if ((lDescriptions == null) || (lDescriptions.Count() == 0))
+            IEnumerable<XElement> lTextComplements = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
+            if ((lTextComplements == null) || (lTextComplements.Count() == 0))
             {
                 return retVal;
             }
 
-            foreach (XElement textComplementElement in lDescriptions)
+            foreach (XElement textComplementElement in lTextComplements)
             {
                 if (textComplementElement.Elements(stlbBauXElement.GetDefaultNamespace() + "ComplBodyDec").Count() != 0)
                 {
@@ -429,12 +429,12 @@ namespace SBCheck.Model
         private bool GAEBElementCaptionAndTailAenderung(GAEBElement gaebElement, XElement stlbBauXElement)
         {
             bool retVal = false;
-            IEnumerable<XElement> lDescriptions = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
-            if ((lDescriptions == null) || (lDescriptions.Count() == 0))
+            IEnumerable<XElement> lTextComplements = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
+            if ((lTextComplements == null) || (lTextComplements.Count() == 0))
             {
                 return retVal;
             }
-            foreach (XElement textComplementElement in lDescriptions)
+            foreach (XElement textComplementElement in lTextComplements)
             {
                 XAttribute artChrIdentAttribute = textComplementElement.Attribute("ArtChrIdent");
                 if (artChrIdentAttribute == null)
