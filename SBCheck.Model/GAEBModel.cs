@@ -238,13 +238,13 @@ namespace SBCheck.Model
             {
                 if (position.Descendants(_GAEBNS_FROM_Import + "STLBBauID").FirstOrDefault() != null)
                 {
-                    XElement x = CloneElement(position, _GAEBNS_FROM_BELNORO);
-                    doc.Root.Add(x);
-                    if (x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").FirstOrDefault() != null)
+                    XElement lClonedItem = CloneElement(position, _GAEBNS_FROM_BELNORO);
+                    doc.Root.Add(lClonedItem);
+                    if (lClonedItem.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").FirstOrDefault() != null)
                     {
-                        XElement lSumDescr = x.Descendants(_GAEBNS_FROM_BELNORO + "SumDescr").FirstOrDefault();
+                        XElement lSumDescr = lClonedItem.Descendants(_GAEBNS_FROM_BELNORO + "SumDescr").FirstOrDefault();
                         if (lSumDescr != null) lSumDescr.Value = "No";
-                        foreach (XElement sd in x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").Reverse())
+                        foreach (XElement sd in lClonedItem.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").Reverse())
                         {
                             sd.Remove();    // remove all GAEB SubDescr
                         }
