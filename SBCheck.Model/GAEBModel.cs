@@ -753,12 +753,11 @@ namespace SBCheck.Model
 
         private bool HasTextergaenzungen(GAEBElement gaebElement, XElement stlbBauXElement)
         {
-            bool tmpRetVal = false;
             if (stlbBauXElement != null)
             {
                 return HasTextergaenzungen(stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").FirstOrDefault());
             }
-            return tmpRetVal;
+            return false;
         }
 
         private void AddNewPerfDescr(XElement posElement)
