@@ -742,9 +742,9 @@ namespace SBCheck.Model
             }
 
             var ns = description.GetDefaultNamespace();
-            var tsa_ = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSA").FirstOrDefault();
-            var tsb_ = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSB").FirstOrDefault();
-            if (tsa_ != null || tsb_ != null)
+            var complTSA = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSA").FirstOrDefault();
+            var complTSB = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSB").FirstOrDefault();
+            if (complTSA != null || complTSB != null)
             {
                 return true;
             }
