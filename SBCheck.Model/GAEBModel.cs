@@ -92,10 +92,10 @@ namespace SBCheck.Model
         /// <summary>
         /// Reads the given GAEB import file
         /// </summary>
-        /// <param name="cancellationToken">The cancellation token to stop reading.</param>
+        /// <param name="cancellationTokenSource">The cancellation token source to stop reading.</param>
         /// <param name="fileName">the filename which should be read</param>
         /// <returns></returns>
-        public Boolean ReadFromGAEBFile(CancellationTokenSource cancellationToken, String fileName)
+        public Boolean ReadFromGAEBFile(CancellationTokenSource cancellationTokenSource, String fileName)
         {
             XDocument gaebDoc = LoadXMLFile(fileName);
             if (gaebDoc == null)
@@ -110,7 +110,7 @@ namespace SBCheck.Model
 
             _HeaderInfo.ReadFromGAEBFile(gaebDoc, _GAEBNS_FROM_Import);
 
-            if (cancellationToken.IsCancellationRequested == true)
+            if (cancellationTokenSource.IsCancellationRequested == true)
             {
                 return false;
             }
