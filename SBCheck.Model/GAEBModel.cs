@@ -92,10 +92,10 @@ namespace SBCheck.Model
         /// <summary>
         /// Reads the given GAEB import file
         /// </summary>
-        /// <param name="cancellationToken">The cancellation token to stop reading.</param>
+        /// <param name="cancellationTokenSource">The cancellation token source to stop reading.</param>
         /// <param name="fileName">the filename which should be read</param>
         /// <returns></returns>
-        public Boolean ReadFromGAEBFile(CancellationTokenSource cancellationToken, String fileName)
+        public Boolean ReadFromGAEBFile(CancellationTokenSource cancellationTokenSource, String fileName)
         {
             XDocument gaebDoc = LoadXMLFile(fileName);
             if (gaebDoc == null)
@@ -110,7 +110,7 @@ namespace SBCheck.Model
 
             _HeaderInfo.ReadFromGAEBFile(gaebDoc, _GAEBNS_FROM_Import);
 
-            if (cancellationToken.IsCancellationRequested == true)
+            if (cancellationTokenSource.IsCancellationRequested == true)
             {
                 return false;
             }
@@ -238,13 +238,13 @@ namespace SBCheck.Model
             {
                 if (position.Descendants(_GAEBNS_FROM_Import + "STLBBauID").FirstOrDefault() != null)
                 {
-                    XElement x = CloneElement(position, _GAEBNS_FROM_BELNORO);
-                    doc.Root.Add(x);
-                    if (x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").FirstOrDefault() != null)
+                    XElement lClonedItem = CloneElement(position, _GAEBNS_FROM_BELNORO);
+                    doc.Root.Add(lClonedItem);
+                    if (lClonedItem.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").FirstOrDefault() != null)
                     {
-                        XElement lSumDescr = x.Descendants(_GAEBNS_FROM_BELNORO + "SumDescr").FirstOrDefault();
+                        XElement lSumDescr = lClonedItem.Descendants(_GAEBNS_FROM_BELNORO + "SumDescr").FirstOrDefault();
                         if (lSumDescr != null) lSumDescr.Value = "No";
-                        foreach (XElement sd in x.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").Reverse())
+                        foreach (XElement sd in lClonedItem.Descendants(_GAEBNS_FROM_BELNORO + "SubDescr").Reverse())
                         {
                             sd.Remove();    // remove all GAEB SubDescr
                         }
@@ -355,10 +355,10 @@ namespace SBCheck.Model
             bool tmpRetVal = false;
             if (stlbBauXElement != null)
             {
-                XElement item = stlbBauXElement.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
-                if (item != null)
+                XElement stlbBauExtension = stlbBauXElement.Descendants(_STLBNS + "STLBBauExtension").FirstOrDefault();
+                if (stlbBauExtension != null)
                 {
-                    tmpRetVal = item.Attribute("IsComplete").Value != "No";
+                    tmpRetVal = stlbBauExtension.Attribute("IsComplete").Value != "No";
                 }
             }
             return tmpRetVal;
@@ -405,13 +405,13 @@ namespace SBCheck.Model
         {
             bool retVal = true;
 
-            IEnumerable<XElement> lDescriptions = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
-            if ((lDescriptions == null) || (lDescriptions.Count() == 0))
+            IEnumerable<XElement> lTextComplements = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
+            if ((lTextComplements == null) || (lTextComplements.Count() == 0))
             {
                 return retVal;
             }
 
-            foreach (XElement textComplementElement in lDescriptions)
+            foreach (XElement textComplementElement in lTextComplements)
             {
                 if (textComplementElement.Elements(stlbBauXElement.GetDefaultNamespace() + "ComplBodyDec").Count() != 0)
                 {
@@ -429,12 +429,12 @@ namespace SBCheck.Model
         private bool GAEBElementCaptionAndTailAenderung(GAEBElement gaebElement, XElement stlbBauXElement)
         {
             bool retVal = false;
-            IEnumerable<XElement> lDescriptions = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
-            if ((lDescriptions == null) || (lDescriptions.Count() == 0))
+            IEnumerable<XElement> lTextComplements = stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").Descendants(stlbBauXElement.GetDefaultNamespace() + "TextComplement");
+            if ((lTextComplements == null) || (lTextComplements.Count() == 0))
             {
                 return retVal;
             }
-            foreach (XElement textComplementElement in lDescriptions)
+            foreach (XElement textComplementElement in lTextComplements)
             {
                 XAttribute artChrIdentAttribute = textComplementElement.Attribute("ArtChrIdent");
                 if (artChrIdentAttribute == null)
@@ -742,9 +742,9 @@ namespace SBCheck.Model
             }
 
             var ns = description.GetDefaultNamespace();
-            var tsa_ = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSA").FirstOrDefault();
-            var tsb_ = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSB").FirstOrDefault();
-            if (tsa_ != null || tsb_ != null)
+            var complTSA = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSA").FirstOrDefault();
+            var complTSB = description.Descendants(ns + "CompleteText").Elements(ns + "ComplTSB").FirstOrDefault();
+            if (complTSA != null || complTSB != null)
             {
                 return true;
             }
@@ -753,12 +753,11 @@ namespace SBCheck.Model
 
         private bool HasTextergaenzungen(GAEBElement gaebElement, XElement stlbBauXElement)
         {
-            bool tmpRetVal = false;
             if (stlbBauXElement != null)
             {
                 return HasTextergaenzungen(stlbBauXElement.Elements(stlbBauXElement.GetDefaultNamespace() + "Description").FirstOrDefault());
             }
-            return tmpRetVal;
+            return false;
         }
 
         private void AddNewPerfDescr(XElement posElement)
