@@ -598,18 +598,18 @@ namespace BELNORO.MasterData.Logic
 			this._Unit = null;
 			this._Currency = null;
 			this._PriceInfo.Reset();
-			int n = 0;
+			int propertyCount = 0;
 			if (this._MDGroup.MDPropertyList != null)
 			{
-				n = this._MDGroup.MDPropertyList.Length;
+				propertyCount = this._MDGroup.MDPropertyList.Length;
 			}
-			this._Exclusions = new TExclusions(n);
+			this._Exclusions = new TExclusions(propertyCount);
 			if (this._MDGroup.NumberOfArticles > 0)
 			{
 				this._ArticleArray = new BitArray(this._MDGroup.NumberOfArticles, true);
 			}
-			this._PropertyList = new TProperty[n];
-			for (int i = 0; i < n; i++)
+			this._PropertyList = new TProperty[propertyCount];
+			for (int i = 0; i < propertyCount; i++)
 			{
 				this._PropertyList[i] = new TProperty(this._MDGroup.MDPropertyList[i]);
 			}
@@ -711,22 +711,22 @@ namespace BELNORO.MasterData.Logic
 				TGroup[] subGroupGroups = this.GetSubGroupGroups();
 				if (subGroupGroups != null)
 				{
-					foreach (TGroup t in subGroupGroups)
+					foreach (TGroup subGroup in subGroupGroups)
 					{
-						if (t != null)
+						if (subGroup != null)
 						{
-							string str = t.GroupType;
-							if (str == TGroupType.KGR_ML)
+							string groupType = subGroup.GroupType;
+							if (groupType == TGroupType.KGR_ML)
 							{
-								this.CalculatePriceMaschinelleLeistung(t);
+								this.CalculatePriceMaschinelleLeistung(subGroup);
 							}
-							else if (str == TGroupType.KGR_Z)
+							else if (groupType == TGroupType.KGR_Z)
 							{
-								this.CalculatePriceZeitwert(t);
+								this.CalculatePriceZeitwert(subGroup);
 							}
 							else
 							{
-								this.CalculatePriceDefault(t);
+								this.CalculatePriceDefault(subGroup);
 							}
 						}
 					}
@@ -878,38 +878,38 @@ namespace BELNORO.MasterData.Logic
                 if (this._MDGroup.VariableList != null)
                 {
                     TVariable[] variableList = this._VariableList;
-                    foreach (TVariable t in variableList)
+                    foreach (TVariable variable in variableList)
                     {
-                        if (TVariableType.IsAutoCompute(t.MDVariable.Type))
+                        if (TVariableType.IsAutoCompute(variable.MDVariable.Type))
                         {
-                            if (t.MDVariable.Type == TVariableType.Wert)
+                            if (variable.MDVariable.Type == TVariableType.Wert)
                             {
-                                t.Solve(aExpressionEvaluator, this, true, aResolveInputVariables);
+                                variable.Solve(aExpressionEvaluator, this, true, aResolveInputVariables);
                             }
                             else
                             {
-                                t.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
+                                variable.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
                             }
                         }
-                        if (!t.IsSolved)
+                        if (!variable.IsSolved)
                         {
                             continue;
                         }
-                        switch (t.MDVariable.Type)
+                        switch (variable.MDVariable.Type)
                         {
                             case TVariableType.TLGMenge:
-                                Quantity = t.Value;
+                                Quantity = variable.Value;
                                 break;
                             case TVariableType.TL:
-                                Quantity = t.Value;
+                                Quantity = variable.Value;
                                 break;
                             case TVariableType.Wert:
-                                _Currency = t.MDVariable.Unit;
-                                PriceInfo.OnlyPrice = t.Value;
+                                _Currency = variable.MDVariable.Unit;
+                                PriceInfo.OnlyPrice = variable.Value;
                                 break;
                             case TVariableType.Menge:
-                                Quantity = t.Value;
-                                _Unit = t.MDVariable.Unit;
+                                Quantity = variable.Value;
+                                _Unit = variable.MDVariable.Unit;
                                 break;
                         }
                     }
@@ -1066,41 +1066,41 @@ namespace BELNORO.MasterData.Logic
 		{
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			SortedList sortedList = new SortedList();
-			foreach (TProperty t in selectedPropertyList)
+			foreach (TProperty property in selectedPropertyList)
 			{
-				if (t.IsTextForming)
+				if (property.IsTextForming)
 				{
-					if (TPropertyType.IsNumeric(t.MDProperty.Type))
+					if (TPropertyType.IsNumeric(property.MDProperty.Type))
 					{
-						int variableIndex = t.MDProperty.VariableIndex;
+						int variableIndex = property.MDProperty.VariableIndex;
 						int value = 0;
 						TVariable variable = this.VariableList[variableIndex];
 						if (variable != null)
 						{
 							value = Convert.ToInt32(variable.Value * 1000);
 						}
-						sortedList.Add(t.PropertyID, value);
+						sortedList.Add(property.PropertyID, value);
 					}
 					else
 					{
-						sortedList.Add(t.PropertyID, t.PropertyValueID);
+						sortedList.Add(property.PropertyID, property.PropertyValueID);
 					}
 				}
 			}
-			string s = string.Empty;
+			string hashInput = string.Empty;
 			for (int i = 0; i < sortedList.Count; i++)
 			{
 				object obj = sortedList.GetKey(i);
-				s = s + "B" + obj.ToString();
+				hashInput = hashInput + "B" + obj.ToString();
 				obj = sortedList.GetByIndex(i);
-				s = s + "A" + obj.ToString();
+				hashInput = hashInput + "A" + obj.ToString();
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			StreamWriter streamWriter = new StreamWriter(memoryStream, Encoding.ASCII);
 			string hash = string.Empty;
 			try
 			{
-				streamWriter.Write(s);
+				streamWriter.Write(hashInput);
 				streamWriter.Flush();
 				memoryStream.Position = 0L;
 				MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
@@ -1125,11 +1125,11 @@ namespace BELNORO.MasterData.Logic
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortView.Instance);
             if (this._MDGroup.GroupType == TGroupType.PRG && selectedPropertyList.Length != 0)
 			{
-				foreach (TProperty t in selectedPropertyList)
+				foreach (TProperty property in selectedPropertyList)
 				{
-					if (t.IsTextForming)
+					if (property.IsTextForming)
 					{
-						string valueShortText = t.GetValueShortText(this.VariableList);
+						string valueShortText = property.GetValueShortText(this.VariableList);
 						if (valueShortText != null && valueShortText != string.Empty)
 						{
 							if (result == string.Empty)
@@ -1181,10 +1181,10 @@ namespace BELNORO.MasterData.Logic
 		{
 			string text = null;
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortLongText.Instance);
-			foreach (TProperty t in selectedPropertyList)
+			foreach (TProperty property in selectedPropertyList)
 			{
-				string valueShortText = t.GetValueShortText(this.VariableList);
-				if (valueShortText != null && (aPropertyInfos == null || aPropertyInfos.BinarySearch(new TPropertyInfo(t.PropertyID, t.PropertyIndex)) >= 0))
+				string valueShortText = property.GetValueShortText(this.VariableList);
+				if (valueShortText != null && (aPropertyInfos == null || aPropertyInfos.BinarySearch(new TPropertyInfo(property.PropertyID, property.PropertyIndex)) >= 0))
 				{
 					if (text == null)
 					{
@@ -1212,36 +1212,36 @@ namespace BELNORO.MasterData.Logic
 		public TProperty[] GetSelectedPropertyList(IComparer aSortComparer)
 		{
 			int count = 0;
-			TProperty[] array = null;
+			TProperty[] result = null;
 			if (this._PropertyList != null)
 			{
-				foreach (TProperty t in this._PropertyList)
+				foreach (TProperty property in this._PropertyList)
 				{
-					if (t.IsSelected && !t.IsHidden)
+					if (property.IsSelected && !property.IsHidden)
 					{
 						count++;
 					}
 				}
 				int index = 0;
-				array = new TProperty[count];
-				foreach (TProperty t2 in this._PropertyList)
+				result = new TProperty[count];
+				foreach (TProperty property in this._PropertyList)
 				{
-					if (t2.IsSelected && !t2.IsHidden)
+					if (property.IsSelected && !property.IsHidden)
 					{
-						array[index] = t2;
+						result[index] = property;
 						index++;
 					}
 				}
 				if (aSortComparer != null)
 				{
-					Array.Sort(array, aSortComparer);
+					Array.Sort(result, aSortComparer);
 				}
 			}
 			if (count == 0)
 			{
 				return new TProperty[0];
 			}
-			return array;
+			return result;
 		}
 		
 		public bool SelectMDPropertyValue(int aIndexOfMDProperty, int aIndexOfMDValue)
@@ -1338,17 +1338,17 @@ namespace BELNORO.MasterData.Logic
 			if (subGroup.VariableList != null)
 			{
 				TVariable[] variableList = subGroup.VariableList;
-				foreach (TVariable t in variableList)
+				foreach (TVariable variable in variableList)
 				{
-					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, t.MDVariable);
+					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, variable.MDVariable);
 					if (indexOfVariable < 0)
 					{
-						this.AddStatus(TStatus.NewStatusMissingVariable(subGroup.Group, t.MDVariable.Name));
+						this.AddStatus(TStatus.NewStatusMissingVariable(subGroup.Group, variable.MDVariable.Name));
 					}
-					else if (t.IsSolved || null != t.Formula)
+					else if (variable.IsSolved || null != variable.Formula)
 					{
-                        t.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
-						t.CopyToVariable(subGroup.Group.VariableList[indexOfVariable], aMultiply);
+                        variable.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
+						variable.CopyToVariable(subGroup.Group.VariableList[indexOfVariable], aMultiply);
 					}
 				}
 			}
@@ -1381,9 +1381,9 @@ namespace BELNORO.MasterData.Logic
                 if (subGroup.MDSubGroup.GroupType == TGroupType.PRG && subGroup.Group.GetSelectedPropertyList(null) != null)
 				{
 					TProperty[] selectedPropertyList = subGroup.Group.GetSelectedPropertyList(null);
-					foreach (TProperty t2 in selectedPropertyList)
+					foreach (TProperty property in selectedPropertyList)
 					{
-						t2.IsTextForming = true;
+						property.IsTextForming = true;
 					}
 				}
 			}
@@ -2059,13 +2059,13 @@ namespace BELNORO.MasterData.Logic
 				return null;
 			}
 			arrayList.Sort(new TSubGroupSort());
-			TGroup[] array = new TGroup[arrayList.Count];
+			TGroup[] result = new TGroup[arrayList.Count];
 			for (int j = 0; j < arrayList.Count; j++)
 			{
 				TSubGroup tSubGroup = (TSubGroup)arrayList[j];
-				array[j] = tSubGroup.Group;
+				result[j] = tSubGroup.Group;
 			}
-			return array;
+			return result;
 		}
 
 		public List<TDeletedProperty> ForceSelectMDProperty(int aIndexOfProperty, int aIndexOfValue)
@@ -2252,10 +2252,10 @@ namespace BELNORO.MasterData.Logic
 			TProperty selectabelProperty = this.PropertyList[aIndexOfProperty];
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			BitArray bitArray = new BitArray(this._MDGroup.NumberOfArticles, true);
-			foreach (TProperty t in selectedPropertyList)
+			foreach (TProperty property in selectedPropertyList)
 			{
-				TMDPropertyValue selectedMDPropertyValue = t.SelectedMDPropertyValue;
-				if (null != selectedMDPropertyValue && t != selectabelProperty)
+				TMDPropertyValue selectedMDPropertyValue = property.SelectedMDPropertyValue;
+				if (null != selectedMDPropertyValue && property != selectabelProperty)
 				{
 					bitArray.And(selectedMDPropertyValue.ArticleArray);
 				}
