@@ -830,13 +830,13 @@ namespace BELNORO.MasterData.Logic
                         // If the property is of numerical type.
                         if (property.MDProperty.Type == TPropertyType.IfcNumeric)
                         {
-                            TVariable variableValue = this.VariableList[property.MDProperty.VariableIndex];
-                            if (!double.IsNaN(variableValue.Value))
+                            TVariable variable = this.VariableList[property.MDProperty.VariableIndex];
+                            if (!double.IsNaN(variable.Value))
                             {
-                                int variableIndex = this.GetIndexOfNumPropertyByValue(aIndexOfMDProperty, variableValue.Value);
-                                if (variableIndex == aIndexOfMDPropertyValue)
+                                int valueIndex = this.GetIndexOfNumPropertyByValue(aIndexOfMDProperty, variable.Value);
+                                if (valueIndex == aIndexOfMDPropertyValue)
                                 {
-                                    this.SelectNumPropertyByValue(aIndexOfMDProperty, variableValue.Value);
+                                    this.SelectNumPropertyByValue(aIndexOfMDProperty, variable.Value);
                                     continue;
                                 }
                             }
@@ -2086,11 +2086,11 @@ namespace BELNORO.MasterData.Logic
             TProperty[] selectedProps = GetSelectedPropertyList(null);
             if (selectedProps != null)
             {
-                foreach (TProperty propertyOld in selectedProps)
+                foreach (TProperty selectedProperty in selectedProps)
                 {
-                    if (propertyOld.SelectedMDPropertyValue != null && propertyOld.SelectedMDPropertyValue.NormInfoList != null)
+                    if (selectedProperty.SelectedMDPropertyValue != null && selectedProperty.SelectedMDPropertyValue.NormInfoList != null)
                     {
-                        foreach (BELNORO.MasterData.Types.TMDNormInfo normInfo in propertyOld.SelectedMDPropertyValue.NormInfoList)
+                        foreach (BELNORO.MasterData.Types.TMDNormInfo normInfo in selectedProperty.SelectedMDPropertyValue.NormInfoList)
                         {
                             if (!sortedList.ContainsKey(normInfo))
                             {
@@ -2137,8 +2137,8 @@ namespace BELNORO.MasterData.Logic
                     }
                 }
             }
-            var propertyOldList = GetSelectedPropertyList(null);
-            foreach (var tProperty in propertyOldList)
+            var selectedPropertyList = GetSelectedPropertyList(null);
+            foreach (var tProperty in selectedPropertyList)
             {
                 if ((tProperty.SelectedMDPropertyValue != null) && (tProperty.SelectedMDPropertyValue.DescriptorInfoList != null))
                 {
