@@ -877,8 +877,7 @@ namespace BELNORO.MasterData.Logic
             {
                 if (this._MDGroup.VariableList != null)
                 {
-                    TVariable[] variableList = this._VariableList;
-                    foreach (TVariable variable in variableList)
+                    foreach (TVariable variable in this._VariableList)
                     {
                         if (TVariableType.IsAutoCompute(variable.MDVariable.Type))
                         {
@@ -1337,8 +1336,7 @@ namespace BELNORO.MasterData.Logic
 			TSubGroup subGroup = this.SubGroupList[aIndexOfSubGroup];
 			if (subGroup.VariableList != null)
 			{
-				TVariable[] variableList = subGroup.VariableList;
-				foreach (TVariable variable in variableList)
+				foreach (TVariable variable in subGroup.VariableList)
 				{
 					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, variable.MDVariable);
 					if (indexOfVariable < 0)
@@ -1368,8 +1366,7 @@ namespace BELNORO.MasterData.Logic
 					{
 						if (numPropertyVariable != null && !double.IsNaN(numPropertyVariable.Value))
 						{
-                            double variableValue = numPropertyVariable.Value;
-                            subGroup.Group.SelectNumPropertyByValue(indexOfProperty, variableValue);
+                            subGroup.Group.SelectNumPropertyByValue(indexOfProperty, numPropertyVariable.Value);
 						}
 						else
 						{
@@ -1544,8 +1541,7 @@ namespace BELNORO.MasterData.Logic
                 SetNumPropertyVariable(PropertyList[indexOfMDProperty].MDProperty, value);
             }
             
-            var deletedProperties = ReInsert(savedSelectedProperties, null, oldVariableList, oldShortTextPropertyInfos);
-            return deletedProperties;
+            return ReInsert(savedSelectedProperties, null, oldVariableList, oldShortTextPropertyInfos);
         }
 
         /// <summary>
@@ -1667,24 +1663,21 @@ namespace BELNORO.MasterData.Logic
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.MDSubGroupScorePointerList != null)
 			{
-				TMDScorePointerSubGroup[] mDSubGroupScorePointerList = aSelectedProperty.SelectedMDPropertyValue.MDSubGroupScorePointerList;
-				foreach (TMDScorePointerSubGroup mDScorePointerSubGroup in mDSubGroupScorePointerList)
+				foreach (TMDScorePointerSubGroup mDScorePointerSubGroup in aSelectedProperty.SelectedMDPropertyValue.MDSubGroupScorePointerList)
 				{
 					this._SubGroupList[mDScorePointerSubGroup.IndexOfSubGroup].Score += mDScorePointerSubGroup.Score;
 				}
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.MDSubGroupPropertyValueScorePointerList != null)
 			{
-				TMDScorePointerSubGroupValue[] mDSubGroupPropertyValueScorePointerList = aSelectedProperty.SelectedMDPropertyValue.MDSubGroupPropertyValueScorePointerList;
-				foreach (TMDScorePointerSubGroupValue mDScorePointerSubGroupValue in mDSubGroupPropertyValueScorePointerList)
+				foreach (TMDScorePointerSubGroupValue mDScorePointerSubGroupValue in aSelectedProperty.SelectedMDPropertyValue.MDSubGroupPropertyValueScorePointerList)
 				{
                     this.SubGroupList[mDScorePointerSubGroupValue.IndexOfSubGroup].ValueListScores[mDScorePointerSubGroupValue.IndexOfSubGroupValue] += mDScorePointerSubGroupValue.Score;
 				}
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.FormulaPointerList != null)
 			{
-				TMDFormulaPointer[] formulaPointerList = aSelectedProperty.SelectedMDPropertyValue.FormulaPointerList;
-				foreach (TMDFormulaPointer tMDFormulaPointer in formulaPointerList)
+				foreach (TMDFormulaPointer tMDFormulaPointer in aSelectedProperty.SelectedMDPropertyValue.FormulaPointerList)
 				{
 					TVariable variable = this.VariableList[tMDFormulaPointer.IndexOfVariable];
 					if (null == variable.Formula)
@@ -1700,8 +1693,7 @@ namespace BELNORO.MasterData.Logic
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.FormulaPointerSubGroupList != null)
 			{
-				TMDFormulaPointerSubGroup[] formulaPointerSubGroupList = aSelectedProperty.SelectedMDPropertyValue.FormulaPointerSubGroupList;
-				foreach (TMDFormulaPointerSubGroup tMDFormulaPointerSubGroup in formulaPointerSubGroupList)
+				foreach (TMDFormulaPointerSubGroup tMDFormulaPointerSubGroup in aSelectedProperty.SelectedMDPropertyValue.FormulaPointerSubGroupList)
 				{
 					TSubGroup subGroup = this.SubGroupList[tMDFormulaPointerSubGroup.IndexOfSubGroup];
 					TVariable variable = subGroup.VariableList[tMDFormulaPointerSubGroup.IndexOfVariable];
@@ -1717,8 +1709,7 @@ namespace BELNORO.MasterData.Logic
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.DIN276ScorePointerList != null)
 			{
-				TMDScorePointerDIN276[] dIN276ScorePointerList = aSelectedProperty.SelectedMDPropertyValue.DIN276ScorePointerList;
-				foreach (TMDScorePointerDIN276 tMDScorePointerDIN276 in dIN276ScorePointerList)
+				foreach (TMDScorePointerDIN276 tMDScorePointerDIN276 in aSelectedProperty.SelectedMDPropertyValue.DIN276ScorePointerList)
 				{
 					this._DIN276Scores[tMDScorePointerDIN276.IndexOfDIN276] += tMDScorePointerDIN276.Score;
 				}
@@ -1831,8 +1822,7 @@ namespace BELNORO.MasterData.Logic
 		
 		public static TMDProperty GetMDProperty(TMDGroup aGroup, int aPropertyID, int aPropertyIndex)
 		{
-			TMDProperty[] mDPropertyList = aGroup.MDPropertyList;
-			foreach (TMDProperty mDProperty in mDPropertyList)
+			foreach (TMDProperty mDProperty in aGroup.MDPropertyList)
 			{
 				if (mDProperty.PropertyID == aPropertyID && mDProperty.PropertyIndex == aPropertyIndex)
 				{
@@ -2046,8 +2036,7 @@ namespace BELNORO.MasterData.Logic
 				return null;
 			}
 			ArrayList arrayList = new ArrayList();
-			TSubGroup[] subGroupList = this.SubGroupList;
-			foreach (TSubGroup tSubGroup in subGroupList)
+			foreach (TSubGroup tSubGroup in this.SubGroupList)
 			{
 				if (tSubGroup.Score >= 100 && !tSubGroup.IsMerged)
 				{
@@ -2075,8 +2064,7 @@ namespace BELNORO.MasterData.Logic
 		    var oldShortTextPropertyInfos = _ShortTextPropertyInfos;
 		    Reset();
             CreateSelectedProperty(aIndexOfProperty, aIndexOfValue);
-            var deletedProperties =  ReInsert(oldSelectedProperties,null,oldVariableList,oldShortTextPropertyInfos);
-            return deletedProperties;
+            return ReInsert(oldSelectedProperties,null,oldVariableList,oldShortTextPropertyInfos);
 		    
 		}
 

@@ -272,8 +272,7 @@ namespace BELNORO.MasterData.Logic
           }
           else
           {
-            double d = pvi.NumericValue;
-            aEmptyGroup.SelectNumPropertyByValue(index, d);
+            aEmptyGroup.SelectNumPropertyByValue(index, pvi.NumericValue);
           }
         }
         else
