@@ -130,36 +130,36 @@ namespace BELNORO.MasterData.Logic
             group.Reset();
 
             // apply the PositionString to the group ...
-            int pIndex = 0;
+            int valueIndex = 0;
 
-            for (int mdpropertyindex = 0; mdpropertyindex < group.PropertyList.Length; mdpropertyindex++)
+            for (int propertyIndex = 0; propertyIndex < group.PropertyList.Length; propertyIndex++)
             {
                 // the current property will be initializes once
-                TProperty mdproperty = group.PropertyList[mdpropertyindex];
+                TProperty property = group.PropertyList[propertyIndex];
 
-                if (this._PropertyMask[mdpropertyindex])
+                if (this._PropertyMask[propertyIndex])
                 {
                     // text complements have no encoded value (see SetPropertyValues)
-                    if (mdproperty.MDProperty.IsTextComplement)
+                    if (property.MDProperty.IsTextComplement)
                     {
-                        group.SelectMDProperty(mdpropertyindex);
+                        group.SelectMDProperty(propertyIndex);
                         continue;
                     }
-                    bool isNumPropertyValue = TPropertyType.IsNumeric(mdproperty.MDProperty.Type);
+                    bool isNumPropertyValue = TPropertyType.IsNumeric(property.MDProperty.Type);
                     if (isNumPropertyValue)
                     {
-                        double lcodedValue = this._PropertyValues[pIndex];
+                        double lcodedValue = this._PropertyValues[valueIndex];
                         lcodedValue /= 1000;
-                        group.SelectNumPropertyByValue(mdpropertyindex, lcodedValue);
+                        group.SelectNumPropertyByValue(propertyIndex, lcodedValue);
                     }
                     else
                     {
-                        int lcodedValue = (int)this._PropertyValues[pIndex];
-                        group.SelectMDPropertyValue(mdpropertyindex, lcodedValue);
+                        int lcodedValue = (int)this._PropertyValues[valueIndex];
+                        group.SelectMDPropertyValue(propertyIndex, lcodedValue);
                     }
 
                     // increment value index ...
-                    pIndex++;
+                    valueIndex++;
                 }
             }
 
