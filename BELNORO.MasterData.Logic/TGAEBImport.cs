@@ -167,13 +167,13 @@ namespace BELNORO.MasterData.Logic {
             // Versiondate früher als 1995 kann sich nicht auswirken, da der TPriceCalculationObject-Adapter die ältesten Daten auf 1995 zurückdatiert
             XmlNode xnVersDate = xnSTLBBau.SelectSingleNode("GAEB:STLBBauCtlg/GAEB:VersDate", _NSManager);
             int iYear = 2000;
-            int iOffer = 1;
+            int iMonth = 1;
             if (xnVersDate != null) {
                 string VersDate = xnVersDate.InnerText;
                 string[] parts = VersDate.Split('-');
                 if (parts != null && parts.Length > 1) {
                     int.TryParse(parts[0], out iYear);
-                    int.TryParse(parts[1], out iOffer);
+                    int.TryParse(parts[1], out iMonth);
                 }
             }
 
@@ -201,7 +201,7 @@ namespace BELNORO.MasterData.Logic {
             aItemTemplate.GAEBID = sItemID;
 
             // Write the data
-            if (!_ItemTemplateList.AddTemplateItem(aMDGroupInfo, aItemTemplate, iOffer, iYear)) {
+            if (!_ItemTemplateList.AddTemplateItem(aMDGroupInfo, aItemTemplate, iMonth, iYear)) {
                 _ItemTemplateList.ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Favorit doppelt vorhanden", aItemTemplate.ShortText, ReadLongTextAsString(xnSTLBBau.ParentNode), null));
             }
 
@@ -360,16 +360,16 @@ namespace BELNORO.MasterData.Logic {
             }
 
             string aCtlgName = CtlgName.InnerText;
-            int aGroup = Convert.ToInt32(Group.InnerText);
+            int aGroupID = Convert.ToInt32(Group.InnerText);
 
             //r TVI
-            string aKatType = TGroupType.TLG;
+            string aGroupType = TGroupType.TLG;
             if (aCtlgName == "BELNORO-KE2") {
                 //r KB
-                aKatType = TGroupType.BTG;
+                aGroupType = TGroupType.BTG;
             }
 
-            return new TMDGroupInfo(aCtlgName, aKatType, aGroup);
+            return new TMDGroupInfo(aCtlgName, aGroupType, aGroupID);
         }
 
         private TItemTemplate ImportSTLBBauAsItemTemplate(TMDGroupInfo aMDGroupInfo, XmlNode aSTLBBau) {
@@ -471,11 +471,11 @@ namespace BELNORO.MasterData.Logic {
                         if (xnTextComplement != null) {
                             XmlNode xnComplBody = xnTextComplement.SelectSingleNode("GAEB:ComplBodyDec | GAEB:ComplBodyInt", _NSManager);
                             if (xnComplBody != null) {
-                                string ValVal = ((XmlElement)xnComplBody).GetAttribute("Value");
-                                if (ValVal.Length > 0 && double.TryParse(ValVal, out NumericValue)) {
+                                string sValue = ((XmlElement)xnComplBody).GetAttribute("Value");
+                                if (sValue.Length > 0 && double.TryParse(sValue, out NumericValue)) {
                                     try {
                                         //r2.8.4 change from Convert.
-                                        NumericValue = XmlConvert.ToDouble(ValVal);
+                                        NumericValue = XmlConvert.ToDouble(sValue);
                                     } catch {
                                         NumericValue = double.NaN;
                                     }
