@@ -444,7 +444,7 @@ namespace BELNORO.MasterData.Logic {
                 aItem.AddStatus(TStatus.NewStatusWrongGroupID());
                 return;
             }
-            bool vMissingProp = true;
+            bool vNoError = true;
             bool vIdentic = true;
             for(int i = 0; i < aItem.Group.PropertyList.Length; i++) {
                 TProperty vProp = aItem.Group.PropertyList[i];
@@ -466,7 +466,7 @@ namespace BELNORO.MasterData.Logic {
                         }
                         if(vRefIsSelected && !vIsSelected) {
                             aItem.AddStatus(TStatus.NewStatusRepItemMissingProperty(vRefProp));
-                            vMissingProp = false;
+                            vNoError = false;
                             continue;
                         }
                         if(vRefProp.MDProperty.IsTextComplement) {
@@ -486,29 +486,29 @@ namespace BELNORO.MasterData.Logic {
                             }
                             continue;
                         }
-                        bool vTextIsNull = true;
+                        bool vTextOfRefIsNull = true;
                         bool vTextOfRepIsNull = true;
                         if(vRefIsSelected)
-                            vTextIsNull = vRefProp.SelectedMDPropertyValue.LongText == null;
+                            vTextOfRefIsNull = vRefProp.SelectedMDPropertyValue.LongText == null;
                         if(vIsSelected)
                             vTextOfRepIsNull = vProp.SelectedMDPropertyValue.LongText == null;
                         if(!vRefIsSelected & vIsSelected) {
                             if(!vTextOfRepIsNull)
                                 vIdentic = false;
-                        } else if(!vTextIsNull & vTextOfRepIsNull) {
+                        } else if(!vTextOfRefIsNull & vTextOfRepIsNull) {
                             aItem.AddStatus(TStatus.NewStatusRepItemNullText(vRefProp));
-                            vMissingProp = false;
+                            vNoError = false;
                         } else if(vRefProp.PropertyValueID != vProp.PropertyValueID && vRefProp.MDProperty.Type != TPropertyType.QuantityUnitPropertyType) {
                             vIdentic = false;
                         }
                     }
                 }
             }
-            if(vMissingProp & vIdentic) {
+            if(vNoError & vIdentic) {
                 aItem.AddStatus(TStatus.NewStatusRepItemIdentic());
-                vMissingProp = false;
+                vNoError = false;
             }
-            if(!vMissingProp)
+            if(!vNoError)
                 EditingItem = aItem;
         }
 
