@@ -382,8 +382,7 @@ namespace BELNORO.MasterData.Logic
     public void UpdatePropertyValueList(TGroup aGroup)
     {
       _PropertyValueList.Clear();
-      TPropertySortView psv = null;
-      foreach (TProperty prop in aGroup.GetSelectedPropertyList(psv))
+      foreach (TProperty prop in aGroup.GetSelectedPropertyList(null))
       {
         TPropertyValueInfo pvi = new TPropertyValueInfo(prop.PropertyID, prop.PropertyIndex);
         pvi.IsTextComplement = prop.MDProperty.IsTextComplement;
