@@ -196,9 +196,9 @@ namespace BELNORO.MasterData.Logic
           }
           else
           {
-            List<TItemTemplate> ltit = new List<TItemTemplate>();
-            ltit.Add(this);
-            aItemTemplateList.DescriptorList.Add(aDescriptor, ltit);
+            List<TItemTemplate> lTemplateList = new List<TItemTemplate>();
+            lTemplateList.Add(this);
+            aItemTemplateList.DescriptorList.Add(aDescriptor, lTemplateList);
           }
         }
         return true;
@@ -215,10 +215,10 @@ namespace BELNORO.MasterData.Logic
         {
           if (aItemTemplateList.DescriptorList.Keys.Contains(aDescriptor))
           {
-            List<TItemTemplate> aLitList = aItemTemplateList.DescriptorList[aDescriptor];
-            if (aLitList != null)
+            List<TItemTemplate> lTemplateList = aItemTemplateList.DescriptorList[aDescriptor];
+            if (lTemplateList != null)
             {
-              aLitList.Remove(this);
+              lTemplateList.Remove(this);
             }
           }
         }
@@ -329,8 +329,8 @@ namespace BELNORO.MasterData.Logic
 
     public void GenerateShortTextPropertyInfos(TGroup aGroup)
     {
-      string s = (string)_ShortText.Clone();
-      s = s.ToUpper();
+      string lRemainingShortText = (string)_ShortText.Clone();
+      lRemainingShortText = lRemainingShortText.ToUpper();
       List<TPropertyInfo> lShortTextPropertyInfos = new List<TPropertyInfo>();
       foreach (TProperty prop in aGroup.PropertyList)
       {
@@ -341,24 +341,24 @@ namespace BELNORO.MasterData.Logic
         TMDPropertyValue pVal = prop.SelectedMDPropertyValue;
         if (pVal.ShortTextItem != null)
         {
-          if (s.Contains(pVal.ShortTextItem.ToUpper()))
+          if (lRemainingShortText.Contains(pVal.ShortTextItem.ToUpper()))
           {
-            s = s.Replace(pVal.ShortTextItem.ToUpper(), string.Empty);
-            s = s.Replace("  ", " ");
+            lRemainingShortText = lRemainingShortText.Replace(pVal.ShortTextItem.ToUpper(), string.Empty);
+            lRemainingShortText = lRemainingShortText.Replace("  ", " ");
             TPropertyInfo pi = new TPropertyInfo(prop.PropertyID, prop.PropertyIndex);
             lShortTextPropertyInfos.Add(pi);
           }
-          if (s == " ")
+          if (lRemainingShortText == " ")
           {
             break;
           }
         }
       }
-      if (lShortTextPropertyInfos.Count < 1 || s != " ")
+      if (lShortTextPropertyInfos.Count < 1 || lRemainingShortText != " ")
       {
         this._ShortText = aGroup.GetShortText();
       }
-      if (s == " ")
+      if (lRemainingShortText == " ")
       {
         _ShortTextPropertyInfos = lShortTextPropertyInfos;
       }
@@ -428,12 +428,12 @@ namespace BELNORO.MasterData.Logic
       {
         BauteilLangtext = string.Empty;
 
-        TProperty[] alTProperty = aNewGroup.GetSelectedPropertyList(new TPropertySortView());
-        if (null != alTProperty)
+        TProperty[] lSelectedProperties = aNewGroup.GetSelectedPropertyList(new TPropertySortView());
+        if (null != lSelectedProperties)
         {
-          if (alTProperty.Length > 0)
+          if (lSelectedProperties.Length > 0)
           {
-            foreach (TProperty prop in alTProperty)
+            foreach (TProperty prop in lSelectedProperties)
             {
               string propertyValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
 
