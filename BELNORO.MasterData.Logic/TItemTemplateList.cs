@@ -85,8 +85,8 @@ namespace BELNORO.MasterData.Logic
        {
            if (!this._DescriptorList.ContainsKey(aDescriptor))
            {
-               List<TItemTemplate> tmp1 = new List<TItemTemplate>();
-               this._DescriptorList.Add(aDescriptor, tmp1);
+               List<TItemTemplate> tmpTemplateList = new List<TItemTemplate>();
+               this._DescriptorList.Add(aDescriptor, tmpTemplateList);
                return true;
            }
            return false;
@@ -189,12 +189,12 @@ namespace BELNORO.MasterData.Logic
            // DIN276 Caption
            for (int i=0; i<aGroup.MDDIN276Count; i++)
            {
-               TMDDIN276 tmpDDI276 = aGroup.GetMDDIN276(i);
+               TMDDIN276 tmpDIN276 = aGroup.GetMDDIN276(i);
               if (aGroup.GetDIN276Score(i) >= 100)
                {
-                   if (tmpDDI276.Type.Equals("2006"))
+                   if (tmpDIN276.Type.Equals("2006"))
                    {
-                       itTemplate.DIN276_2006_Caption = tmpDDI276.Number.ToString() + " " + tmpDDI276.Caption;
+                       itTemplate.DIN276_2006_Caption = tmpDIN276.Number.ToString() + " " + tmpDIN276.Caption;
                    }
                }
            }
@@ -636,7 +636,7 @@ namespace BELNORO.MasterData.Logic
         public void RemoveAllSumSubTemplates()
         {
             int index = 0;
-            int index2 = 0;
+            int subDescrCount = 0;
             string itemOZ = null;
 
             while (index < this._ItemTemplatesInImportOrder.Count)
@@ -645,7 +645,7 @@ namespace BELNORO.MasterData.Logic
                 if (tmpItemTemplate.IsSumDescr)
                 {
                     itemOZ = tmpItemTemplate.GAEBID;
-                    index2 = 0;
+                    subDescrCount = 0;
                     string longText = null;
                     if (tmpItemTemplate.LongTextList != null)
                         longText = TLongTextList.AtomListToString(tmpItemTemplate.LongTextList.GetAsAtomList());
@@ -658,7 +658,7 @@ namespace BELNORO.MasterData.Logic
                 else
                     if (tmpItemTemplate.IsSubDescr)
                     {
-                        index2++;
+                        subDescrCount++;
                         string longText = null;
                         if (tmpItemTemplate.LongTextList != null)
                             longText = TLongTextList.AtomListToString(tmpItemTemplate.LongTextList.GetAsAtomList());
@@ -679,21 +679,21 @@ namespace BELNORO.MasterData.Logic
         public void RemoveAllIsRefPerfNoTemplates()
         {
             int index = 0;
-            string taskOZ = null;
+            string itemOZ = null;
 
             while (index < this._ItemTemplatesInImportOrder.Count)
             {
                 TItemTemplate tmpItemTemplate = this._ItemTemplatesInImportOrder[index];
                 if (tmpItemTemplate.IsRefPerfNo)
                 {
-                    taskOZ = tmpItemTemplate.GAEBID;
+                    itemOZ = tmpItemTemplate.GAEBID;
                     string longText = null;
                     if (tmpItemTemplate.LongTextList != null)
                         longText = TLongTextList.AtomListToString(tmpItemTemplate.LongTextList.GetAsAtomList());
                     else
                         longText = tmpItemTemplate.ImportetdLongText;
 
-                    this._ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Ergaenzende Position", tmpItemTemplate.ShortText, longText, taskOZ));
+                    this._ErrorList.ItemTemplateError.Add(new TItemTemplateListError("Ergaenzende Position", tmpItemTemplate.ShortText, longText, itemOZ));
                     this.RemoveItemTemplate(tmpItemTemplate);
                 }
                 else
