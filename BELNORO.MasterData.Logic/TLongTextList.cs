@@ -82,8 +82,8 @@ namespace BELNORO.MasterData.Logic
       }
 
       //normale Eigenschaft:
-      string values = aSelectedProperty.SelectedMDPropertyValue.LongText;
-      if (values == null)
+      string longText = aSelectedProperty.SelectedMDPropertyValue.LongText;
+      if (longText == null)
       {
         bool LineBreak = aSelectedProperty.SelectedMDPropertyValue.LineBreak;
         if (!LineBreak)
@@ -95,7 +95,7 @@ namespace BELNORO.MasterData.Logic
       int lastPartIndex = Parts.Count;
       bool lastPartIsComplement = (lastPartIndex > 0) && (Parts[lastPartIndex - 1] is TLongTextComplement);
       bool lineBreak = lastPartIsComplement || aSelectedProperty.SelectedMDPropertyValue.LineBreak;
-      Parts.Add(new TLongTextSimpleProperty(aSelectedProperty, lineBreak, values));
+      Parts.Add(new TLongTextSimpleProperty(aSelectedProperty, lineBreak, longText));
     }
 
     private void AddNotLicensedPart()

@@ -92,11 +92,11 @@ namespace BELNORO.MasterData.Logic
         {
             if (basiswerte == null) return;
 
-            PriceCalculations pref = new PriceCalculations();
+            PriceCalculations pCalc = new PriceCalculations();
 
-            _CalcParameters = pref.Initialise(basiswerte);
+            _CalcParameters = pCalc.Initialise(basiswerte);
             _AlleRegionen = new SortedList<string, TRB_Region>();
-            XDocument priceXML = pref.SerializeRegionsToXML();
+            XDocument priceXML = pCalc.SerializeRegionsToXML();
             ReadBasiswerteFromXML(priceXML);
         }
 
