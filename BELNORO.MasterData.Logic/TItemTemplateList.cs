@@ -293,16 +293,16 @@ namespace BELNORO.MasterData.Logic
        private void UpdateDescriptorList(TItemTemplate itTemplate)
        {
            List<TItemTemplate> tmpList = null;
-           foreach (string tmp in itTemplate.DescriptorList.Keys)
+           foreach (string descriptor in itTemplate.DescriptorList.Keys)
            {
-               if (this._DescriptorList.ContainsKey(tmp))
+               if (this._DescriptorList.ContainsKey(descriptor))
                {
-                   tmpList = this._DescriptorList[tmp];
+                   tmpList = this._DescriptorList[descriptor];
                }
                else
                {
                    tmpList = new List<TItemTemplate>();
-                   this._DescriptorList.Add(tmp, tmpList);
+                   this._DescriptorList.Add(descriptor, tmpList);
                }
                tmpList.Add(itTemplate);
            }
@@ -350,18 +350,18 @@ namespace BELNORO.MasterData.Logic
            findUsedDescriptors = this.FindUsedDescriptors(aSearchText);
            foreach (List<TItemTemplate> tmpTemps in findUsedDescriptors.Values)
            {
-               foreach (TItemTemplate tmp in tmpTemps)
+               foreach (TItemTemplate template in tmpTemps)
                {
-                   if (!foundTemplates.Contains(tmp))
+                   if (!foundTemplates.Contains(template))
                    {
-                       foundTemplates.Add(tmp);
+                       foundTemplates.Add(template);
                    }
                }
            }
 
-           foreach (TItemTemplate tmp in foundTemplates)
+           foreach (TItemTemplate template in foundTemplates)
            {
-               itemTemplates.Remove(tmp);
+               itemTemplates.Remove(template);
            }
            this.FindShortTextWithSearchPhrase(ref itemTemplates, ref foundTemplates, aSearchText);
            this.FindLongTextWithSearchPhrase(ref itemTemplates, ref foundTemplates, aSearchText);
@@ -424,14 +424,14 @@ namespace BELNORO.MasterData.Logic
            SortedList<string, List<TItemTemplate>> descriptorlist = new SortedList<string, List<TItemTemplate>>();
            if (this._DescriptorList != null)
            {
-               foreach (string tmp in this._DescriptorList.Keys)
+               foreach (string descriptor in this._DescriptorList.Keys)
                {
-                   if (tmp.ToUpper().IndexOf(aSearchText.ToUpper()) > -1)
+                   if (descriptor.ToUpper().IndexOf(aSearchText.ToUpper()) > -1)
                    {
-                       if (descriptorlist.ContainsKey(tmp))
+                       if (descriptorlist.ContainsKey(descriptor))
                        {
-                           List<TItemTemplate> tmpList = descriptorlist[tmp];
-                           foreach (TItemTemplate tmpTemp in this._DescriptorList[tmp])
+                           List<TItemTemplate> tmpList = descriptorlist[descriptor];
+                           foreach (TItemTemplate tmpTemp in this._DescriptorList[descriptor])
                            {
                                if (!tmpList.Contains(tmpTemp))
                                {
@@ -441,9 +441,9 @@ namespace BELNORO.MasterData.Logic
                        }
                        else
                        {
-                           if (this._DescriptorList[tmp] != null && this._DescriptorList[tmp].Count > 0)
+                           if (this._DescriptorList[descriptor] != null && this._DescriptorList[descriptor].Count > 0)
                            {
-                               descriptorlist.Add(tmp, this._DescriptorList[tmp]);
+                               descriptorlist.Add(descriptor, this._DescriptorList[descriptor]);
                            }
                        }
                    }
@@ -476,9 +476,9 @@ namespace BELNORO.MasterData.Logic
            List<string> tmpCategory = null;
            this._CategoryList = new SortedList<string, List<string>>();
 
-           foreach (string tmp in aDescriptorlist.Keys)
+           foreach (string descriptor in aDescriptorlist.Keys)
            {
-               string firstLetter = tmp.Substring(0, 1).ToUpper().Replace('Ö', 'O').Replace('Ü', 'U').Replace('Ä', 'A');
+               string firstLetter = descriptor.Substring(0, 1).ToUpper().Replace('Ö', 'O').Replace('Ü', 'U').Replace('Ä', 'A');
                if (Char.IsNumber(firstLetter[0]))
                    firstLetter = "0..9";
                if (this._CategoryList.ContainsKey(firstLetter))
@@ -490,7 +490,7 @@ namespace BELNORO.MasterData.Logic
                    tmpCategory = new List<string>();
                    this._CategoryList.Add(firstLetter, tmpCategory);
                }
-               tmpCategory.Add(tmp);
+               tmpCategory.Add(descriptor);
            }
        }
 
@@ -594,10 +594,10 @@ namespace BELNORO.MasterData.Logic
 
            List<string> deleteDescriptor = new List<string>();
 
-           foreach (string tmp in aItemTemplate.DescriptorList.Keys)
+           foreach (string descriptor in aItemTemplate.DescriptorList.Keys)
            {
                List<TItemTemplate> tmpList;
-               if (!this._DescriptorList.TryGetValue(tmp, out tmpList))
+               if (!this._DescriptorList.TryGetValue(descriptor, out tmpList))
                    continue;
                tmpList.Remove(aItemTemplate);
 
@@ -606,14 +606,14 @@ namespace BELNORO.MasterData.Logic
                    // Aus Listbeschreibungen und Unterbeschreibungen entfernen, da diese bei der Navigation angezeigt werden
                    if (aItemTemplate.IsSumDescr || aItemTemplate.IsSubDescr || aItemTemplate.IsRefPerfNo)
                    {
-                       deleteDescriptor.Add(tmp);
+                       deleteDescriptor.Add(descriptor);
                    }
                }
            }
 
-           foreach (string tmp in deleteDescriptor)
+           foreach (string descriptor in deleteDescriptor)
            {
-               this._DescriptorList.Remove(tmp);
+               this._DescriptorList.Remove(descriptor);
            }
 
            if (this.ItemTemplates.ContainsKey(tmpMDGroupInfo))
