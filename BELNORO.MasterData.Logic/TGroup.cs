@@ -598,18 +598,18 @@ namespace BELNORO.MasterData.Logic
 			this._Unit = null;
 			this._Currency = null;
 			this._PriceInfo.Reset();
-			int n = 0;
+			int propertyCount = 0;
 			if (this._MDGroup.MDPropertyList != null)
 			{
-				n = this._MDGroup.MDPropertyList.Length;
+				propertyCount = this._MDGroup.MDPropertyList.Length;
 			}
-			this._Exclusions = new TExclusions(n);
+			this._Exclusions = new TExclusions(propertyCount);
 			if (this._MDGroup.NumberOfArticles > 0)
 			{
 				this._ArticleArray = new BitArray(this._MDGroup.NumberOfArticles, true);
 			}
-			this._PropertyList = new TProperty[n];
-			for (int i = 0; i < n; i++)
+			this._PropertyList = new TProperty[propertyCount];
+			for (int i = 0; i < propertyCount; i++)
 			{
 				this._PropertyList[i] = new TProperty(this._MDGroup.MDPropertyList[i]);
 			}
@@ -711,22 +711,22 @@ namespace BELNORO.MasterData.Logic
 				TGroup[] subGroupGroups = this.GetSubGroupGroups();
 				if (subGroupGroups != null)
 				{
-					foreach (TGroup t in subGroupGroups)
+					foreach (TGroup subGroup in subGroupGroups)
 					{
-						if (t != null)
+						if (subGroup != null)
 						{
-							string str = t.GroupType;
-							if (str == TGroupType.KGR_ML)
+							string groupType = subGroup.GroupType;
+							if (groupType == TGroupType.KGR_ML)
 							{
-								this.CalculatePriceMaschinelleLeistung(t);
+								this.CalculatePriceMaschinelleLeistung(subGroup);
 							}
-							else if (str == TGroupType.KGR_Z)
+							else if (groupType == TGroupType.KGR_Z)
 							{
-								this.CalculatePriceZeitwert(t);
+								this.CalculatePriceZeitwert(subGroup);
 							}
 							else
 							{
-								this.CalculatePriceDefault(t);
+								this.CalculatePriceDefault(subGroup);
 							}
 						}
 					}
@@ -830,13 +830,13 @@ namespace BELNORO.MasterData.Logic
                         // If the property is of numerical type.
                         if (property.MDProperty.Type == TPropertyType.IfcNumeric)
                         {
-                            TVariable variableValue = this.VariableList[property.MDProperty.VariableIndex];
-                            if (!double.IsNaN(variableValue.Value))
+                            TVariable variable = this.VariableList[property.MDProperty.VariableIndex];
+                            if (!double.IsNaN(variable.Value))
                             {
-                                int variableIndex = this.GetIndexOfNumPropertyByValue(aIndexOfMDProperty, variableValue.Value);
-                                if (variableIndex == aIndexOfMDPropertyValue)
+                                int valueIndex = this.GetIndexOfNumPropertyByValue(aIndexOfMDProperty, variable.Value);
+                                if (valueIndex == aIndexOfMDPropertyValue)
                                 {
-                                    this.SelectNumPropertyByValue(aIndexOfMDProperty, variableValue.Value);
+                                    this.SelectNumPropertyByValue(aIndexOfMDProperty, variable.Value);
                                     continue;
                                 }
                             }
@@ -877,39 +877,38 @@ namespace BELNORO.MasterData.Logic
             {
                 if (this._MDGroup.VariableList != null)
                 {
-                    TVariable[] variableList = this._VariableList;
-                    foreach (TVariable t in variableList)
+                    foreach (TVariable variable in this._VariableList)
                     {
-                        if (TVariableType.IsAutoCompute(t.MDVariable.Type))
+                        if (TVariableType.IsAutoCompute(variable.MDVariable.Type))
                         {
-                            if (t.MDVariable.Type == TVariableType.Wert)
+                            if (variable.MDVariable.Type == TVariableType.Wert)
                             {
-                                t.Solve(aExpressionEvaluator, this, true, aResolveInputVariables);
+                                variable.Solve(aExpressionEvaluator, this, true, aResolveInputVariables);
                             }
                             else
                             {
-                                t.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
+                                variable.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
                             }
                         }
-                        if (!t.IsSolved)
+                        if (!variable.IsSolved)
                         {
                             continue;
                         }
-                        switch (t.MDVariable.Type)
+                        switch (variable.MDVariable.Type)
                         {
                             case TVariableType.TLGMenge:
-                                Quantity = t.Value;
+                                Quantity = variable.Value;
                                 break;
                             case TVariableType.TL:
-                                Quantity = t.Value;
+                                Quantity = variable.Value;
                                 break;
                             case TVariableType.Wert:
-                                _Currency = t.MDVariable.Unit;
-                                PriceInfo.OnlyPrice = t.Value;
+                                _Currency = variable.MDVariable.Unit;
+                                PriceInfo.OnlyPrice = variable.Value;
                                 break;
                             case TVariableType.Menge:
-                                Quantity = t.Value;
-                                _Unit = t.MDVariable.Unit;
+                                Quantity = variable.Value;
+                                _Unit = variable.MDVariable.Unit;
                                 break;
                         }
                     }
@@ -1066,41 +1065,41 @@ namespace BELNORO.MasterData.Logic
 		{
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			SortedList sortedList = new SortedList();
-			foreach (TProperty t in selectedPropertyList)
+			foreach (TProperty property in selectedPropertyList)
 			{
-				if (t.IsTextForming)
+				if (property.IsTextForming)
 				{
-					if (TPropertyType.IsNumeric(t.MDProperty.Type))
+					if (TPropertyType.IsNumeric(property.MDProperty.Type))
 					{
-						int variableIndex = t.MDProperty.VariableIndex;
+						int variableIndex = property.MDProperty.VariableIndex;
 						int value = 0;
 						TVariable variable = this.VariableList[variableIndex];
 						if (variable != null)
 						{
 							value = Convert.ToInt32(variable.Value * 1000);
 						}
-						sortedList.Add(t.PropertyID, value);
+						sortedList.Add(property.PropertyID, value);
 					}
 					else
 					{
-						sortedList.Add(t.PropertyID, t.PropertyValueID);
+						sortedList.Add(property.PropertyID, property.PropertyValueID);
 					}
 				}
 			}
-			string s = string.Empty;
+			string hashInput = string.Empty;
 			for (int i = 0; i < sortedList.Count; i++)
 			{
 				object obj = sortedList.GetKey(i);
-				s = s + "B" + obj.ToString();
+				hashInput = hashInput + "B" + obj.ToString();
 				obj = sortedList.GetByIndex(i);
-				s = s + "A" + obj.ToString();
+				hashInput = hashInput + "A" + obj.ToString();
 			}
 			MemoryStream memoryStream = new MemoryStream();
 			StreamWriter streamWriter = new StreamWriter(memoryStream, Encoding.ASCII);
 			string hash = string.Empty;
 			try
 			{
-				streamWriter.Write(s);
+				streamWriter.Write(hashInput);
 				streamWriter.Flush();
 				memoryStream.Position = 0L;
 				MD5CryptoServiceProvider mD5CryptoServiceProvider = new MD5CryptoServiceProvider();
@@ -1125,11 +1124,11 @@ namespace BELNORO.MasterData.Logic
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortView.Instance);
             if (this._MDGroup.GroupType == TGroupType.PRG && selectedPropertyList.Length != 0)
 			{
-				foreach (TProperty t in selectedPropertyList)
+				foreach (TProperty property in selectedPropertyList)
 				{
-					if (t.IsTextForming)
+					if (property.IsTextForming)
 					{
-						string valueShortText = t.GetValueShortText(this.VariableList);
+						string valueShortText = property.GetValueShortText(this.VariableList);
 						if (valueShortText != null && valueShortText != string.Empty)
 						{
 							if (result == string.Empty)
@@ -1181,10 +1180,10 @@ namespace BELNORO.MasterData.Logic
 		{
 			string text = null;
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(TPropertySortLongText.Instance);
-			foreach (TProperty t in selectedPropertyList)
+			foreach (TProperty property in selectedPropertyList)
 			{
-				string valueShortText = t.GetValueShortText(this.VariableList);
-				if (valueShortText != null && (aPropertyInfos == null || aPropertyInfos.BinarySearch(new TPropertyInfo(t.PropertyID, t.PropertyIndex)) >= 0))
+				string valueShortText = property.GetValueShortText(this.VariableList);
+				if (valueShortText != null && (aPropertyInfos == null || aPropertyInfos.BinarySearch(new TPropertyInfo(property.PropertyID, property.PropertyIndex)) >= 0))
 				{
 					if (text == null)
 					{
@@ -1212,36 +1211,36 @@ namespace BELNORO.MasterData.Logic
 		public TProperty[] GetSelectedPropertyList(IComparer aSortComparer)
 		{
 			int count = 0;
-			TProperty[] array = null;
+			TProperty[] result = null;
 			if (this._PropertyList != null)
 			{
-				foreach (TProperty t in this._PropertyList)
+				foreach (TProperty property in this._PropertyList)
 				{
-					if (t.IsSelected && !t.IsHidden)
+					if (property.IsSelected && !property.IsHidden)
 					{
 						count++;
 					}
 				}
 				int index = 0;
-				array = new TProperty[count];
-				foreach (TProperty t2 in this._PropertyList)
+				result = new TProperty[count];
+				foreach (TProperty property in this._PropertyList)
 				{
-					if (t2.IsSelected && !t2.IsHidden)
+					if (property.IsSelected && !property.IsHidden)
 					{
-						array[index] = t2;
+						result[index] = property;
 						index++;
 					}
 				}
 				if (aSortComparer != null)
 				{
-					Array.Sort(array, aSortComparer);
+					Array.Sort(result, aSortComparer);
 				}
 			}
 			if (count == 0)
 			{
 				return new TProperty[0];
 			}
-			return array;
+			return result;
 		}
 		
 		public bool SelectMDPropertyValue(int aIndexOfMDProperty, int aIndexOfMDValue)
@@ -1337,18 +1336,17 @@ namespace BELNORO.MasterData.Logic
 			TSubGroup subGroup = this.SubGroupList[aIndexOfSubGroup];
 			if (subGroup.VariableList != null)
 			{
-				TVariable[] variableList = subGroup.VariableList;
-				foreach (TVariable t in variableList)
+				foreach (TVariable variable in subGroup.VariableList)
 				{
-					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, t.MDVariable);
+					int indexOfVariable = Array.BinarySearch<TMDVariable>(subGroup.Group._MDGroup.VariableList, variable.MDVariable);
 					if (indexOfVariable < 0)
 					{
-						this.AddStatus(TStatus.NewStatusMissingVariable(subGroup.Group, t.MDVariable.Name));
+						this.AddStatus(TStatus.NewStatusMissingVariable(subGroup.Group, variable.MDVariable.Name));
 					}
-					else if (t.IsSolved || null != t.Formula)
+					else if (variable.IsSolved || null != variable.Formula)
 					{
-                        t.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
-						t.CopyToVariable(subGroup.Group.VariableList[indexOfVariable], aMultiply);
+                        variable.Solve(aExpressionEvaluator, this, false, aResolveInputVariables);
+						variable.CopyToVariable(subGroup.Group.VariableList[indexOfVariable], aMultiply);
 					}
 				}
 			}
@@ -1368,8 +1366,7 @@ namespace BELNORO.MasterData.Logic
 					{
 						if (numPropertyVariable != null && !double.IsNaN(numPropertyVariable.Value))
 						{
-                            double variableValue = numPropertyVariable.Value;
-                            subGroup.Group.SelectNumPropertyByValue(indexOfProperty, variableValue);
+                            subGroup.Group.SelectNumPropertyByValue(indexOfProperty, numPropertyVariable.Value);
 						}
 						else
 						{
@@ -1381,9 +1378,9 @@ namespace BELNORO.MasterData.Logic
                 if (subGroup.MDSubGroup.GroupType == TGroupType.PRG && subGroup.Group.GetSelectedPropertyList(null) != null)
 				{
 					TProperty[] selectedPropertyList = subGroup.Group.GetSelectedPropertyList(null);
-					foreach (TProperty t2 in selectedPropertyList)
+					foreach (TProperty property in selectedPropertyList)
 					{
-						t2.IsTextForming = true;
+						property.IsTextForming = true;
 					}
 				}
 			}
@@ -1544,8 +1541,7 @@ namespace BELNORO.MasterData.Logic
                 SetNumPropertyVariable(PropertyList[indexOfMDProperty].MDProperty, value);
             }
             
-            var deletedProperties = ReInsert(savedSelectedProperties, null, oldVariableList, oldShortTextPropertyInfos);
-            return deletedProperties;
+            return ReInsert(savedSelectedProperties, null, oldVariableList, oldShortTextPropertyInfos);
         }
 
         /// <summary>
@@ -1667,24 +1663,21 @@ namespace BELNORO.MasterData.Logic
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.MDSubGroupScorePointerList != null)
 			{
-				TMDScorePointerSubGroup[] mDSubGroupScorePointerList = aSelectedProperty.SelectedMDPropertyValue.MDSubGroupScorePointerList;
-				foreach (TMDScorePointerSubGroup mDScorePointerSubGroup in mDSubGroupScorePointerList)
+				foreach (TMDScorePointerSubGroup mDScorePointerSubGroup in aSelectedProperty.SelectedMDPropertyValue.MDSubGroupScorePointerList)
 				{
 					this._SubGroupList[mDScorePointerSubGroup.IndexOfSubGroup].Score += mDScorePointerSubGroup.Score;
 				}
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.MDSubGroupPropertyValueScorePointerList != null)
 			{
-				TMDScorePointerSubGroupValue[] mDSubGroupPropertyValueScorePointerList = aSelectedProperty.SelectedMDPropertyValue.MDSubGroupPropertyValueScorePointerList;
-				foreach (TMDScorePointerSubGroupValue mDScorePointerSubGroupValue in mDSubGroupPropertyValueScorePointerList)
+				foreach (TMDScorePointerSubGroupValue mDScorePointerSubGroupValue in aSelectedProperty.SelectedMDPropertyValue.MDSubGroupPropertyValueScorePointerList)
 				{
                     this.SubGroupList[mDScorePointerSubGroupValue.IndexOfSubGroup].ValueListScores[mDScorePointerSubGroupValue.IndexOfSubGroupValue] += mDScorePointerSubGroupValue.Score;
 				}
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.FormulaPointerList != null)
 			{
-				TMDFormulaPointer[] formulaPointerList = aSelectedProperty.SelectedMDPropertyValue.FormulaPointerList;
-				foreach (TMDFormulaPointer tMDFormulaPointer in formulaPointerList)
+				foreach (TMDFormulaPointer tMDFormulaPointer in aSelectedProperty.SelectedMDPropertyValue.FormulaPointerList)
 				{
 					TVariable variable = this.VariableList[tMDFormulaPointer.IndexOfVariable];
 					if (null == variable.Formula)
@@ -1700,8 +1693,7 @@ namespace BELNORO.MasterData.Logic
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.FormulaPointerSubGroupList != null)
 			{
-				TMDFormulaPointerSubGroup[] formulaPointerSubGroupList = aSelectedProperty.SelectedMDPropertyValue.FormulaPointerSubGroupList;
-				foreach (TMDFormulaPointerSubGroup tMDFormulaPointerSubGroup in formulaPointerSubGroupList)
+				foreach (TMDFormulaPointerSubGroup tMDFormulaPointerSubGroup in aSelectedProperty.SelectedMDPropertyValue.FormulaPointerSubGroupList)
 				{
 					TSubGroup subGroup = this.SubGroupList[tMDFormulaPointerSubGroup.IndexOfSubGroup];
 					TVariable variable = subGroup.VariableList[tMDFormulaPointerSubGroup.IndexOfVariable];
@@ -1717,8 +1709,7 @@ namespace BELNORO.MasterData.Logic
 			}
 			if (aSelectedProperty.SelectedMDPropertyValue.DIN276ScorePointerList != null)
 			{
-				TMDScorePointerDIN276[] dIN276ScorePointerList = aSelectedProperty.SelectedMDPropertyValue.DIN276ScorePointerList;
-				foreach (TMDScorePointerDIN276 tMDScorePointerDIN276 in dIN276ScorePointerList)
+				foreach (TMDScorePointerDIN276 tMDScorePointerDIN276 in aSelectedProperty.SelectedMDPropertyValue.DIN276ScorePointerList)
 				{
 					this._DIN276Scores[tMDScorePointerDIN276.IndexOfDIN276] += tMDScorePointerDIN276.Score;
 				}
@@ -1831,8 +1822,7 @@ namespace BELNORO.MasterData.Logic
 		
 		public static TMDProperty GetMDProperty(TMDGroup aGroup, int aPropertyID, int aPropertyIndex)
 		{
-			TMDProperty[] mDPropertyList = aGroup.MDPropertyList;
-			foreach (TMDProperty mDProperty in mDPropertyList)
+			foreach (TMDProperty mDProperty in aGroup.MDPropertyList)
 			{
 				if (mDProperty.PropertyID == aPropertyID && mDProperty.PropertyIndex == aPropertyIndex)
 				{
@@ -2046,8 +2036,7 @@ namespace BELNORO.MasterData.Logic
 				return null;
 			}
 			ArrayList arrayList = new ArrayList();
-			TSubGroup[] subGroupList = this.SubGroupList;
-			foreach (TSubGroup tSubGroup in subGroupList)
+			foreach (TSubGroup tSubGroup in this.SubGroupList)
 			{
 				if (tSubGroup.Score >= 100 && !tSubGroup.IsMerged)
 				{
@@ -2059,13 +2048,13 @@ namespace BELNORO.MasterData.Logic
 				return null;
 			}
 			arrayList.Sort(new TSubGroupSort());
-			TGroup[] array = new TGroup[arrayList.Count];
+			TGroup[] result = new TGroup[arrayList.Count];
 			for (int j = 0; j < arrayList.Count; j++)
 			{
 				TSubGroup tSubGroup = (TSubGroup)arrayList[j];
-				array[j] = tSubGroup.Group;
+				result[j] = tSubGroup.Group;
 			}
-			return array;
+			return result;
 		}
 
 		public List<TDeletedProperty> ForceSelectMDProperty(int aIndexOfProperty, int aIndexOfValue)
@@ -2075,8 +2064,7 @@ namespace BELNORO.MasterData.Logic
 		    var oldShortTextPropertyInfos = _ShortTextPropertyInfos;
 		    Reset();
             CreateSelectedProperty(aIndexOfProperty, aIndexOfValue);
-            var deletedProperties =  ReInsert(oldSelectedProperties,null,oldVariableList,oldShortTextPropertyInfos);
-            return deletedProperties;
+            return ReInsert(oldSelectedProperties,null,oldVariableList,oldShortTextPropertyInfos);
 		    
 		}
 
@@ -2086,11 +2074,11 @@ namespace BELNORO.MasterData.Logic
             TProperty[] selectedProps = GetSelectedPropertyList(null);
             if (selectedProps != null)
             {
-                foreach (TProperty propertyOld in selectedProps)
+                foreach (TProperty selectedProperty in selectedProps)
                 {
-                    if (propertyOld.SelectedMDPropertyValue != null && propertyOld.SelectedMDPropertyValue.NormInfoList != null)
+                    if (selectedProperty.SelectedMDPropertyValue != null && selectedProperty.SelectedMDPropertyValue.NormInfoList != null)
                     {
-                        foreach (BELNORO.MasterData.Types.TMDNormInfo normInfo in propertyOld.SelectedMDPropertyValue.NormInfoList)
+                        foreach (BELNORO.MasterData.Types.TMDNormInfo normInfo in selectedProperty.SelectedMDPropertyValue.NormInfoList)
                         {
                             if (!sortedList.ContainsKey(normInfo))
                             {
@@ -2137,8 +2125,8 @@ namespace BELNORO.MasterData.Logic
                     }
                 }
             }
-            var propertyOldList = GetSelectedPropertyList(null);
-            foreach (var tProperty in propertyOldList)
+            var selectedPropertyList = GetSelectedPropertyList(null);
+            foreach (var tProperty in selectedPropertyList)
             {
                 if ((tProperty.SelectedMDPropertyValue != null) && (tProperty.SelectedMDPropertyValue.DescriptorInfoList != null))
                 {
@@ -2252,10 +2240,10 @@ namespace BELNORO.MasterData.Logic
 			TProperty selectabelProperty = this.PropertyList[aIndexOfProperty];
 			TProperty[] selectedPropertyList = this.GetSelectedPropertyList(null);
 			BitArray bitArray = new BitArray(this._MDGroup.NumberOfArticles, true);
-			foreach (TProperty t in selectedPropertyList)
+			foreach (TProperty property in selectedPropertyList)
 			{
-				TMDPropertyValue selectedMDPropertyValue = t.SelectedMDPropertyValue;
-				if (null != selectedMDPropertyValue && t != selectabelProperty)
+				TMDPropertyValue selectedMDPropertyValue = property.SelectedMDPropertyValue;
+				if (null != selectedMDPropertyValue && property != selectabelProperty)
 				{
 					bitArray.And(selectedMDPropertyValue.ArticleArray);
 				}
