@@ -437,7 +437,7 @@ namespace BELNORO.MasterData.Logic
             {
               string propertyValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
 
-              if((prop.MDProperty.Type == TPropertyType.Numeric) || (prop.MDProperty.Type == TPropertyType.IfcNumeric))
+              if(TPropertyType.IsNumeric(prop.MDProperty.Type))
               {
                 int variableIndex = prop.MDProperty.VariableIndex;
                   TVariable var = aNewGroup.VariableList[variableIndex];

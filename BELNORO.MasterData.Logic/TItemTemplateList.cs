@@ -152,7 +152,7 @@ namespace BELNORO.MasterData.Logic
                    foreach (TProperty prop in tmpProperty)
                    {
                        string tmpValue = prop.SelectedMDPropertyValue?.ShortTextScreen;
-                       if (prop.MDProperty.Type == TPropertyType.Numeric || prop.MDProperty.Type == TPropertyType.IfcNumeric)
+                       if (TPropertyType.IsNumeric(prop.MDProperty.Type))
                        {
                            int tmpIndex = prop.MDProperty.VariableIndex;
                            TVariable tmpVariable = aGroup.VariableList[tmpIndex];
